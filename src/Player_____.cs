@@ -1,0 +1,30 @@
+using BELTELIO;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class Player_蓄力特效 : MonoBehaviour
+{
+    public List<GameObject> _List_蓄力阶段特效;
+
+    public void F_Init(Player_StateData pc)
+    {
+        BELTELIO.BELTELIO_MonoSingleton<BELTELIO.BELTELIO_EventManager>.Instance.Subscribe(EventArgs_Player_豆子_Change._EventID, F_豆子变化切换特效);
+    }
+
+    public void F_豆子变化切换特效(BELTELIO.BELTELIO_EventArgs args)
+    {
+        var arg = (EventArgs_Player_豆子_Change)args;
+
+        // Only the effect whose index equals the current level stays active. Level 0 shows the
+        // first entry, and a level past the list hides them all.
+        for (int i = 0; i < _List_蓄力阶段特效.Count; i++)
+        {
+            _List_蓄力阶段特效[i].SetActive(i == arg._当前Val);
+        }
+
+
+
+    }
+
+
+}

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TDTank;
 using System.Collections.Generic;
 using DG.Tweening;
 using UnityEngine.Rendering.Universal;

@@ -1,7 +1,6 @@
 using System;
 using DSB;
 using UnityEngine;
-using UnityEngine.InputSystem.UI;
 
 /// <summary>
 /// Turns new Input System actions plus an optional on-screen joystick into C# events and the static

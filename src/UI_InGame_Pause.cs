@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using BELTELIO;
-using UnityEngine.InputSystem.Controls;
 
 public class UI_InGame_Pause: UIBase
 {

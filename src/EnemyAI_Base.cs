@@ -1,5 +1,5 @@
 using DG.Tweening;
-using DSB;
+using BELTELIO;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ public abstract class EnemyAI_Base<
     where TStateData : Enemy_StateData_Base<TAI, TState, TStateData>
 {
     public EnemyStateName_Type 当前状态_仅显示;
-    public DSB_FSM<EnemyStateName_Type, TState> _FSM = new DSB_FSM<EnemyStateName_Type, TState>();
+    public BELTELIO_FSM<EnemyStateName_Type, TState> _FSM = new BELTELIO_FSM<EnemyStateName_Type, TState>();
 
     protected TStateData _mData;
     protected bool _首次更新Data = true;

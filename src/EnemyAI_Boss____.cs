@@ -31,7 +31,7 @@ public class Enemy_不济谷柱子 : MonoBehaviour, IBeAttack, IEnemy
     {
         // Maximum health is read from enemy table entry 10203 when the object wakes, replacing the
         // default of 200.
-        _Max生命 = DSB.DSB_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_基础数值(10203)._生命值;
+        _Max生命 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_基础数值(10203)._生命值;
         _Curr生命 = _Max生命;
         _Is死亡 = false;
         // The model's start position is stored so every shake starts from the same place.
@@ -45,7 +45,7 @@ public class Enemy_不济谷柱子 : MonoBehaviour, IBeAttack, IEnemy
     public void BeAttack(AttackInfo attackInfo)
     {
         // The sound plays on every hit, including hits after the pillar has broken.
-        DSB.DSB_MonoSingleton<AudioManager>.Instance.F_Play_SFX_打碎罐子();
+        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_打碎罐子();
         Debug.LogError($">>>>>>>>{_Is死亡}>>{_Curr生命}");
         if (_Is死亡)
         {

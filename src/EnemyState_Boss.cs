@@ -16,6 +16,11 @@ public abstract class EnemyAI_Boss : EnemyAI_Base<EnemyAI_Boss, EnemyState_Boss,
     public event System.Action _Boss死亡_消失后 = () => { };
     public event System.Action<Vector2> _Boss死亡_带位置_消失后 = (Vector2 a) => { };
     public bool _开启Boss死亡UI { get; set; } = true;
+    public virtual void F_特殊调用1() { }
+    public void F_监听Boss死亡(System.Action callback) => _Boss死亡 += callback;
+    public void F_监听Boss死亡(System.Action<Vector2> callback) => _Boss死亡_带位置 += callback;
+    public void F_监听Boss死亡_消失后(System.Action callback) => _Boss死亡_消失后 += callback;
+    public void F_监听Boss死亡_消失后(System.Action<Vector2> callback) => _Boss死亡_带位置_消失后 += callback;
     public virtual Enum_对话 _对话类型_见面
     {
         get { return Enum_对话.NULL; }
@@ -292,7 +297,7 @@ public class EnemyState_Boss_死亡 : EnemyState_Boss
         yield return null;
         // Destroy runs OnDestroy, which removes the bar, switches the music and destroys the move
         // target.
-        Destroy(_Mono.gameObject);
+        Object.Destroy(_Mono.gameObject);
     }
 
     public override void OnExit()

@@ -1,4 +1,4 @@
-using DSB;
+using BELTELIO;
 using UnityEngine;
 
 /// <summary>
@@ -9,7 +9,7 @@ public class EnemyState_宝箱蟹_死亡 : EnemyState_宝箱蟹
 {
     public override void OnEnter()
     {
-        DSB_MonoSingleton<MyDataManager>.Instance.F_打开宝箱_新(_Mono._宝箱蟹ID);
+        BELTELIO_MonoSingleton<MyDataManager>.Instance.F_打开宝箱_新(_Mono._宝箱蟹ID);
         _Data._Is死亡 = true;
         _Data._UI_HP._可见性 = false; 
         _Mono组件.F_死亡(_Mono._BeAttack_Pos);

@@ -1,4 +1,4 @@
-using DSB;
+using BELTELIO;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using DSB;
+using BELTELIO;
 using UnityEngine;
 
 public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss

@@ -100,7 +100,7 @@ public class MyDataManager : BELTELIO_MonoSingleton<MyDataManager>
     /// Rebuilds the buff totals from scratch. Each button adds the buffs at indices 0 through
     /// points − 1, capped at that button's level limit.
     /// </summary>
-    public void F_开始游戏_计算玩家加点(BELTELIO_EventArgs args)
+    public void F_开始游戏_计算玩家加点(BELTELIO_EventArgs args = null)
     {
         // Available skill points are the player level minus the points already spent.
         _修行点 = _Data_SL._Player等级 - _Data_SL._Player_LevelInfo._已用技能点数;

@@ -1,12 +1,12 @@
 using System;
-using DSB;
+using BELTELIO;
 using UnityEngine;
 
 /// <summary>
 /// Turns new Input System actions plus an optional on-screen joystick into C# events and the static
 /// Horizontal and Vertical axes.
 /// </summary>
-public class MyInputManager : DSB_MonoSingleton<MyInputManager>
+public class MyInputManager : BELTELIO_MonoSingleton<MyInputManager>
 {
     /// <summary>
     /// Every event starts with an empty handler, so raising it with no subscribers never throws a

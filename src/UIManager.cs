@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using DSB;
+using BELTELIO;
 using UnityEngine;
 using UnityEngine.AddressableAssets;
 using UnityEngine.ResourceManagement.AsyncOperations;
@@ -11,7 +11,7 @@ using UnityEngine.UI;
 /// Owns the UI state machine; all screen changes go through ChangeState, which runs them one at a
 /// time.
 /// </summary>
-public class UIManager : DSB_MonoSingleton<UIManager>
+public class UIManager : BELTELIO_MonoSingleton<UIManager>
 {
     public UIStateData _mData;
     public UIStateData _Data
@@ -31,7 +31,7 @@ public class UIManager : DSB_MonoSingleton<UIManager>
     /// <summary>
     /// UI状态机
     /// </summary>
-    public DSB_FSM<Enum_UIState, UIState_Base> _FSM = new DSB_FSM<Enum_UIState, UIState_Base>();
+    public BELTELIO_FSM<Enum_UIState, UIState_Base> _FSM = new BELTELIO_FSM<Enum_UIState, UIState_Base>();
 
     void Start()
     {

@@ -16,7 +16,7 @@ public class UI_InGame_Player_法术 : MonoBehaviour, IPointerDownHandler, IPoin
     void Start()
     {
         _MainCamera = Camera.main;
-        var item_0 = MyInputManager.Instance._HMLInput.HMLPaly;
+        var item_0 = MyInputManager.Instance._QUASARELInput.QUASARELPaly;
         item_0.右扳机.started += _ => OnPointerDown(null);
         item_0.右扳机.canceled += _ => OnPointerUp(null);
 

@@ -50,7 +50,7 @@ public class UI_InGame_得胜 : UIBase
         Time.timeScale = 0f;
         while (true)
         {
-            if (MyInputManager.Instance._HMLInput.HMLPaly.AnyKeyDown.WasPressedThisFrame())
+            if (MyInputManager.Instance._QUASARELInput.QUASARELPaly.AnyKeyDown.WasPressedThisFrame())
             {
                 break;
             }
@@ -61,7 +61,7 @@ public class UI_InGame_得胜 : UIBase
 
         while (true)
         {
-            if (MyInputManager.Instance._HMLInput.HMLPaly.AnyKeyDown.WasPressedThisFrame())
+            if (MyInputManager.Instance._QUASARELInput.QUASARELPaly.AnyKeyDown.WasPressedThisFrame())
             {
 
                 GameManager._CanPlay = true;

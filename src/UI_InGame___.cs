@@ -56,7 +56,7 @@ public class UI_InGame_对话 : UIBase
                     {
                         break;
                     }
-                    if (MyInputManager.Instance._HMLInput.HMLPaly.AnyKeyDown.WasPressedThisFrame())
+                    if (MyInputManager.Instance._QUASARELInput.QUASARELPaly.AnyKeyDown.WasPressedThisFrame())
                     {
                         canNext = true;
                     }
@@ -74,7 +74,7 @@ public class UI_InGame_对话 : UIBase
             yield return null;
             while (true)
             {
-                if (MyInputManager.Instance._HMLInput.HMLPaly.AnyKeyDown.WasPressedThisFrame())
+                if (MyInputManager.Instance._QUASARELInput.QUASARELPaly.AnyKeyDown.WasPressedThisFrame())
                 {
                     break;
                 }

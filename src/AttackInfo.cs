@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// One hit handed to IBeAttack.BeAttack. A class, so a handler that raises atk_生命 changes the
+/// value the caller sees.
+/// </summary>
+public class AttackInfo
+{
+    public float atk_生命;
+    public float atk_僵直;
+    public float atk_击退力度;
+    public bool atk_有僵直;
+    public bool atk_是强破坏力;
+    public bool atk_是地面伤害;
+    public Vector2 atk_Pos;
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Child "GameSceneController" of every map prefab. Holds the map's four bound markers and gives
+/// them to the camera when the map is shown.
+/// </summary>
+public class GameSceneController : MonoBehaviour
+{
+    [Header("地图边界（摄像机不会看到边界以外）")]
+    public Transform _Tsf_左边界;
+    public Transform _Tsf_右边界;
+    public Transform _Tsf_上边界;
+    public Transform _Tsf_下边界;
+
+    /// <summary>
+    /// Called by MapController.F_显示 every time the map is shown.
+    /// </summary>
+    public void F_初始化()
+    {
+        F_更新边界();
+    }
+
+    /// <summary>
+    /// Sets the camera's limits from the markers. A missing marker is looked up by its child name
+    /// ("左边界", "右边界", "上边界", "下边界").
+    /// </summary>
+    public void F_更新边界()
+    {
+        if (_Tsf_左边界 == null) _Tsf_左边界 = transform.Find("左边界");
+        if (_Tsf_右边界 == null) _Tsf_右边界 = transform.Find("右边界");
+        if (_Tsf_上边界 == null) _Tsf_上边界 = transform.Find("上边界");
+        if (_Tsf_下边界 == null) _Tsf_下边界 = transform.Find("下边界");
+
+        if (_Tsf_左边界 == null || _Tsf_右边界 == null || _Tsf_上边界 == null || _Tsf_下边界 == null)
+        {
+            Debug.LogError($"{name}>>缺少地图边界");
+            return;
+        }
+
+        CameraController.Instance.F_刷新边界(_Tsf_左边界.position, _Tsf_右边界.position, _Tsf_上边界.position, _Tsf_下边界.position);
+    }
+}

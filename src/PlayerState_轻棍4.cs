@@ -1,0 +1,95 @@
+using BELTELIO;
+using UnityEngine;
+
+/// <summary>
+/// Last hit of the light combo: a long lunge that closes the combo window.
+/// </summary>
+public class PlayerState_轻棍4 : Player_StateBase
+{
+    private DataInfo_Player招式 _力竭系数;
+    private DataInfo_Player招式 _力竭系数_气息不绝;
+
+    public PlayerState_轻棍4()
+    {
+        _Data_Player_招式系数 = MyDataManager.F_Get_Player_招式系数(1005);
+        _力竭系数 = MyDataManager.F_Get_Player_招式系数(1001);
+        _力竭系数_气息不绝 = _Data_Player_招式系数 * MyDataManager.Instance._SOData_PlayerLevel.F_Geto_PlayerLevel_Buff(102)._每一级数值;
+    }
+
+    public override void OnEnter()
+    {
+        _Ani.Play("轻攻击4");
+        _Rb2D.velocity = Vector2.zero;
+        F_玩家转向(MyInputManager.Horizontal);
+        _Rb2D.velocity = new Vector2((_Data._朝向右边 ? 1 : -1) * 10, 0);
+        _Data._重攻击衔接切手技 = false;
+        _Mono组件._C_攻击判断._击退力度 = 16f;
+        // Short stamina weakens the hit instead of blocking it, as in the other combo hits.
+        if (_Data._Curr气力 < _Data_Player_招式系数._气力消耗)
+        {
+            if (MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(102) > 0.1f)
+            {
+                F_创建攻击命中回调(_力竭系数_气息不绝, false);
+            }
+            else
+            {
+                F_创建攻击命中回调(_力竭系数, false);
+            }
+            EventArgs_Player状态提示.Trigger("气力不足!", _Data._Mono组件._TipsUI);
+            AudioManager.Instance.F_Play_SFX_玩家_力竭();
+        }
+        else
+        {
+            F_创建攻击命中回调(true);
+        }
+
+        float 攻击速度 = Mathf.Clamp(1 - MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(1201), 0.3f, 1);
+        _Timer = _Data._Dict_AniName_time["轻攻击4"] * 攻击速度;
+        _Ani.speed = 1 / 攻击速度;
+        _NextState = Player_StateName_Type.正常移动;
+        // The combo ends here: the next light attack starts again from 轻棍1.
+        _Data._State_攻击连段_判定Timer = 0;
+        _Data._State_攻击连段_判定 = Player_StateName_Type.轻棍1;
+    }
+
+    public override void F_攻击命中回调()
+    {
+        _Data._Curr蓄力 += _Data_Player_招式系数._棍势值 * (1 + MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(1203));
+    }
+
+    public override void OnExit()
+    {
+        _Ani.speed = 1;
+        _Mono组件._C_攻击判断._攻击命中回调 -= F_攻击命中回调;
+    }
+
+    public override void F_精魄()
+    {
+        if (_Data._IsOk_精魄)
+        {
+            _NextState = Player_StateName_Type.精魄;
+            AudioManager.Instance.F_Play_SFX_玩家_精魄();
+        }
+    }
+
+    public override void OnUpdate()
+    {
+        _Timer -= Time.deltaTime;
+        if (_Timer <= 0)
+        {
+            if (_NextState == Player_StateName_Type.精魄)
+            {
+                ChangeToState(Player_StateName_Type.精魄);
+            }
+            else
+            {
+                ChangeState(Player_StateName_Type.正常移动);
+            }
+        }
+    }
+
+    public override void F_翻滚()
+    {
+        ChangeState(Player_StateName_Type.翻滚);
+    }
+}

@@ -1,0 +1,111 @@
+// Stand-in for the Unity engine (headless): AnimationClip (name and length), the animator
+// controller (its clips) and Animator, which remembers the state it plays (Play, SetTrigger) and
+// how far it is into it (speed-scaled time). Nothing is animated.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public sealed class AnimationClip : Object
+    {
+        [SerializeField] private float m_Length;
+
+        /// <summary>Seconds (from the asset: {"name": "Idle", "length": 0.5}).</summary>
+        public float length { get { return m_Length; } internal set { m_Length = value; } }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+        [SerializeField] private AnimationClip[] m_AnimationClips = new AnimationClip[0];
+
+        public AnimationClip[] animationClips
+        {
+            get { return m_AnimationClips; }
+            internal set { m_AnimationClips = value ?? new AnimationClip[0]; }
+        }
+
+        internal AnimationClip Clip(string name)
+        {
+            foreach (AnimationClip c in m_AnimationClips) if (c != null && c.name == name) return c;
+            return null;
+        }
+    }
+
+    public struct AnimatorStateInfo
+    {
+        internal string _name;
+        internal float _time, _length;
+
+        public bool IsName(string name) { return _name == name; }
+        public float length { get { return _length; } }
+        public float normalizedTime { get { return _length > 0f ? _time / _length : (_time > 0f ? 1f : 0f); } }
+    }
+
+    public sealed class Animator : Behaviour
+    {
+        [SerializeField] private RuntimeAnimatorController m_Controller;
+        [NonSerialized] private float _speed = 1f;
+        [NonSerialized] private string _state;
+        [NonSerialized] private float _stateTime;
+        [NonSerialized] private readonly HashSet<string> _triggers = new HashSet<string>();
+
+        public RuntimeAnimatorController runtimeAnimatorController
+        {
+            get { return m_Controller; }
+            set { m_Controller = value; _state = null; _stateTime = 0f; }
+        }
+
+        public float speed { get { return _speed; } set { _speed = value; } }
+
+        /// <summary>The state playing: the last one Play or SetTrigger chose, else the controller's first clip.</summary>
+        internal string State
+        {
+            get
+            {
+                if (_state == null && m_Controller != null && m_Controller.animationClips.Length > 0 && m_Controller.animationClips[0] != null)
+                    return m_Controller.animationClips[0].name;
+                return _state ?? "";
+            }
+        }
+
+        public void Play(string stateName) { Play(stateName, -1, 0f); }
+
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            _state = stateName;
+            float len = ClipLength(stateName);
+            _stateTime = float.IsNegativeInfinity(normalizedTime) || normalizedTime <= 0f ? 0f : normalizedTime * len;
+        }
+
+        /// <summary>Without a state machine, a trigger plays the clip of the same name when the controller has one.</summary>
+        public void SetTrigger(string name)
+        {
+            _triggers.Add(name);
+            if (m_Controller != null && m_Controller.Clip(name) != null)
+            {
+                _triggers.Remove(name);
+                Play(name);
+            }
+        }
+
+        public void ResetTrigger(string name) { _triggers.Remove(name); }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            string s = State;
+            return new AnimatorStateInfo { _name = s, _time = _stateTime, _length = ClipLength(s) };
+        }
+
+        private float ClipLength(string name)
+        {
+            AnimationClip c = m_Controller == null ? null : m_Controller.Clip(name);
+            return c == null ? 0f : c.length;
+        }
+
+        internal void Tick(float dt)
+        {
+            if (!isActiveAndEnabled) return;
+            _stateTime += dt * _speed;
+        }
+    }
+}

@@ -1,0 +1,314 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.AddressableAssets;
+using Xunit;
+
+/// <summary>
+/// Combat, enemies, bosses and companions (issue 8), booted as the start does; enemies are the real
+/// prefabs instantiated next to the hero. Keys: j light attack, e interact, 1 immobilize.
+/// </summary>
+public class EnemyTests
+{
+    const string Dir = "Assets/_03_Prefabs/Enemy/";
+    static PlayerController Hero => GameManager.Instance._PC;
+
+    static void NewGame()
+    {
+        Boot.StartGame();
+        Assert.True(Boot.Click("Btn_新的轮回"));
+        Boot.Run(3f);
+        Assert.True(GameManager._CanPlay);
+        // Away from the shrine (its interact key) and the map's own enemies.
+        Hero.transform.position = new Vector3(12, 5, 0);
+        Boot.Run(0.2f);
+    }
+
+    /// <summary>
+    /// A prefab copy dx right of the hero, shown the way its map shows it.
+    /// </summary>
+    static T Spawn<T>(string prefab, float dx, float dy = 0f) where T : Component
+    {
+        var handle = Addressables.LoadAssetAsync<GameObject>(Dir + prefab + ".prefab");
+        Boot.Run(0.1f);
+        Assert.NotNull(handle.Result);
+        var go = Object.Instantiate(handle.Result, Hero.transform.position + new Vector3(dx, dy, 0), Quaternion.identity);
+        go.GetComponent<IEnemy>()?.F_显示();
+        return go.GetComponent<T>();
+    }
+
+    static List<EnemyStateName_Type> Record<TAI, TState, TData>(EnemyAI_Base<TAI, TState, TData> ai)
+        where TAI : EnemyAI_Base<TAI, TState, TData>
+        where TState : EnemyState_Base<TAI, TState, TData>
+        where TData : Enemy_StateData_Base<TAI, TState, TData>
+    {
+        var list = new List<EnemyStateName_Type>();
+        ai._FSM.OnStateChange += (a, b) => list.Add(b);
+        return list;
+    }
+
+    static AttackInfo Hit(float damage, float stagger = 0f) => new AttackInfo
+    {
+        atk_生命 = damage, atk_僵直 = stagger, atk_击退力度 = 5, atk_有僵直 = true, atk_Pos = Hero.transform.position,
+    };
+
+    public class 木桩 : MonoBehaviour, IBeAttack
+    {
+        public int 阵营 = 2;
+        public int _阵营 { get => 阵营; set => 阵营 = value; }
+        public int _次数;
+        public void BeAttack(AttackInfo attackInfo) => _次数++;
+    }
+
+    static 木桩 Dummy(Vector3 pos, int faction)
+    {
+        var go = new GameObject("木桩");
+        go.transform.position = pos;
+        go.AddComponent<Rigidbody2D>();
+        go.AddComponent<CircleCollider2D>().radius = 0.5f;
+        var d = go.AddComponent<木桩>();
+        d.阵营 = faction;
+        return d;
+    }
+
+    // ---------------- jobs ----------------
+
+    [Fact]
+    public void Hopper_NoticesChasesAndAttacksTheHero()
+    {
+        NewGame();
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 7f);
+        var seen = Record(呱);
+        float hp = Hero._Data._Curr生命;
+        Boot.Run(8f);
+        Assert.Contains(EnemyStateName_Type.追击, seen);
+        Assert.Contains(EnemyStateName_Type.攻击, seen);
+        Assert.True(Hero._Data._Curr生命 < hp, "the hopper's bite hurt the hero");
+    }
+
+    [Fact]
+    public void HeroHits_LowerTheBar_Stagger_AndTheKillGivesExperience()
+    {
+        NewGame();
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 1.5f);
+        var seen = Record(呱);
+        var data = 呱._Data;
+        float max = data._MaxHP, exp = Hero._Data._Curr经验;
+        int level = MyDataManager.Instance._Data_SL._Player等级;
+        Boot.Tap("<Keyboard>/j");
+        Boot.Run(0.4f);
+        Assert.True(data._Curr生命 < max, "the staff took health");
+        Assert.True(data._UI_HP._可见性);
+        Assert.Equal(data._Curr生命 / max, data._UI_HP._Img_HP.fillAmount, 2);
+        Assert.Contains(EnemyStateName_Type.受击, seen);
+
+        呱.BeAttack(Hit(data._Curr生命 + 1));
+        Assert.Equal(EnemyStateName_Type.死亡, 呱._FSM.currStateName);
+        Assert.True(Hero._Data._Curr经验 > exp || MyDataManager.Instance._Data_SL._Player等级 > level);
+        Boot.Run(3f);
+        Assert.False(呱.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void ChestMimic_WaitsAsChest_AttacksWhenOpened_StaysBeaten()
+    {
+        NewGame();
+        var 蟹 = Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 1.5f);
+        Boot.Run(0.5f);
+        Assert.Equal(EnemyStateName_Type.站立, 蟹._FSM.currStateName);
+        float hp = 蟹._Data._Curr生命;
+        蟹.BeAttack(Hit(10));
+        Assert.Equal(hp, 蟹._Data._Curr生命);
+
+        Boot.Tap("<Keyboard>/e");
+        Assert.Equal(EnemyStateName_Type.攻击, 蟹._FSM.currStateName);
+        Assert.Equal(6, 蟹.gameObject.layer);
+        蟹.BeAttack(Hit(hp + 1));
+        Assert.True(MyDataManager.Instance.F_判断宝箱已开启_新(蟹._宝箱蟹ID));
+
+        var again = Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 3f);
+        again.F_隐藏();
+        again.F_显示();
+        Assert.False(again.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Jar_BreaksOnTheFirstHit()
+    {
+        NewGame();
+        var 罐 = Spawn<Enemy_罐子1>("Enemy_罐子1", 1.5f);
+        Boot.Tap("<Keyboard>/j");
+        Boot.Run(0.3f);
+        Assert.True(罐._Is死亡);
+        Assert.False(罐.GetComponent<Collider2D>().enabled);
+        Boot.Run(3.5f);
+        Assert.False(罐.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void Immobilize_FreezesAnEnemyForItsTime()
+    {
+        NewGame();
+        GameManager.Instance.F_解锁_定身术();
+        Boot.Run(1.1f);
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 2f);
+        Boot.Run(0.2f);
+        Boot.Tap("<Keyboard>/1");
+        Assert.True(呱._Is被定);
+        var mono = 呱.GetComponent<EnemyMono组件>();
+        Assert.Equal(0f, mono._Ani.speed);
+        Assert.True(mono._GO_定身术特效.activeSelf);
+        Assert.False(mono._C_攻击判断.GetComponentInChildren<Collider2D>(true).enabled);
+        Vector3 pos = 呱.transform.position;
+        Boot.Run(1f);
+        Assert.Equal(pos, 呱.transform.position);
+        Boot.Run(MyDataManager.F_Get_Player_技能(101)._持续时间 + 0.5f);
+        Assert.False(呱._Is被定);
+        Assert.Equal(1f, mono._Ani.speed);
+    }
+
+    static C_Boss生成器 Spawner(Enum_Enemy boss, string prefab)
+    {
+        var 生成器 = new GameObject("Boss生成器").AddComponent<C_Boss生成器>();
+        生成器.transform.position = Hero.transform.position + new Vector3(6, 0, 0);
+        生成器._BossName = boss;
+        var handle = Addressables.LoadAssetAsync<GameObject>(Dir + prefab + ".prefab");
+        Boot.Run(0.1f);
+        生成器._BossPrefab = handle.Result;
+        生成器.Init();
+        return 生成器;
+    }
+
+    [Fact]
+    public void BossSpawner_SpawnsLocksShowsBar_DefeatShowsVictorySavesAndUnlocks()
+    {
+        NewGame();
+        var 门 = MapManager.Instance.F_得到当前地图()._List_传送区域;
+        Spawner(Enum_Enemy.赤尻马猴, "Boss_赤尻马猴");
+        var boss = Object.FindObjectOfType<EnemyAI_赤尻马猴>();
+        Assert.NotNull(boss);
+        Assert.NotEmpty(门);
+        Assert.All(门, d => Assert.True(d._已上锁 && !d._已上锁_解锁));
+        Boot.Run(1f);
+        Assert.True(boss._Data._UI_BossHP._可见性);
+        Assert.Equal("赤尻马猴", boss._Data._UI_BossHP._Text_Name.text);
+
+        boss.BeAttack(Hit(boss._Data._Curr生命 + 1));
+        Boot.Run(2.5f);
+        Assert.False(GameManager._CanPlay);
+        Boot.Tap("<Keyboard>/space");
+        Boot.Tap("<Keyboard>/space");
+        Boot.Run(0.5f);
+        Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败((int)Enum_Enemy.赤尻马猴));
+        Assert.All(门, d => Assert.True(d._已上锁_解锁));
+        Boot.Run(5f);
+        Assert.Null(Object.FindObjectOfType<EnemyAI_赤尻马猴>());
+    }
+
+    [Fact]
+    public void Companion_UnlockedByDialogue_FollowsFightsAndHeals()
+    {
+        NewGame();
+        GameManager.Instance.F_对话结束回调((int)Enum_对话.NULL, (int)Enum_对话回调事件.解锁_猪八戒);
+        Boot.Run(0.5f);
+        var 八戒 = GameManager.Instance._m_NPCAI_猪八戒;
+        Assert.NotNull(八戒);
+        Hero.transform.position += new Vector3(8, 0, 0);
+        Boot.Run(3f);
+        Assert.True(Vector2.Distance(八戒.transform.position, Hero.transform.position) < 6f, "follows the hero");
+
+        Hero._Data._Curr生命 = 20;
+        八戒._回血术Timer = 0;
+        Boot.Run(2f);
+        Assert.NotNull(Object.FindObjectOfType<C_Test_血包>());
+        Hero.transform.position = Object.FindObjectOfType<C_Test_血包>().transform.position;
+        Boot.Run(0.3f);
+        Assert.True(Hero._Data._Curr生命 > 20, "the companion's pickup healed the hero");
+
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
+        float hp = 呱._Data._Curr生命;
+        Boot.Run(5f);
+        Assert.True(呱._Data._Curr生命 < hp, "the companion fought");
+    }
+
+    // ---------------- rules ----------------
+
+    [Fact]
+    public void HitBox_SparesItsOwnFaction_AndHitsOncePerSwing()
+    {
+        NewGame();
+        Vector3 p = Hero.transform.position + new Vector3(0, 10, 0);
+        var 友 = Dummy(p, 2);
+        var 敌 = Dummy(p + new Vector3(0.5f, 0, 0), 1);
+        var go = new GameObject("C_攻击判断");
+        go.transform.position = p;
+        go.AddComponent<BoxCollider2D>().isTrigger = true;
+        go.GetComponent<BoxCollider2D>().size = new Vector2(3, 3);
+        var hb = go.AddComponent<C_攻击判断>();
+        hb._阵营 = 2;
+        int 命中 = 0;
+        hb._攻击命中回调 += () => 命中++;
+        Boot.Run(0.5f);
+        Assert.Equal(0, 友._次数);
+        Assert.Equal(1, 敌._次数);
+        Assert.Equal(1, 命中);
+        go.SetActive(false);
+        Boot.Run(0.1f);
+        go.SetActive(true);
+        Boot.Run(0.5f);
+        Assert.Equal(2, 敌._次数);
+    }
+
+    [Fact]
+    public void DeadOrIntangibleEnemy_IgnoresHitsAndStateChanges()
+    {
+        NewGame();
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 4f, 4f);
+        呱._Data._Is虚幻 = true;
+        float hp = 呱._Data._Curr生命;
+        呱.BeAttack(Hit(5));
+        呱.ChangeState(EnemyStateName_Type.攻击);
+        Assert.Equal(hp, 呱._Data._Curr生命);
+        Assert.NotEqual(EnemyStateName_Type.攻击, 呱._FSM.currStateName);
+        呱._Data._Is虚幻 = false;
+
+        呱.BeAttack(Hit(hp + 1));
+        呱.BeAttack(Hit(5));
+        呱.ChangeState(EnemyStateName_Type.站立);
+        Assert.Equal(EnemyStateName_Type.死亡, 呱._FSM.currStateName);
+        Assert.True(呱._Data._Curr生命 <= 0 && 呱._Data._Curr生命 > -5);
+    }
+
+    [Fact]
+    public void TwelveBlockedMoves_SendAnEnemyHome()
+    {
+        NewGame();
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
+        Vector2 home = 呱._Data._StartPos;
+        呱.transform.position += new Vector3(0, 2, 0);
+        var wall = new GameObject("墙");
+        wall.transform.position = (Vector2)呱.transform.position + new Vector2(4, 0);
+        wall.AddComponent<BoxCollider2D>().size = new Vector2(1, 5);
+        Vector2 target = (Vector2)呱.transform.position + new Vector2(10, 0);
+        for (int i = 0; i < 11; i++)
+        {
+            Assert.True(呱.F_判断撞墙次数是否增加(呱.transform.position, target, out _));
+        }
+        Assert.False(呱._Data._Is虚幻);
+        呱.F_判断撞墙次数是否增加(呱.transform.position, target, out _);
+        Assert.True(呱._Data._Is虚幻);
+        Boot.Run(1.5f);
+        Assert.False(呱._Data._Is虚幻);
+        Assert.Equal(home, (Vector2)呱.transform.position);
+    }
+
+    [Fact]
+    public void BeatenBoss_IsNotSpawnedAgain()
+    {
+        NewGame();
+        MyDataManager.Instance.F_击败Boss((int)Enum_Enemy.寅虎);
+        Spawner(Enum_Enemy.寅虎, "Boss_寅虎");
+        Boot.Run(0.5f);
+        Assert.Null(Object.FindObjectOfType<EnemyAI_寅虎>());
+        Assert.All(MapManager.Instance.F_得到当前地图()._List_传送区域, d => Assert.False(d._已上锁 && !d._已上锁_解锁));
+    }
+}

@@ -1,0 +1,354 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The hero (issue 7): moving, the light combo, charge, jump, roll, gourd, spells, levels, death,
+/// GameManager's calls; and the rules they rest on. Keys as in QUASARELInput: wasd move, j light,
+/// k heavy, space jump, l roll, r drink, 1-4 spells, q spirit.
+/// </summary>
+public class HeroTests
+{
+    static PlayerController Hero => GameManager.Instance._PC;
+    static Player_StateData Data => Hero._Data;
+    static Player_StateName_Type State => Hero._FSM.currStateName;
+    static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
+
+    /// <summary>
+    /// Main menu, new game, and the hero standing on the first map.
+    /// </summary>
+    static void NewGame()
+    {
+        Boot.StartGame();
+        for (int i = 0; i < 200 && EngineHost.Find("Btn_新的轮回") == null; i++)
+        {
+            Boot.Run(0.1f);
+        }
+        Assert.True(Boot.Click("Btn_新的轮回"));
+        for (int i = 0; i < 100 && !GameManager._CanPlay; i++)
+        {
+            Boot.Run(0.1f);
+        }
+        Boot.Run(0.5f);
+        Assert.True(GameManager._CanPlay);
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+    }
+
+    /// <summary>
+    /// Records every state the hero enters from now on.
+    /// </summary>
+    static List<Player_StateName_Type> Record()
+    {
+        var list = new List<Player_StateName_Type>();
+        Hero._FSM.OnStateChange += (a, b) => list.Add(b);
+        return list;
+    }
+
+    static void Hold(string key, float seconds)
+    {
+        Boot.Key(key, true);
+        Boot.Run(seconds);
+        Boot.Key(key, false);
+        Boot.Run(0.05f);
+    }
+
+    /// <summary>
+    /// A target of the enemy side standing right of the hero, with a solid body.
+    /// </summary>
+    public class 木桩 : MonoBehaviour, IBeAttack
+    {
+        public int _阵营 { get => 2; set { } }
+        public List<AttackInfo> _受击 = new List<AttackInfo>();
+        public void BeAttack(AttackInfo attackInfo) => _受击.Add(attackInfo);
+    }
+
+    static 木桩 Dummy(float dx)
+    {
+        var go = new GameObject("木桩");
+        go.layer = 6;
+        go.transform.position = Hero.transform.position + new Vector3(dx, 0, 0);
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(1, 1.5f);
+        box.offset = new Vector2(0, 0.5f);
+        return go.AddComponent<木桩>();
+    }
+
+    static AttackInfo Hit(float damage) => new AttackInfo
+    {
+        atk_生命 = damage, atk_击退力度 = 5, atk_有僵直 = true, atk_Pos = Hero.transform.position + Vector3.right,
+    };
+
+    [Fact]
+    public void Walk_EightDirections()
+    {
+        NewGame();
+        var dirs = new (string keys, int x, int y)[]
+        {
+            ("d", 1, 0), ("a", -1, 0), ("w", 0, 1), ("s", 0, -1),
+            ("wd", 1, 1), ("wa", -1, 1), ("sd", 1, -1), ("sa", -1, -1),
+        };
+        foreach (var (keys, x, y) in dirs)
+        {
+            Vector2 start = Hero.transform.position;
+            foreach (char k in keys) Boot.Key("<Keyboard>/" + k, true);
+            Boot.Run(0.4f);
+            foreach (char k in keys) Boot.Key("<Keyboard>/" + k, false);
+            Boot.Run(0.3f);
+            Vector2 moved = (Vector2)Hero.transform.position - start;
+            Assert.True(moved.magnitude > 0.8f, $"{keys}: moved {moved}");
+            Assert.Equal(x, System.Math.Sign(System.Math.Round(moved.x, 1)));
+            Assert.Equal(y, System.Math.Sign(System.Math.Round(moved.y, 1)));
+            if (x != 0) Assert.Equal(x > 0, Data._朝向右边);
+        }
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+    }
+
+    [Fact]
+    public void LightCombo_RunsFourHits_AndHitsTheEnemy()
+    {
+        NewGame();
+        var target = Dummy(1.5f);
+        var seen = Record();
+        for (int i = 0; i < 4; i++)
+        {
+            // Each press after the previous hit ends, inside its combo window.
+            Boot.Tap("<Keyboard>/j");
+            Boot.Run(0.4f);
+        }
+        Boot.Run(1.5f);
+        var combo = seen.Where(s => s.ToString().StartsWith("轻棍")).ToList();
+        Assert.Equal(new[] { Player_StateName_Type.轻棍1, Player_StateName_Type.轻棍2, Player_StateName_Type.轻棍3, Player_StateName_Type.轻棍4 }, combo);
+        Assert.Equal(4, target._受击.Count);
+        Assert.Equal(Data._攻击力 * MyDataManager.F_Get_Player_招式系数(1002)._伤害系数, target._受击[0].atk_生命, 3);
+        Assert.True(Data._Curr蓄力 > 0 || Data._Curr豆子 > 0);
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+    }
+
+    [Fact]
+    public void HeavyHeld_Charges_ReleaseStrikes_AndBeanBuys破棍式()
+    {
+        NewGame();
+        var seen = Record();
+        Boot.Key("<Keyboard>/k", true);
+        Boot.Run(3.6f);
+        Assert.Equal(Player_StateName_Type.蓄力, State);
+        Assert.True(Data._Curr豆子 >= 1, "a bean after charging");
+        Boot.Key("<Keyboard>/k", false);
+        Boot.Run(0.1f);
+        Assert.Equal(Player_StateName_Type.释放蓄力, State);
+        Assert.Equal(0, Data._Curr豆子);
+        Boot.Run(1.5f);
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+
+        Data._Curr豆子 = 1;
+        Boot.Tap("<Keyboard>/j");
+        Boot.Tap("<Keyboard>/k");
+        Boot.Run(0.5f);
+        Assert.Contains(Player_StateName_Type.破棍式, seen);
+        Assert.Equal(0, Data._Curr豆子);
+    }
+
+    [Fact]
+    public void Jump_AndJumpSlam()
+    {
+        NewGame();
+        Boot.Tap("<Keyboard>/space");
+        Assert.Equal(Player_StateName_Type.跳跃, State);
+        Assert.True(Data._Is腾空);
+        float x = Hero.transform.position.x;
+        Boot.Tap("<Keyboard>/j");
+        Assert.Equal(Player_StateName_Type.跳跃重击, State);
+        Boot.Run(1f);
+        Assert.True(Hero.transform.position.x > x + 1f, "the slam dashes forward");
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+        Assert.False(Data._Is腾空);
+    }
+
+    [Fact]
+    public void Roll_PerfectDodgeTakesNoDamage_LaterHitsDo()
+    {
+        NewGame();
+        float hp = Data._Curr生命;
+        Boot.Key("<Keyboard>/l", true);
+        Boot.Run(1f / 60);
+        Boot.Key("<Keyboard>/l", false);
+        Assert.Equal(Player_StateName_Type.翻滚, State);
+        Assert.True(Data._触发完美闪避);
+        Hero.BeAttack(Hit(30));
+        Assert.Equal(hp, Data._Curr生命);
+        Assert.False(Data._触发完美闪避);
+        Boot.Run(0.6f);
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+        Hero.BeAttack(Hit(30));
+        Assert.Equal(hp - 30, Data._Curr生命, 3);
+    }
+
+    [Fact]
+    public void Gourd_RestoresHealth()
+    {
+        NewGame();
+        Data._Curr生命 = 20;
+        int drinks = Data._Curr酒;
+        Boot.Tap("<Keyboard>/r");
+        Assert.Equal(Player_StateName_Type.喝酒, State);
+        Boot.Run(1f);
+        Assert.Equal(20 + Data._Max生命 * Data._葫芦_恢复, Data._Curr生命, 3);
+        Assert.Equal(drinks - 1, Data._Curr酒);
+    }
+
+    [Fact]
+    public void Spells_RunOnceUnlocked_SpendManaAndCoolDown()
+    {
+        NewGame();
+        var gm = GameManager.Instance;
+        Boot.Tap("<Keyboard>/1");
+        Assert.Equal(Data._Max法力, Data._Curr法力, 3);          // locked: nothing happens
+        gm.F_解锁_定身术();
+        gm.F_解锁_聚形散气();
+        gm.F_解锁_身外身法();
+        gm.F_解锁_化形_广智();
+        gm.F_解锁_精魄_幽魂();
+        Boot.Run(1.1f);
+        Data._Max法力 = 1000;
+        Data._Curr法力 = 1000;
+
+        Boot.Tap("<Keyboard>/1");                                 // 定身术
+        Assert.True(Data._Curr法力 < 1000);
+        Assert.False(Data.F_技能冷却结束(Data._定身术TimerID));
+
+        Boot.Tap("<Keyboard>/2");                                 // 聚形散气
+        Assert.Equal(Player_StateName_Type.聚形散气, State);
+        Assert.False(Hero._可以被敌人发现);
+        Assert.NotNull(Object.FindObjectOfType<EnemyAI_猴子猴孙_聚形散气>());
+        Boot.Run(0.5f);
+        Boot.Tap("<Keyboard>/j");                                 // 破隐一击 ends it
+        Assert.Equal(Player_StateName_Type.破隐一击, State);
+        Boot.Run(1.5f);
+        Assert.True(Hero._可以被敌人发现);
+
+        Boot.Tap("<Keyboard>/3");                                 // 身外身法
+        Assert.Equal(Player_StateName_Type.身外身法, State);
+        Boot.Run(1f);
+        Assert.Equal(MyDataManager.Instance._SOData_Player.身外身法数量, Object.FindObjectsOfType<EnemyAI_猴子猴孙>().Length);
+
+        Boot.Tap("<Keyboard>/4");                                 // 化形
+        Assert.Equal(Player_StateName_Type.广智救我, State);
+        Boot.Run(1.2f);
+        Boot.Tap("<Keyboard>/4");                                 // again: the form ends
+        Boot.Run(1f);
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+
+        Boot.Tap("<Keyboard>/q");                                 // 精魄 (幽魂)
+        Assert.Equal(Player_StateName_Type.精魄, State);
+        Boot.Run(2f);
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+        Assert.False(Data._IsOk_精魄);
+        foreach (int id in new[] { Data._定身术TimerID, Data._聚形散气TimerID, Data._身外身法TimerID, Data._化形TimerID, Data._精魄TimerID })
+        {
+            Assert.False(Data.F_技能冷却结束(id));
+        }
+    }
+
+    [Fact]
+    public void Cooldown_BlocksTheSpellUntilItEnds()
+    {
+        NewGame();
+        GameManager.Instance.F_解锁_定身术();
+        Boot.Run(1.1f);
+        var skill = MyDataManager.F_Get_Player_技能(101);
+        Boot.Tap("<Keyboard>/1");
+        float mana = Data._Curr法力;
+        Boot.Tap("<Keyboard>/1");
+        Assert.Equal(mana, Data._Curr法力, 0);
+        Boot.Run(skill._冷却时间);
+        Data._Curr法力 = Data._Max法力;
+        Boot.Tap("<Keyboard>/1");
+        Assert.True(Data._Curr法力 < Data._Max法力 - skill._法力消耗 / 2);
+    }
+
+    [Fact]
+    public void ShortStamina_MakesTheWeakenedMove()
+    {
+        NewGame();
+        Boot.Tap("<Keyboard>/j");
+        Assert.Equal(Data._攻击力 * MyDataManager.F_Get_Player_招式系数(1002)._伤害系数, Hero._Mono组件._C_攻击判断._伤害, 3);
+        Boot.Run(1.5f);
+        Data._Curr气力 = 0;
+        Boot.Tap("<Keyboard>/j");
+        Assert.Equal(Player_StateName_Type.轻棍1, State);
+        Assert.Equal(Data._攻击力 * MyDataManager.F_Get_Player_招式系数(1001)._伤害系数, Hero._Mono组件._C_攻击判断._伤害, 3);
+    }
+
+    [Fact]
+    public void ChangeState_WaitsForTheStateTime_ChangeToStateDoesNot()
+    {
+        NewGame();
+        Boot.Tap("<Keyboard>/l");
+        Assert.Equal(Player_StateName_Type.翻滚, State);
+        Hero.ChangeState(Player_StateName_Type.跳跃);
+        Assert.Equal(Player_StateName_Type.翻滚, State);
+        Hero.ChangeToState(Player_StateName_Type.跳跃);
+        Assert.Equal(Player_StateName_Type.跳跃, State);
+    }
+
+    [Fact]
+    public void Experience_RaisesTheLevelAndTheMaxima()
+    {
+        NewGame();
+        int level = MyDataManager.Instance._玩家等级;
+        float maxHp = Data._Max生命, atk = Data._攻击力;
+        GameManager.Instance.F_获得经验(Data._mMax下一级所需经验 - 1);
+        Assert.Equal(level, MyDataManager.Instance._玩家等级);
+        GameManager.Instance.F_获得经验(1);
+        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);
+        Assert.Equal(level + 1, Save._Player等级);
+        Assert.True(Data._Max生命 > maxHp && Data._攻击力 > atk);
+        Assert.Equal(Data._Max生命, Data._Curr生命);
+    }
+
+    [Fact]
+    public void ZeroHealth_Dies_ThenRespawnsAtTheShrineWithFullBars()
+    {
+        NewGame();
+        Vector3 shrine = Hero.transform.position;
+        Hero.transform.position = shrine + new Vector3(8, 3, 0);
+        Boot.Run(0.2f);
+        Hero.BeAttack(Hit(Data._Max生命 + 10));
+        Assert.Equal(Player_StateName_Type.死亡, State);
+        Assert.False(Hero._可以被敌人发现);
+        Boot.Tap("<Keyboard>/j");
+        Assert.Equal(Player_StateName_Type.死亡, State);
+        Boot.Run(6f);
+        Assert.Equal(Player_StateName_Type.正常移动, State);
+        Assert.Equal(Data._Max生命, Data._Curr生命);
+        Assert.True(Vector2.Distance(shrine, Hero.transform.position) < 3f, $"at {Hero.transform.position}");
+    }
+
+    [Fact]
+    public void GameManagerCalls_Meditate_FakeWine_Bell_Experience()
+    {
+        NewGame();
+        var gm = GameManager.Instance;
+        int level = MyDataManager.Instance._玩家等级;
+        gm.F_打坐(7, new Vector2(2, 1));
+        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);   // first visit: a level's worth
+        gm.F_打坐(7, new Vector2(2, 1));
+        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);   // second: nothing more
+        Assert.Equal(new Vector2(2, 1), (Vector2)Hero.transform.position);
+
+        Data._Curr法力 = 0;
+        int drinks = Data._Curr酒;
+        gm.F_喝假酒();
+        Assert.Equal(Player_StateName_Type.喝酒, State);
+        Assert.Equal(drinks, Data._Curr酒);                          // one added, one drunk
+        Assert.True(Data._Curr法力 >= System.Math.Min(66, Data._Max法力) - 0.01f);
+
+        gm.F_敲钟(0);
+        Assert.True(Save._钟1[0]);
+
+        float exp = Data._Curr经验;
+        gm.F_获得经验(3);
+        Assert.Equal(exp + 3, Data._Curr经验, 3);
+    }
+}

@@ -1,0 +1,217 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Maps and level objects (issue 6): teleport areas, map cache, shrine, chests, boss arena, camera
+/// bounds, healing pickup. Maps: 101 (shrine, chest 10101) - 102 - 103 (boss arena).
+/// </summary>
+public class MapTests
+{
+    const string Interact = "<Keyboard>/e";
+    /// <summary>The boss of map 103 (its spawner's _BossName).</summary>
+    const Enum_Enemy Boss = Enum_Enemy.寅虎;
+
+    static MapController Map => MapManager.Instance.F_得到当前地图();
+    static PlayerController Hero => GameManager.Instance._PC;
+    static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
+
+    static void NewGame()
+    {
+        Boot.StartGame();
+        bool clicked = false;
+        for (int i = 0; i < 50 && !clicked; i++)
+        {
+            Boot.Run(0.1f);
+            clicked = Boot.Click("Btn_新的轮回");
+        }
+        Assert.True(clicked);
+        Boot.Run(3f);
+    }
+
+    /// <summary>Puts the hero somewhere and lets the game react (a teleport takes under 2 s).</summary>
+    static void Put(float x, float y, float seconds = 2f)
+    {
+        Hero.transform.position = new Vector3(x, y, 0);
+        Boot.Run(seconds);
+    }
+
+    static T Get<T>(string path) => Map.transform.Find(path).GetComponent<T>();
+
+    static void Near(float x, float y, Vector3 pos, float tolerance = 0.5f)
+    {
+        Assert.True(Vector2.Distance(new Vector2(x, y), pos) < tolerance, $"expected ({x}, {y}), got {pos}");
+    }
+
+    static string TipText => UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text;
+
+    [Fact]
+    public void NewGame_ShowsFirstMapWithHeroAtShrine()
+    {
+        NewGame();
+        Assert.Equal(101, Map._MapID);
+        var pos = Hero.transform.position;
+        Assert.InRange(pos.x, -2.01f, 2.01f);
+        Assert.InRange(pos.y, -1.51f, 1.51f);
+        Assert.Contains("土地庙", EngineHost.Screen());
+    }
+
+    [Fact]
+    public void TeleportArea_TravelsToLinkedPointAndBack()
+    {
+        NewGame();
+        Put(28, 0);
+        Assert.Equal(102, Map._MapID);
+        Near(-24, 0, Hero.transform.position);
+        Put(-28, 0);
+        Assert.Equal(101, Map._MapID);
+        Near(24, 0, Hero.transform.position);
+    }
+
+    [Fact]
+    public void Camera_FollowsHeroInsideMapBounds()
+    {
+        NewGame();
+        var cam = CameraController.Instance;
+        float halfWidth = cam._Camera.orthographicSize * cam._Camera.aspect;
+        Put(-5, 0, 0.5f);
+        Assert.Equal(-5f, cam._Tsf_CameraPos.position.x, 2);
+        Put(26, 0, 0.5f);
+        Assert.Equal(30 - halfWidth, cam._Tsf_CameraPos.position.x, 2);
+        Put(-26, -18, 0.5f);
+        Assert.Equal(-30 + halfWidth, cam._Tsf_CameraPos.position.x, 2);
+        Assert.Equal(-20 + cam._Camera.orthographicSize - Lunch._镜头偏移.y, cam._Tsf_CameraPos.position.y, 2);
+    }
+
+    [Fact]
+    public void Shrine_InteractKeyBurnsIncenseAndRespawnsThere()
+    {
+        NewGame();
+        Assert.DoesNotContain(101, Save._List_所有上香的地图ID);
+        Boot.Tap(Interact);
+        Boot.Run(3f);
+        Assert.Contains(101, Save._List_所有上香的地图ID);
+        Assert.Equal(101, Save._上香地图ID);
+        Assert.Equal(101, Map._MapID);
+        Assert.InRange(Hero.transform.position.x, -2.01f, 2.01f);
+    }
+
+    [Fact]
+    public void Chest_OpensOnceGrantsItemAndStaysOpenAfterReload()
+    {
+        NewGame();
+        Put(-10, 8, 0.5f);
+        Boot.Tap(Interact);
+        Boot.Run(0.5f);
+        Assert.True(MyDataManager.Instance.F_判断宝箱已开启_新(10101));
+        Assert.Equal(1, Save._道具_102);
+        Boot.Tap(Interact);
+        Boot.Run(0.5f);
+        Assert.Equal(1, Save._道具_102);
+
+        Boot.StartGame(freshSave: false);
+        UIManager.Instance.开始游戏();
+        Boot.Run(3f);
+        var chest = Get<C_宝箱>("宝箱");
+        Assert.True(chest._GO_开.activeSelf);
+        Assert.False(chest._GO_关.activeSelf);
+        Assert.Equal(1, Save._道具_102);
+    }
+
+    [Fact]
+    public void LockedArea_RefusesWithTipUntilUnlocked()
+    {
+        NewGame();
+        var area = Get<C_传送区域>("传送点/传送点_0");
+        area._已上锁 = true;
+        Put(28, 0);
+        Assert.Equal(101, Map._MapID);
+        Assert.Equal("前路不通", TipText);
+        Put(20, 0, 0.5f);
+        area._已上锁_解锁 = true;
+        Put(28, 0);
+        Assert.Equal(102, Map._MapID);
+    }
+
+    [Fact]
+    public void MapManager_KeepsAtMostFiveMaps()
+    {
+        NewGame();
+        for (int i = 0; i < 6; i++)
+        {
+            MapManager.Instance.F_实例化地图(102);
+            Boot.Run(0.2f);
+        }
+        int count = 0;
+        foreach (Transform child in MapManager.Instance.transform)
+        {
+            if (child.GetComponent<MapController>() != null) count++;
+        }
+        Assert.Equal(5, count);
+    }
+
+    [Fact]
+    public void GetTeleportPoint_RefusesUnknownPoint()
+    {
+        NewGame();
+        Assert.True(Map.F_是否存在传送点(0));
+        Assert.False(Map.F_是否存在传送点(7));
+        Assert.Throws<Exception>(() => Map.F_Get_传送点(7));
+    }
+
+    static void GoToArena()
+    {
+        Put(28, 0);
+        Put(28, 0);
+        Assert.Equal(103, Map._MapID);
+    }
+
+    [Fact]
+    public void BossArena_LocksExitAndClosesWallBehindHero()
+    {
+        NewGame();
+        GoToArena();
+        var wall = Map.transform.Find("上香点/二进墙/墙").gameObject;
+        Assert.False(wall.activeSelf);
+        Put(-10, 0, 0.5f);
+        Assert.True(wall.activeSelf);
+        Put(-38, 0);
+        Assert.Equal(103, Map._MapID);
+        Assert.Equal("前路不通", TipText);
+    }
+
+    [Fact]
+    public void BossArena_BeatenBossShowsPortalAndChestAndLeavesExitOpen()
+    {
+        NewGame();
+        MyDataManager.Instance.F_击败Boss((int)Boss);
+        GoToArena();
+        Assert.True(Map.transform.Find("上香点/筋斗云").gameObject.activeSelf);
+        Assert.True(Map.transform.Find("上香点/Boss宝箱").gameObject.activeSelf);
+        Put(-38, 0);
+        Assert.Equal(102, Map._MapID);
+    }
+
+    [Fact]
+    public void HealthPack_HealsHeroUpToMaximum()
+    {
+        NewGame();
+        var data = Hero._Data;
+        data._Curr生命 = data._Max生命 * 0.5f;
+        Pack(0.3f);
+        Assert.Equal(data._Max生命 * 0.8f, data._Curr生命, 2);
+        Pack(0.5f);
+        Assert.Equal(data._Max生命, data._Curr生命, 2);
+    }
+
+    static void Pack(float amount)
+    {
+        var go = new GameObject("血包");
+        go.transform.position = Hero.transform.position;
+        var col = go.AddComponent<CircleCollider2D>();
+        col.isTrigger = true;
+        go.AddComponent<C_Test_血包>().F_设置回复量(amount);
+        Boot.Run(0.3f);
+        Assert.True(go == null);
+    }
+}

@@ -1,0 +1,329 @@
+using System;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The UI screens, HUD and input (issue 5), through the real classes booted as the start does.
+/// </summary>
+public class UITests
+{
+    static Enum_UIState State => UIManager.Instance._当前状态_只读;
+
+    static GameObject Find(string name) => EngineHost.Find(name);
+
+    static string TextOf(string name) => Find(name).GetComponent<Text>().text;
+
+    static float Alpha(string name) => Find(name).GetComponent<CanvasGroup>().alpha;
+
+    /// <summary>
+    /// Boot.StartGame after the previous test's objects are destroyed in a normal frame: an
+    /// OnDestroy that reaches a singleton (PlayerController -> MyInputManager.Instance) during
+    /// EngineHost.Reset would otherwise leave a singleton that is outside the scene and never starts.
+    /// </summary>
+    static void StartGame(bool mobile = false)
+    {
+        foreach (var t in UnityEngine.Object.FindObjectsOfType<Transform>())
+        {
+            if (t.parent == null) UnityEngine.Object.Destroy(t.gameObject);
+        }
+        EngineHost.Step(GameHost.Step);
+        Boot.StartGame(mobile);
+    }
+
+    /// <summary>Boots, clicks 新的轮回 and waits for the game screen.</summary>
+    static PlayerController NewGame(bool mobile = false)
+    {
+        StartGame(mobile);
+        Assert.True(Boot.Click("Btn_新的轮回"));
+        Boot.Run(3f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        return GameManager.Instance._PC;
+    }
+
+    [Fact]
+    public void MainMenu_NewGame_StartsPlayAtTheShrineMap()
+    {
+        StartGame();
+        Assert.Equal(Enum_UIState.默认主页, State);
+        Assert.NotNull(Find("Btn_新的轮回"));
+        Assert.False(GameManager._CanPlay);
+
+        Assert.True(Boot.Click("Btn_新的轮回"));
+        Boot.Run(3f);
+
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        Assert.True(GameManager._CanPlay);
+        Assert.Null(Find("Btn_新的轮回"));
+        Assert.Equal(MyDataManager.Instance._Data_SL._上香地图ID, MapManager.Instance.F_得到当前地图()._MapID);
+        MapManager.Instance.F_传入地图ID获得大小地图名字(MapManager.Instance.F_得到当前地图()._MapID, out _, out string 小地图名字);
+        Assert.Equal(小地图名字, TextOf("Text_小地图名字"));
+    }
+
+    [Fact]
+    public void MainMenu_NewGamePlus_OfferedOnceTheBossIsBeaten()
+    {
+        NewGame();
+        Assert.Null(Find("Btn_再入轮回"));
+        Lunch._Enemy_再入轮回Boss = Enum_Enemy.黄眉;
+        MyDataManager.Instance.F_击败Boss((int)Enum_Enemy.黄眉);
+        Boot.Tap("<Keyboard>/escape");
+        Assert.True(Boot.Click("Btn_返回主页"));
+        Boot.Run(1.5f);
+
+        Assert.True(Boot.Click("Btn_再入轮回"));
+        Boot.Run(3f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        Assert.Equal(2, MyDataManager.Instance._Data_SL._周目);
+    }
+
+    [Fact]
+    public void MapSwitch_ThroughATeleportPoint_PlacesTheHeroBehindTheMask()
+    {
+        var pc = NewGame();
+        var (mapID, 传送点ID) = MapManager.Instance.F_得到当前地图().F_Get传送点ID连接的_Map_传送点ID(0);
+
+        UIManager.Instance.F_通过传送区域切换场景(mapID, 传送点ID);
+        Boot.Run(0.2f);
+        Assert.Equal(Enum_UIState.切换地图, State);
+        Assert.False(GameManager._CanPlay);
+        Assert.True(Alpha("UI_遮罩") > 0);
+
+        Boot.Run(2f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        MapController map = MapManager.Instance.F_得到当前地图();
+        Assert.Equal(mapID, map._MapID);
+        Vector2 point = map.F_Get_传送点(传送点ID);
+        Assert.True(Vector2.Distance(point, pc.transform.position) < 1f);
+        Assert.Equal(0f, Alpha("UI_遮罩"));
+        Assert.False(UIManager.Instance._Data._Is重生);
+    }
+
+    [Fact]
+    public void Pause_EscShowsPlayTime_ContinueResumes()
+    {
+        NewGame();
+        Boot.Run(1f);
+        Boot.Tap("<Keyboard>/escape");
+
+        Assert.Equal(Enum_UIState.游戏暂停界面, State);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(GameManager._暂停游戏);
+        Assert.Contains("当前存档游玩时间", TextOf("Text_游戏时长"));
+        Assert.True(MyDataManager.Instance._Data_SL._该存档游玩时间 > 0.5f);
+
+        Assert.True(Boot.Click("Btn_继续游戏"));
+        Boot.Run(0.2f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(GameManager._暂停游戏);
+        Assert.Null(Find("Btn_继续游戏"));
+    }
+
+    [Fact]
+    public void Pause_ReturnToMainPage_ThenContinueRestoresTheSavedMap()
+    {
+        NewGame();
+        Boot.Run(1f);
+        Boot.Tap("<Keyboard>/escape");
+        Assert.True(Boot.Click("Btn_返回主页"));
+        Boot.Run(1.5f);
+
+        Assert.Equal(Enum_UIState.默认主页, State);
+        Assert.False(GameManager._CanPlay);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(Find("Btn_继续").GetComponent<Button>().interactable);
+
+        Assert.True(Boot.Click("Btn_继续"));
+        Boot.Run(3f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        Assert.Equal(MyDataManager.Instance._Data_SL._上香地图ID, MapManager.Instance.F_得到当前地图()._MapID);
+    }
+
+    [Fact]
+    public void SkillTree_KeyOpensIt_APointIsSpentAndReset()
+    {
+        NewGame();
+        var data = MyDataManager.Instance;
+        data._修行点 = 3;
+        Boot.Tap("<Keyboard>/b");
+        Assert.Equal(1f, Alpha("修行页面"));
+        Assert.False(GameManager._CanPlay);
+        Assert.Equal("3", TextOf("Text_修行点数"));
+
+        Assert.True(Boot.Click("Btn_加点_攻击"));
+        Assert.Equal(1, data.F_Get_BtnID_加点点数(13));
+        Assert.Equal(2, data._修行点);
+        Assert.Equal("1/3", Find("Btn_加点_攻击").transform.Find("Text_点数").GetComponent<Text>().text);
+
+        Assert.True(Boot.Click("Btn_重置"));
+        Assert.Equal(0, data.F_Get_BtnID_加点点数(13));
+
+        Boot.Tap("<Keyboard>/b");
+        Assert.Equal(0f, Alpha("修行页面"));
+        Assert.True(GameManager._CanPlay);
+    }
+
+    [Fact]
+    public void SkillTree_RefusesAPointWhenShort()
+    {
+        NewGame();
+        var data = MyDataManager.Instance;
+        Boot.Tap("<Keyboard>/b");
+        data._修行点 = 0;
+
+        Assert.True(Boot.Click("Btn_加点_攻击"));
+        Assert.Equal(0, data.F_Get_BtnID_加点点数(13));
+        Assert.Equal(1f, Alpha("弹窗"));
+        Assert.Equal("修行点不足", TextOf("Text_弹窗提示"));
+    }
+
+    [Fact]
+    public void Dialogue_TypesOut_KeySkips_CallbackUnlocks()
+    {
+        NewGame();
+        bool 回调 = false;
+        var 对话 = MyDataManager.Instance._SOData_对话.F_得到一条对话((int)Enum_对话.打败小黄龙四妹对话);
+        string 第一句 = 对话._对话内容[0]._说话内容;
+
+        UIManager.Instance.F_触发对话(Enum_对话.打败小黄龙四妹对话, () => 回调 = true);
+        Boot.Run(0.2f);
+        Assert.Equal(Enum_UIState.对话界面, State);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(TextOf("Text_对话文本").Length < 第一句.Length);
+
+        Boot.Tap("<Keyboard>/space");
+        Assert.Equal(第一句, TextOf("Text_对话文本"));
+
+        for (int i = 0; i < 6 && State == Enum_UIState.对话界面; i++)
+        {
+            Boot.Tap("<Keyboard>/space");
+            Boot.Run(0.3f);
+        }
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        Assert.True(回调);
+        Assert.True(MyDataManager.Instance._Data_SL._解锁_四姐);
+        Assert.True(MyDataManager.Instance.F_判断对话((int)Enum_对话.打败小黄龙四妹对话));
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void Hud_ShowsTheHeroBarsAndASpellCooldown()
+    {
+        var pc = NewGame();
+        Boot.Run(0.1f);
+        Assert.Equal(1f, Find("Img_生命").GetComponent<Image>().fillAmount, 2);
+
+        pc._Data._Curr生命 = pc._Data._Max生命 / 2;
+        Boot.Run(0.1f);
+        Assert.Equal(0.5f, Find("Img_生命").GetComponent<Image>().fillAmount, 2);
+
+        UIManager.Instance.F_UI_定身术CD(2f);
+        Assert.Equal(1f, Find("Img_定身术CD").GetComponent<Image>().fillAmount, 2);
+        Boot.Run(1f);
+        Assert.Equal(0.5f, Find("Img_定身术CD").GetComponent<Image>().fillAmount, 1);
+        Boot.Run(1.2f);
+        Assert.Equal(0f, Find("Img_定身术CD").GetComponent<Image>().fillAmount);
+    }
+
+    [Fact]
+    public void Tips_AndVictoryScreen_ShowWhenRaised()
+    {
+        NewGame();
+        UIManager.Instance.F_显示Tips("前路不通");
+        Boot.Run(0.7f);
+        Assert.Equal(1f, Alpha("前路不通"), 2);
+        Assert.Equal("前路不通", TextOf("Text_前路不通"));
+
+        bool 完成 = false;
+        UIManager.Instance.F_显示得胜(Enum_Enemy.小黄龙, () => 完成 = true);
+        Boot.Run(2.5f);
+        Assert.Equal(1f, Alpha("得胜"), 2);
+        Assert.Equal("小黄龙", TextOf("Text_Name"));
+        Assert.False(GameManager._CanPlay);
+
+        Boot.Tap("<Keyboard>/space");
+        Boot.Tap("<Keyboard>/space");
+        Boot.Run(0.5f);
+        Assert.True(完成);
+        Assert.True(GameManager._CanPlay);
+    }
+
+    [Fact]
+    public void RentalCloud_ListsTheShrineMaps_AndTravels()
+    {
+        NewGame();
+        GameManager.Instance.F_解锁_出租云();
+        Boot.Tap("<Keyboard>/c");
+        Assert.False(GameManager._CanPlay);
+        Assert.NotNull(Find("Btn_出租云_101"));
+
+        Assert.True(Boot.Click("Btn_出租云_101"));
+        Boot.Run(3f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        Assert.Equal(101, MapManager.Instance.F_得到当前地图()._MapID);
+        Assert.Equal(101, MyDataManager.Instance._Data_SL._上香地图ID);
+    }
+
+    [Fact]
+    public void Mobile_JoystickMovesTheHero()
+    {
+        var pc = NewGame(mobile: true);
+        Assert.NotNull(Find("Player_法术"));
+        float x0 = pc.transform.position.x;
+
+        Assert.True(EngineHost.PointerDown("Joystick", new Vector2(250, 250)));
+        Assert.True(EngineHost.PointerDrag("Joystick", new Vector2(400, 250)));
+        Boot.Run(0.5f);
+        Assert.Equal(1f, MyInputManager.Horizontal, 2);
+        Assert.True(pc.transform.position.x > x0 + 0.5f);
+
+        EngineHost.PointerUp("Joystick", new Vector2(400, 250));
+        Boot.Run(0.1f);
+        Assert.Equal(0f, MyInputManager.Horizontal);
+    }
+
+    [Fact]
+    public void ChangeState_OverlappingCallsRunInTurn()
+    {
+        NewGame();
+        UIManager.Instance.ChangeState(Enum_UIState.游戏暂停界面, false);
+        UIManager.Instance.ChangeState(Enum_UIState.游戏主界面, false);
+        Boot.Run(GameHost.Step);
+        Assert.Equal(Enum_UIState.游戏暂停界面, State);
+
+        Boot.Run(0.3f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+        Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void ChangeState_MissingStateIsRefused()
+    {
+        NewGame();
+        UIManager.Instance.ChangeState((Enum_UIState)99, false);
+        Boot.Run(0.2f);
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+
+        UIManager.Instance.ChangeState(Enum_UIState.游戏暂停界面, false);
+        Boot.Run(0.2f);
+        Assert.Equal(Enum_UIState.游戏暂停界面, State);
+    }
+
+    [Fact]
+    public void Pause_IsRefusedWhilePlayIsNotAllowed()
+    {
+        StartGame();
+        UIManager.Instance.F_InGame_暂停游戏();
+        Boot.Run(0.2f);
+        Assert.Equal(Enum_UIState.默认主页, State);
+
+        Assert.True(Boot.Click("Btn_新的轮回"));
+        Boot.Run(3f);
+        Boot.Tap("<Keyboard>/b");
+        Assert.False(GameManager._CanPlay);
+        Boot.Tap("<Keyboard>/escape");
+        Assert.Equal(Enum_UIState.游戏主界面, State);
+    }
+}

@@ -45,6 +45,7 @@ public static class GameHost
         lunch._Text_进度 = Child("Text_进度", lunchGo).AddComponent<Text>();
         lunch._mPCUI = !mobile;
         lunch._m镜头偏移 = new Vector2(0, 3);
+        lunch._mEnemy_再入轮回Boss = Enum_Enemy.黄眉;
 
         var audioGo = new GameObject("AudioManager");
         audioGo.SetActive(false);

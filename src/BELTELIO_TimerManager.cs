@@ -24,9 +24,9 @@ namespace BELTELIO
         private readonly List<Timer> _List_Timer = new List<Timer>();
 
         /// <summary>
-        /// Calls callback after time (seconds, or frames in 帧计算 mode), counted from the frame
-        /// after 延迟帧数 frames have passed. 执行次数 is how many times it runs, each after a full
-        /// time; 0 or less runs it until the owner is destroyed.
+        /// Calls callback once time has passed (seconds, or frames in 帧计算 mode); counting starts
+        /// after 延迟帧数 frames. 执行次数 is how many times it runs, each after a full time; 0 or
+        /// less repeats it until the owner is destroyed.
         /// </summary>
         public void AddTimer(GameObject owner, float time, Action callback, int 延迟帧数 = 0,
             BELTELIO_UpdateTimeMode mode = BELTELIO_UpdateTimeMode.缩放时间, int 执行次数 = 1)

@@ -23,6 +23,11 @@ public class C_传送区域 : MonoBehaviour
     /// </summary>
     protected bool _玩家在区域内;
     protected bool _显示中_前路不通;
+    /// <summary>
+    /// The hero came in while travel was paused (a map change still running): tried again while he
+    /// stays.
+    /// </summary>
+    protected bool _等待传送;
 
     public bool _可以传送 => !_已上锁 || _已上锁_解锁;
 
@@ -46,10 +51,19 @@ public class C_传送区域 : MonoBehaviour
         F_玩家进入();
     }
 
+    protected virtual void OnTriggerStay2D(Collider2D collision)
+    {
+        if (_等待传送 && collision.gameObject.layer == 3)
+        {
+            F_玩家进入();
+        }
+    }
+
     protected virtual void OnTriggerExit2D(Collider2D collision)
     {
         if (collision.gameObject.layer != 3) return;
         _玩家在区域内 = false;
+        _等待传送 = false;
         F_隐藏前路不通();
     }
 
@@ -60,6 +74,7 @@ public class C_传送区域 : MonoBehaviour
     protected virtual void OnDisable()
     {
         _玩家在区域内 = false;
+        _等待传送 = false;
         if (_显示中_前路不通)
         {
             _显示中_前路不通 = false;
@@ -73,6 +88,7 @@ public class C_传送区域 : MonoBehaviour
     /// </summary>
     public virtual bool F_玩家进入()
     {
+        _等待传送 = false;
         if (!_可以传送)
         {
             _显示中_前路不通 = true;
@@ -81,6 +97,7 @@ public class C_传送区域 : MonoBehaviour
         }
         if (!GameManager._Can传送)
         {
+            _等待传送 = true;
             return false;
         }
         if (_Next_MapID < 0 || _Next_传送点ID < 0)

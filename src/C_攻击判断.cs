@@ -5,7 +5,8 @@ using UnityEngine;
 /// <summary>
 /// Hit box. While its colliders overlap a target of another faction that implements IBeAttack, it
 /// hands that target one AttackInfo per swing and raises _攻击命中回调. A swing is one enable of the
-/// hit box; spawned effects (lightning, rings, cracks) are one swing from spawn to destroy.
+/// hit box, or one opening of its child colliders by an attack-clip window (_生效动画) on a unit;
+/// spawned effects (lightning, rings, cracks) are one swing from spawn to destroy.
 /// </summary>
 public class C_攻击判断 : MonoBehaviour
 {
@@ -92,7 +93,7 @@ public class C_攻击判断 : MonoBehaviour
     /// <summary>
     /// Starts a new swing: every target may be hit once again.
     /// </summary>
-    public void F_新一击()
+    private void F_新一击()
     {
         _本次已命中.Clear();
     }
@@ -120,7 +121,7 @@ public class C_攻击判断 : MonoBehaviour
         _攻击命中回调?.Invoke();
     }
 
-    public AttackInfo F_生成AttackInfo()
+    private AttackInfo F_生成AttackInfo()
     {
         return new AttackInfo
         {

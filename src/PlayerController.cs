@@ -372,16 +372,26 @@ public class PlayerController : MonoBehaviour, IBeAttack
     }
 
     /// <summary>
-    /// Closing the skill tree: the new maxima are filled and the spirits' hit boxes take the new
+    /// Closing the skill tree: the new values are taken, and the spirits' hit boxes take the new
     /// attack power.
     /// </summary>
     public void F_加点后调用()
     {
         if (!_已经进入初始化) return;
-        _Data._Curr生命 = _Data._Max生命;
-        _Data._Curr法力 = _Data._Max法力;
-        _Data._Curr气力 = _Data._Max气力;
-        _FSM.states[Player_StateName_Type.精魄].Init(_Data);
+        _Data.F_计算属性();
+        F_刷新精魄伤害();
+    }
+
+    /// <summary>
+    /// The spirits' damage is written from the attack power when the 精魄 state is built; after the
+    /// attack power changed it is written again.
+    /// </summary>
+    public void F_刷新精魄伤害()
+    {
+        if (_FSM != null && _FSM.states.TryGetValue(Player_StateName_Type.精魄, out Player_StateBase state))
+        {
+            state.Init(_Data);
+        }
     }
 
     public void F_EventArgs_Player重生(BELTELIO_EventArgs args)
@@ -389,14 +399,23 @@ public class PlayerController : MonoBehaviour, IBeAttack
         F_重生();
     }
 
+    /// <summary>
+    /// A game starts (new, continued or new game plus): the level may have changed, experience
+    /// inside the level is not saved, and no spell is cooling down.
+    /// </summary>
     public void F_EventArgs_开始游戏(BELTELIO_EventArgs args)
     {
-        _Data.F_计算属性();
+        _Data._Curr经验 = 0;
+        for (int i = 0; i < _Data._技能CD.Length; i++)
+        {
+            _Data.F_设置技能CD(i, 0);
+        }
         F_重生();
+        F_刷新精魄伤害();
     }
 
     /// <summary>
-    /// Full bars, no cooldowns, back to 正常移动 (also out of 死亡).
+    /// Full bars and gourd, back to 正常移动 (also out of 死亡).
     /// </summary>
     public void F_重生()
     {

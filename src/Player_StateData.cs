@@ -279,6 +279,7 @@ public class Player_StateData : IStateData
             _Curr法力 = _Max法力;
             _mCurr气力 = _Max气力;
             data.F_保存数据();
+            _Mono.F_刷新精魄伤害();
             BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_等级();
             EventArgs_Player_等级_Change.Trigger(data._玩家等级);
         }

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.AddressableAssets;
 using Xunit;
 
 /// <summary>
@@ -74,6 +75,34 @@ public class HeroTests
         return go.AddComponent<木桩>();
     }
 
+    /// <summary>
+    /// A real enemy from its prefab, shown, at dx/dy from the hero.
+    /// </summary>
+    static T Spawn<T>(string prefab, float dx, float dy = 0f) where T : Component
+    {
+        var handle = Addressables.LoadAssetAsync<GameObject>("Assets/_03_Prefabs/Enemy/" + prefab + ".prefab");
+        Boot.Run(0.1f);
+        var go = Object.Instantiate(handle.Result, Hero.transform.position + new Vector3(dx, dy, 0), Quaternion.identity);
+        go.GetComponent<IEnemy>()?.F_显示();
+        return go.GetComponent<T>();
+    }
+
+    /// <summary>
+    /// Fill of a HUD image as the screen print shows it.
+    /// </summary>
+    static float Fill(string name)
+    {
+        foreach (var line in EngineHost.Screen().Split('\n'))
+        {
+            var t = line.Trim();
+            if (t.StartsWith(name + " ") && t.Contains("fill "))
+            {
+                return float.Parse(t.Substring(t.IndexOf("fill ") + 5).Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture);
+            }
+        }
+        return -1;
+    }
+
     static AttackInfo Hit(float damage) => new AttackInfo
     {
         atk_生命 = damage, atk_击退力度 = 5, atk_有僵直 = true, atk_Pos = Hero.transform.position + Vector3.right,
@@ -109,6 +138,8 @@ public class HeroTests
     {
         NewGame();
         var target = Dummy(1.5f);
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 1.5f, 0.3f);
+        float hp = 呱._Data._Curr生命;
         var seen = Record();
         for (int i = 0; i < 4; i++)
         {
@@ -120,6 +151,7 @@ public class HeroTests
         var combo = seen.Where(s => s.ToString().StartsWith("轻棍")).ToList();
         Assert.Equal(new[] { Player_StateName_Type.轻棍1, Player_StateName_Type.轻棍2, Player_StateName_Type.轻棍3, Player_StateName_Type.轻棍4 }, combo);
         Assert.Equal(4, target._受击.Count);
+        Assert.True(呱._Data._Curr生命 < hp, "the enemy's bar went down");
         Assert.Equal(Data._攻击力 * MyDataManager.F_Get_Player_招式系数(1002)._伤害系数, target._受击[0].atk_生命, 3);
         Assert.True(Data._Curr蓄力 > 0 || Data._Curr豆子 > 0);
         Assert.Equal(Player_StateName_Type.正常移动, State);
@@ -213,9 +245,12 @@ public class HeroTests
         Data._Max法力 = 1000;
         Data._Curr法力 = 1000;
 
+        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
         Boot.Tap("<Keyboard>/1");                                 // 定身术
         Assert.True(Data._Curr法力 < 1000);
         Assert.False(Data.F_技能冷却结束(Data._定身术TimerID));
+        Assert.True(呱._Is被定);
+        Assert.True(Fill("Img_定身术CD") > 0.5f, "the HUD shows the cooldown");
 
         Boot.Tap("<Keyboard>/2");                                 // 聚形散气
         Assert.Equal(Player_StateName_Type.聚形散气, State);
@@ -231,6 +266,9 @@ public class HeroTests
         Assert.Equal(Player_StateName_Type.身外身法, State);
         Boot.Run(1f);
         Assert.Equal(MyDataManager.Instance._SOData_Player.身外身法数量, Object.FindObjectsOfType<EnemyAI_猴子猴孙>().Length);
+        float hp = 呱._Data._Curr生命;
+        Boot.Run(3f);
+        Assert.True(呱 == null || !呱.gameObject.activeInHierarchy || 呱._Data._Curr生命 < hp, "the clones fight");
 
         Boot.Tap("<Keyboard>/4");                                 // 化形
         Assert.Equal(Player_StateName_Type.广智救我, State);
@@ -248,6 +286,37 @@ public class HeroTests
         {
             Assert.False(Data.F_技能冷却结束(id));
         }
+    }
+
+    [Fact]
+    public void Spirits_EachSummonRunsAndReturns()
+    {
+        NewGame();
+        var gm = GameManager.Instance;
+        for (int id = 1005; id <= 1011; id++)
+        {
+            gm.F_解锁_精魄技能(id);
+        }
+        Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 4f);
+        for (int id = 1005; id <= 1011; id++)
+        {
+            Save._当前使用精魄 = id;
+            Data.F_设置技能CD(Data._精魄TimerID, 0);
+            Boot.Tap("<Keyboard>/q");
+            Assert.Equal(Player_StateName_Type.精魄, State);
+            bool venom = false, arrow = false;
+            for (int i = 0; i < 200 && State == Player_StateName_Type.精魄; i++)
+            {
+                Boot.Run(1f / 60);
+                venom |= Object.FindObjectOfType<C_毒液>() != null;
+                arrow |= Object.FindObjectOfType<C_弹道_弓箭>() != null;
+            }
+            Assert.Equal(Player_StateName_Type.正常移动, State);
+            Assert.Equal(1f, Hero._Mono组件._SR_Model.color.a);
+            if (id == 1007) Assert.True(arrow, "the rat archer shoots");
+            if (id == 1011) Assert.True(venom, "二姐 spits venom");
+        }
+        Assert.Empty(EngineHost.Exceptions);
     }
 
     [Fact]

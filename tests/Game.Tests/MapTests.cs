@@ -60,7 +60,12 @@ public class MapTests
     public void TeleportArea_TravelsToLinkedPointAndBack()
     {
         NewGame();
-        Put(28, 0);
+        Hero.transform.position = new Vector3(28, 0, 0);
+        Boot.Run(0.5f);
+        string screen = EngineHost.Screen();
+        Assert.Contains("UI_遮罩", screen);
+        Assert.Contains("松林小道", screen);
+        Boot.Run(1.5f);
         Assert.Equal(102, Map._MapID);
         Near(-24, 0, Hero.transform.position);
         Put(-28, 0);
@@ -190,6 +195,49 @@ public class MapTests
         Assert.True(Map.transform.Find("上香点/Boss宝箱").gameObject.activeSelf);
         Put(-38, 0);
         Assert.Equal(102, Map._MapID);
+    }
+
+    [Fact]
+    public void BossDeath_ShowsPortalDropsChestAndUnlocksExit()
+    {
+        NewGame();
+        GoToArena();
+        var boss = UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>();
+        for (int i = 0; i < 10 && !boss._Data._Is死亡; i++)
+        {
+            boss.BeAttack(new AttackInfo { atk_生命 = 100000, atk_Pos = Hero.transform.position });
+            Boot.Run(0.5f);
+        }
+        Boot.Run(2.5f);
+        Boot.Tap("<Keyboard>/space"); // the victory screen waits for two keys
+        Boot.Tap("<Keyboard>/space");
+        Boot.Run(1.5f);
+        var portal = Map.transform.Find("上香点/筋斗云");
+        Assert.True(portal.gameObject.activeSelf);
+        Assert.Equal(1f, portal.localScale.x, 2);
+        var chest = Map.transform.Find("上香点/Boss宝箱");
+        Assert.True(chest.gameObject.activeSelf);
+        Assert.True(MyDataManager.Instance.F_TryGet空降宝箱位置(10301, out Vector2 drop));
+        Assert.True(Vector2.Distance(drop, boss.transform.position) < 2f);
+        Near(drop.x, drop.y, chest.position, 0.01f);
+        Put(-38, 0);
+        Assert.Equal(102, Map._MapID);
+    }
+
+    [Fact]
+    public void BossChest_DropsWhereBossDiedAndIsShownThereLater()
+    {
+        NewGame();
+        GoToArena();
+        var chest = Get<C_宝箱>("上香点/Boss宝箱");
+        chest.F_空降显示(new Vector2(5, 3));
+        Boot.Run(1f);
+        Near(5, 3, chest.transform.position, 0.01f);
+        chest.F_隐藏();
+        chest.transform.position = Vector3.zero;
+        chest.F_显示();
+        Near(5, 3, chest.transform.position, 0.01f);
+        Assert.True(MyDataManager.Instance.F_TryGet空降宝箱位置(10301, out _));
     }
 
     [Fact]

@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -17,25 +15,10 @@ public class UITests
 
     static float Alpha(string name) => Find(name).GetComponent<CanvasGroup>().alpha;
 
-    /// <summary>
-    /// Boot.StartGame after the previous test's objects are destroyed in a normal frame: an
-    /// OnDestroy that reaches a singleton (PlayerController -> MyInputManager.Instance) during
-    /// EngineHost.Reset would otherwise leave a singleton that is outside the scene and never starts.
-    /// </summary>
-    static void StartGame(bool mobile = false)
-    {
-        foreach (var t in UnityEngine.Object.FindObjectsOfType<Transform>())
-        {
-            if (t.parent == null) UnityEngine.Object.Destroy(t.gameObject);
-        }
-        EngineHost.Step(GameHost.Step);
-        Boot.StartGame(mobile);
-    }
-
     /// <summary>Boots, clicks 新的轮回 and waits for the game screen.</summary>
     static PlayerController NewGame(bool mobile = false)
     {
-        StartGame(mobile);
+        Boot.StartGame(mobile);
         Assert.True(Boot.Click("Btn_新的轮回"));
         Boot.Run(3f);
         Assert.Equal(Enum_UIState.游戏主界面, State);
@@ -45,7 +28,7 @@ public class UITests
     [Fact]
     public void MainMenu_NewGame_StartsPlayAtTheShrineMap()
     {
-        StartGame();
+        Boot.StartGame();
         Assert.Equal(Enum_UIState.默认主页, State);
         Assert.NotNull(Find("Btn_新的轮回"));
         Assert.False(GameManager._CanPlay);
@@ -104,10 +87,13 @@ public class UITests
     public void Pause_EscShowsPlayTime_ContinueResumes()
     {
         NewGame();
+        MyDataManager.Instance._Data_SL._道具_102 = 2;
         Boot.Run(1f);
         Boot.Tap("<Keyboard>/escape");
 
         Assert.Equal(Enum_UIState.游戏暂停界面, State);
+        string 道具 = MyDataManager.Instance._SOData_Prop.F_Porp_ID_Get_Info(102)._道具Name;
+        Assert.Equal($"{道具} x2", TextOf("Text_物品"));
         Assert.Equal(0f, Time.timeScale);
         Assert.True(GameManager._暂停游戏);
         Assert.Contains("当前存档游玩时间", TextOf("Text_游戏时长"));
@@ -166,6 +152,23 @@ public class UITests
     }
 
     [Fact]
+    public void SkillTree_ChoosesTheSpiritAmongTheUnlocked()
+    {
+        NewGame();
+        GameManager.Instance.F_解锁_精魄技能(1005);
+        GameManager.Instance.F_解锁_精魄技能(1006);
+        Boot.Tap("<Keyboard>/b");
+        Assert.NotNull(Find("Btn_精魄_1006"));
+        Assert.Null(Find("Btn_精魄_1007"));
+        Assert.Equal(1005, MyDataManager.Instance._Data_SL._当前使用精魄);
+
+        Assert.True(Boot.Click("Btn_精魄_1006"));
+        Assert.Equal(1006, MyDataManager.Instance._Data_SL._当前使用精魄);
+        Assert.Contains("小呱呱", TextOf("Text_当前精魄"));
+        Assert.False(Boot.Click("Btn_精魄_1007"));
+    }
+
+    [Fact]
     public void SkillTree_RefusesAPointWhenShort()
     {
         NewGame();
@@ -219,11 +222,21 @@ public class UITests
         Boot.Run(0.1f);
         Assert.Equal(0.5f, Find("Img_生命").GetComponent<Image>().fillAmount, 2);
 
-        UIManager.Instance.F_UI_定身术CD(2f);
-        Assert.Equal(1f, Find("Img_定身术CD").GetComponent<Image>().fillAmount, 2);
-        Boot.Run(1f);
-        Assert.Equal(0.5f, Find("Img_定身术CD").GetComponent<Image>().fillAmount, 1);
+        int 等级 = MyDataManager.Instance._玩家等级;
+        GameManager.Instance.F_获得经验(pc._Data._mMax下一级所需经验);
+        Boot.Run(0.1f);
+        Assert.Equal($"{等级 + 1}级", TextOf("Text_等级"));
+        Assert.Equal(1f, Alpha("等级"));
+
+        GameManager.Instance.F_解锁_定身术();
         Boot.Run(1.2f);
+        Boot.Tap("<Keyboard>/1");
+        float cd = MyDataManager.F_Get_Player_技能(101)._冷却时间;
+        Assert.True(Find("Img_定身术CD").GetComponent<Image>().fillAmount > 0.9f);
+        Assert.True(pc._Data._Curr法力 < pc._Data._Max法力);
+        Boot.Run(cd / 2);
+        Assert.Equal(0.5f, Find("Img_定身术CD").GetComponent<Image>().fillAmount, 1);
+        Boot.Run(cd / 2 + 0.2f);
         Assert.Equal(0f, Find("Img_定身术CD").GetComponent<Image>().fillAmount);
     }
 
@@ -235,6 +248,11 @@ public class UITests
         Boot.Run(0.7f);
         Assert.Equal(1f, Alpha("前路不通"), 2);
         Assert.Equal("前路不通", TextOf("Text_前路不通"));
+
+        GameManager.Instance.F_开箱(1002);
+        Boot.Run(0.5f);
+        Assert.Equal(1f, Alpha("道具提示"), 2);
+        Assert.Contains(MyDataManager.Instance._SOData_Prop.F_Porp_ID_Get_Info(1002)._道具Name, TextOf("Text_道具提示"));
 
         bool 完成 = false;
         UIManager.Instance.F_显示得胜(Enum_Enemy.小黄龙, () => 完成 = true);
@@ -314,7 +332,7 @@ public class UITests
     [Fact]
     public void Pause_IsRefusedWhilePlayIsNotAllowed()
     {
-        StartGame();
+        Boot.StartGame();
         UIManager.Instance.F_InGame_暂停游戏();
         Boot.Run(0.2f);
         Assert.Equal(Enum_UIState.默认主页, State);

@@ -1,27 +1,8 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// A line of text shown over a world position.
 /// </summary>
 public class ItemUI_文本 : MonoBehaviour
 {
-    public Text _Text;
-
-    public bool _可见性
-    {
-        get { return gameObject.activeSelf; }
-        set { gameObject.SetActive(value); }
-    }
-
-    public void F_SetText(string text)
-    {
-        _Text.text = text;
-    }
-
-    public void F_SetPos(Vector2 pos)
-    {
-        Camera camera = Camera.main;
-        transform.position = camera != null ? camera.WorldToScreenPoint(pos) : (Vector3)pos;
-    }
 }

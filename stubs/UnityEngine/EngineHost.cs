@@ -256,20 +256,19 @@ namespace UnityEngine
                 }
                 else if (c is Text t && t.enabled && !string.IsNullOrEmpty(t.text) && t.color.a > 0.001f)
                     items.Add("\"" + t.text.Replace("\n", "\\n") + "\"");
-                else if (c is Image im && im.enabled && im.color.a > 0.001f && (im.fillAmount < 0.999f || im.sprite != null))
-                {
-                    string s = im.sprite != null ? "[sprite " + im.sprite.name + "]" : "";
-                    if (im.fillAmount < 0.999f) s += (s.Length > 0 ? " " : "") + "fill " + im.fillAmount.ToString("0.00", CultureInfo.InvariantCulture);
-                    items.Add(s);
-                }
+                else if (c is Image im && im.enabled && im.color.a > 0.001f)
+                    items.Add((im.sprite != null ? "[sprite " + im.sprite.name + "] " : "") + "fill " + im.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
                 else if (c is Slider sl && sl.enabled)
                     items.Add("slider " + sl.value.ToString("0.00", CultureInfo.InvariantCulture));
             }
             string indent = new string(' ', depth * 2);
-            if (items.Count == 0 && alpha.Length > 0) sb.Append(indent).Append(go._name).Append(' ').Append(alpha.Trim()).Append('\n');
+            // An object that draws nothing is named only when something below it draws.
+            StringBuilder below = new StringBuilder();
+            foreach (Transform ch in go._transform._children.ToArray()) Print(ch._go, depth + 1, below);
+            if (items.Count == 0 && (alpha.Length > 0 || below.Length > 0)) sb.Append(indent).Append(go._name).Append(alpha).Append('\n');
             for (int i = 0; i < items.Count; i++)
                 sb.Append(indent).Append(go._name).Append("  ").Append(items[i]).Append(i == 0 ? alpha : "").Append('\n');
-            foreach (Transform ch in go._transform._children.ToArray()) Print(ch._go, depth + 1, sb);
+            sb.Append(below);
         }
     }
 }

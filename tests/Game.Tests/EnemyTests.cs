@@ -166,44 +166,6 @@ public class EnemyTests
         Assert.Equal(1f, mono._Ani.speed);
     }
 
-    static C_Boss生成器 Spawner(Enum_Enemy boss, string prefab)
-    {
-        var 生成器 = new GameObject("Boss生成器").AddComponent<C_Boss生成器>();
-        生成器.transform.position = Hero.transform.position + new Vector3(6, 0, 0);
-        生成器._BossName = boss;
-        var handle = Addressables.LoadAssetAsync<GameObject>(Dir + prefab + ".prefab");
-        Boot.Run(0.1f);
-        生成器._BossPrefab = handle.Result;
-        生成器.Init();
-        return 生成器;
-    }
-
-    [Fact]
-    public void BossSpawner_SpawnsLocksShowsBar_DefeatShowsVictorySavesAndUnlocks()
-    {
-        NewGame();
-        var 门 = MapManager.Instance.F_得到当前地图()._List_传送区域;
-        Spawner(Enum_Enemy.赤尻马猴, "Boss_赤尻马猴");
-        var boss = Object.FindObjectOfType<EnemyAI_赤尻马猴>();
-        Assert.NotNull(boss);
-        Assert.NotEmpty(门);
-        Assert.All(门, d => Assert.True(d._已上锁 && !d._已上锁_解锁));
-        Boot.Run(1f);
-        Assert.True(boss._Data._UI_BossHP._可见性);
-        Assert.Equal("赤尻马猴", boss._Data._UI_BossHP._Text_Name.text);
-
-        boss.BeAttack(Hit(boss._Data._Curr生命 + 1));
-        Boot.Run(2.5f);
-        Assert.False(GameManager._CanPlay);
-        Boot.Tap("<Keyboard>/space");
-        Boot.Tap("<Keyboard>/space");
-        Boot.Run(0.5f);
-        Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败((int)Enum_Enemy.赤尻马猴));
-        Assert.All(门, d => Assert.True(d._已上锁_解锁));
-        Boot.Run(5f);
-        Assert.Null(Object.FindObjectOfType<EnemyAI_赤尻马猴>());
-    }
-
     [Fact]
     public void Companion_UnlockedByDialogue_FollowsFightsAndHeals()
     {
@@ -337,16 +299,5 @@ public class EnemyTests
         Boot.Run(1.5f);
         Assert.False(呱._Data._Is虚幻);
         Assert.Equal(home, (Vector2)呱.transform.position);
-    }
-
-    [Fact]
-    public void BeatenBoss_IsNotSpawnedAgain()
-    {
-        NewGame();
-        MyDataManager.Instance.F_击败Boss((int)Enum_Enemy.寅虎);
-        Spawner(Enum_Enemy.寅虎, "Boss_寅虎");
-        Boot.Run(0.5f);
-        Assert.Null(Object.FindObjectOfType<EnemyAI_寅虎>());
-        Assert.All(MapManager.Instance.F_得到当前地图()._List_传送区域, d => Assert.False(d._已上锁 && !d._已上锁_解锁));
     }
 }

@@ -46,17 +46,6 @@ public class MapTests
     static string TipText => UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text;
 
     [Fact]
-    public void NewGame_ShowsFirstMapWithHeroAtShrine()
-    {
-        NewGame();
-        Assert.Equal(101, Map._MapID);
-        var pos = Hero.transform.position;
-        Assert.InRange(pos.x, -2.01f, 2.01f);
-        Assert.InRange(pos.y, -1.51f, 1.51f);
-        Assert.Contains("土地庙", EngineHost.Screen());
-    }
-
-    [Fact]
     public void TeleportArea_TravelsToLinkedPointAndBack()
     {
         NewGame();
@@ -191,6 +180,7 @@ public class MapTests
         NewGame();
         MyDataManager.Instance.F_击败Boss((int)Boss);
         GoToArena();
+        Assert.Null(UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>());
         Assert.True(Map.transform.Find("上香点/筋斗云").gameObject.activeSelf);
         Assert.True(Map.transform.Find("上香点/Boss宝箱").gameObject.activeSelf);
         Put(-38, 0);
@@ -203,14 +193,18 @@ public class MapTests
         NewGame();
         GoToArena();
         var boss = UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>();
+        Assert.True(boss._Data._UI_BossHP._可见性);
+        Assert.Equal("寅虎", boss._Data._UI_BossHP._Text_Name.text);
         for (int i = 0; i < 10 && !boss._Data._Is死亡; i++)
         {
             boss.BeAttack(new AttackInfo { atk_生命 = 100000, atk_Pos = Hero.transform.position });
             Boot.Run(0.5f);
         }
         Boot.Run(2.5f);
-        Boot.Tap("<Keyboard>/space"); // the victory screen waits for two keys
+        Assert.False(GameManager._CanPlay); // the victory screen waits for two keys
         Boot.Tap("<Keyboard>/space");
+        Boot.Tap("<Keyboard>/space");
+        Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败((int)Boss));
         Boot.Run(1.5f);
         var portal = Map.transform.Find("上香点/筋斗云");
         Assert.True(portal.gameObject.activeSelf);

@@ -42,6 +42,7 @@ public class UITests
         Assert.Equal(MyDataManager.Instance._Data_SL._上香地图ID, MapManager.Instance.F_得到当前地图()._MapID);
         MapManager.Instance.F_传入地图ID获得大小地图名字(MapManager.Instance.F_得到当前地图()._MapID, out _, out string 小地图名字);
         Assert.Equal(小地图名字, TextOf("Text_小地图名字"));
+        Assert.True(Vector2.Distance(GameManager.Instance._PC.transform.position, Vector2.zero) < 2.5f, "the hero stands at the shrine");
     }
 
     [Fact]

@@ -61,6 +61,18 @@ public class FrameworkTests
     }
 
     [Fact]
+    public void Autosave_WritesTheSaveWhilePlaying()
+    {
+        Boot.StartGame();
+        Assert.True(Boot.Click("Btn_新的轮回"));
+        Boot.Run(3f);
+        MyDataManager.Instance._Data_SL._道具_103 = 7;
+        Boot.Run(11f);
+        PlayerPrefs.Reload();
+        Assert.Contains("\"_道具_103\":7", PlayerPrefs.GetString("PlayerData-0.2"));
+    }
+
+    [Fact]
     public void NewGamePlus_KeepsTheHeroAndResetsTheWorld()
     {
         PlayerItemDataInfo data = new PlayerItemDataInfo { _Player等级 = 5, _解锁_定身术 = true, _上香地图ID = 102 };

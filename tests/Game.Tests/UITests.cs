@@ -301,6 +301,30 @@ public class UITests
         EngineHost.PointerUp("Joystick", new Vector2(400, 250));
         Boot.Run(0.1f);
         Assert.Equal(0f, MyInputManager.Horizontal);
+
+        // The skill wheel: a release left of its centre casts 定身术.
+        GameManager.Instance.F_解锁_定身术();
+        Boot.Run(1.1f);
+        float mana = pc._Data._Curr法力;
+        Assert.True(EngineHost.PointerDown("Player_法术", new Vector2(1650, 250)));
+        Assert.True(EngineHost.PointerUp("Player_法术", new Vector2(1550, 250)));
+        Boot.Run(0.1f);
+        Assert.True(pc._Data._Curr法力 < mana);
+    }
+
+    [Fact]
+    public void Gamepad_StickMovesTheHero_StartPauses()
+    {
+        var pc = NewGame();
+        float x0 = pc.transform.position.x;
+        Boot.Key("<Gamepad>/leftStick/right", true);
+        Boot.Run(0.5f);
+        Boot.Key("<Gamepad>/leftStick/right", false);
+        Assert.True(pc.transform.position.x > x0 + 0.5f);
+
+        Boot.Tap("<Gamepad>/start");
+        Boot.Run(0.5f);
+        Assert.Equal(Enum_UIState.游戏暂停界面, State);
     }
 
     [Fact]

@@ -10,7 +10,5 @@ public class AttackInfo
     public float atk_僵直;
     public float atk_击退力度;
     public bool atk_有僵直;
-    public bool atk_是强破坏力;
-    public bool atk_是地面伤害;
     public Vector2 atk_Pos;
 }

@@ -57,8 +57,7 @@ namespace BELTELIO
                     timer._延迟帧数--;
                     continue;
                 }
-                timer._Elapsed += timer._Mode == BELTELIO_UpdateTimeMode.帧计算 ? 1f
-                    : timer._Mode == BELTELIO_UpdateTimeMode.真实时间 ? Time.unscaledDeltaTime : Time.deltaTime;
+                timer._Elapsed += timer._Mode == BELTELIO_UpdateTimeMode.帧计算 ? 1f : Time.deltaTime;
                 if (timer._Elapsed < timer._Time) continue;
 
                 timer._Elapsed -= timer._Time;

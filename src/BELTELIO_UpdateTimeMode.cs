@@ -7,8 +7,6 @@ namespace BELTELIO
     {
         /// <summary>Seconds of game time (Time.deltaTime, follows Time.timeScale).</summary>
         缩放时间 = 0,
-        /// <summary>Seconds of real time (Time.unscaledDeltaTime).</summary>
-        真实时间 = 1,
         /// <summary>Frames: the time given is a number of frames.</summary>
         帧计算 = 2,
     }

@@ -84,29 +84,28 @@ public class C_传送区域 : MonoBehaviour
     }
 
     /// <summary>
-    /// Travels, or shows 前路不通 while locked. Returns whether the travel was asked for.
+    /// Travels, or shows 前路不通 while locked.
     /// </summary>
-    public virtual bool F_玩家进入()
+    void F_玩家进入()
     {
         _等待传送 = false;
         if (!_可以传送)
         {
             _显示中_前路不通 = true;
             UIManager.Instance.F_显示Tips("前路不通");
-            return false;
+            return;
         }
         if (!GameManager._Can传送)
         {
             _等待传送 = true;
-            return false;
+            return;
         }
         if (_Next_MapID < 0 || _Next_传送点ID < 0)
         {
             Debug.LogError($"{name}>>没有设置下一个地图或传送点");
-            return false;
+            return;
         }
         UIManager.Instance.F_通过传送区域切换场景(_Next_MapID, _Next_传送点ID);
-        return true;
     }
 
     void F_隐藏前路不通()

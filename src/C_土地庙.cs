@@ -15,15 +15,11 @@ public class C_土地庙 : MonoBehaviour
 
     /// <summary>
     /// A random point inside the area (collider size around the object's position; offset,
-    /// rotation and scale ignored, as C_活动范围 does). Read at call time, so it works on the frame
-    /// the map is shown.
+    /// rotation and scale ignored, as C_活动范围 does).
     /// </summary>
     public Vector2 F_得到范围内随机点()
     {
-        if (_范围 == null) _范围 = GetComponent<BoxCollider2D>();
         Vector2 center = transform.position;
-        if (_范围 == null) return center;
-
         Vector2 halfSize = _范围.size / 2f;
         Vector2 pos1 = center - halfSize;
         Vector2 pos2 = center + halfSize;
@@ -66,7 +62,7 @@ public class C_土地庙 : MonoBehaviour
     {
         if (_玩家在范围内) return;
         _玩家在范围内 = true;
-        _ItemUI_交互键 = UIManager.Instance.F_Get_ItemUI_交互();
+        if (_ItemUI_交互键 == null) _ItemUI_交互键 = UIManager.Instance.F_Get_ItemUI_交互();
         _ItemUI_交互键.F_SetText("上香");
         _ItemUI_交互键.F_SetPos((Vector2)transform.position + _交互提示偏移);
         _ItemUI_交互键._可见性 = true;

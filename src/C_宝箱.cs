@@ -98,7 +98,7 @@ public class C_宝箱 : MonoBehaviour
     {
         if (_玩家在范围内 || _已开启) return;
         _玩家在范围内 = true;
-        _ItemUI_交互键 = UIManager.Instance.F_Get_ItemUI_交互();
+        if (_ItemUI_交互键 == null) _ItemUI_交互键 = UIManager.Instance.F_Get_ItemUI_交互();
         _ItemUI_交互键.F_SetText("打开");
         _ItemUI_交互键.F_SetPos((Vector2)transform.position + _交互提示偏移);
         _ItemUI_交互键._可见性 = true;

@@ -14,7 +14,6 @@ public class C_弹道 : MonoBehaviour
     public float _僵直伤害;
     public float _击退力度 = 10f;
     public bool _是强破坏力;
-    public bool _是地面伤害 = true;
     public Action _攻击命中回调 = () => { };
 
     public float _速度 = 15f;
@@ -82,16 +81,7 @@ public class C_弹道 : MonoBehaviour
         if (target._阵营 == _阵营) return;
         if (!_已命中.Add(target)) return;
 
-        target.BeAttack(new AttackInfo
-        {
-            atk_生命 = _伤害,
-            atk_僵直 = _僵直伤害,
-            atk_击退力度 = _击退力度,
-            atk_有僵直 = _僵直伤害 > 0f || _击退力度 > 0f || _是强破坏力,
-            atk_是强破坏力 = _是强破坏力,
-            atk_是地面伤害 = _是地面伤害,
-            atk_Pos = transform.position,
-        });
+        target.BeAttack(C_攻击判断.F_生成AttackInfo(_伤害, _僵直伤害, _击退力度, _是强破坏力, transform.position));
         _攻击命中回调?.Invoke();
         if (_命中后销毁)
         {

@@ -117,21 +117,22 @@ public class C_攻击判断 : MonoBehaviour
         if (target is Component c && F_是自身或上级(c.transform)) return;
         if (!_本次已命中.Add(target)) return;
 
-        target.BeAttack(F_生成AttackInfo());
+        target.BeAttack(F_生成AttackInfo(_伤害, _僵直伤害, _击退力度, _是强破坏力, transform.position));
         _攻击命中回调?.Invoke();
     }
 
-    private AttackInfo F_生成AttackInfo()
+    /// <summary>
+    /// The hit of a hit box or projectile; any stagger, knockback or strong hit staggers.
+    /// </summary>
+    public static AttackInfo F_生成AttackInfo(float 伤害, float 僵直伤害, float 击退力度, bool 是强破坏力, Vector2 pos)
     {
         return new AttackInfo
         {
-            atk_生命 = _伤害,
-            atk_僵直 = _僵直伤害,
-            atk_击退力度 = _击退力度,
-            atk_有僵直 = _僵直伤害 > 0f || _击退力度 > 0f || _是强破坏力,
-            atk_是强破坏力 = _是强破坏力,
-            atk_是地面伤害 = _是地面伤害,
-            atk_Pos = transform.position,
+            atk_生命 = 伤害,
+            atk_僵直 = 僵直伤害,
+            atk_击退力度 = 击退力度,
+            atk_有僵直 = 僵直伤害 > 0f || 击退力度 > 0f || 是强破坏力,
+            atk_Pos = pos,
         };
     }
 

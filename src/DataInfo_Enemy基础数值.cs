@@ -6,7 +6,6 @@ using System;
 [Serializable]
 public class DataInfo_Enemy基础数值
 {
-    public string _Name;
     public float _生命值;
     public float _攻击力;
     public float _僵直上限;

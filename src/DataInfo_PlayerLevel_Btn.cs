@@ -7,7 +7,6 @@ using System.Collections.Generic;
 [Serializable]
 public class DataInfo_PlayerLevel_Btn
 {
-    public string _BtnName;
     public int _Btn_等级上限;
     public List<int> _List_BuffID = new List<int>();
 }

@@ -31,10 +31,6 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
     {
         // Built here so the spawner can set the facing right after Instantiate.
         _Data = new EnemyAI_猴子猴孙_Data();
-        if (_Mono组件 == null)
-        {
-            _Mono组件 = GetComponent<EnemyMono组件>();
-        }
     }
 
     /// <summary>

@@ -62,7 +62,7 @@ public class EnemyAI_黄眉 : EnemyAI_Boss
     }
 
     /// <summary>
-    /// The golden body takes the next hit in full and breaks.
+    /// The golden body absorbs the next hit and breaks.
     /// </summary>
     public override void BeAttack(AttackInfo attackInfo)
     {

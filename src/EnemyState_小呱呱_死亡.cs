@@ -9,12 +9,4 @@ public class EnemyState_小呱呱_死亡 : EnemyState_小呱呱
         _Data._UI_HP._可见性 = false;
         _Mono组件.F_死亡(_Mono._BeAttack_Pos);
     }
-
-    public override void OnExit()
-    {
-    }
-
-    public override void OnUpdate()
-    {
-    }
 }

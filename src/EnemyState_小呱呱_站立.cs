@@ -13,10 +13,6 @@ public class EnemyState_小呱呱_站立 : EnemyState_小呱呱
         _Timer = Random.Range(_Data._站立时间_x, _Data._站立时间_y);
     }
 
-    public override void OnExit()
-    {
-    }
-
     public override void OnUpdate()
     {
         _Timer -= Time.deltaTime;

@@ -32,10 +32,6 @@ public class EnemyState_小呱呱_追击 : EnemyState_小呱呱
         _Mono组件._Tsf_移动目标.position = target;
     }
 
-    public override void OnExit()
-    {
-    }
-
     public override void OnUpdate()
     {
         _Timer -= Time.deltaTime;

@@ -16,7 +16,6 @@ public class EnemyState_小黄龙_攻击 : EnemyState_Boss
 
     private Vector2 _攻击方向;
     private Coroutine _Cor_攻击;
-    private float _EnterDrag;
     private List<int> _出招序号表 = new List<int> { 1, 2, 3 };
 
     public override EnemyState_Boss Init(Enemy_StateData_Boss data)
@@ -31,7 +30,6 @@ public class EnemyState_小黄龙_攻击 : EnemyState_Boss
     public override void OnEnter()
     {
         _Rb2D.velocity = Vector2.zero;
-        _EnterDrag = _Rb2D.drag;
         if (_Cor_攻击 != null)
         {
             _Mono组件.StopCoroutine(_Cor_攻击);
@@ -47,11 +45,6 @@ public class EnemyState_小黄龙_攻击 : EnemyState_Boss
             _Cor_攻击 = null;
         }
         F_冲刺结束();
-        _Rb2D.drag = _EnterDrag;
-    }
-
-    public override void OnUpdate()
-    {
     }
 
     private IEnumerator F_攻击()

@@ -1,17 +1,16 @@
 using BELTELIO;
 
 /// <summary>
-/// Charge of the 广智 form: current, bar tween time, maximum.
+/// Charge of the 广智 form: current and maximum (Trigger's middle value, a tween time, is unused).
 /// </summary>
 public class EventArgs_Player_化形_蓄力_Change : BELTELIO_EventArgs
 {
     public static readonly int _EventID = 16;
     public float _当前Val;
-    public float _过渡时间;
     public float _最大Val;
 
     public static void Trigger(float curr, float 过渡时间, float max)
     {
-        BELTELIO_EventManager.Instance.Trigger(_EventID, new EventArgs_Player_化形_蓄力_Change { _当前Val = curr, _过渡时间 = 过渡时间, _最大Val = max });
+        BELTELIO_EventManager.Instance.Trigger(_EventID, new EventArgs_Player_化形_蓄力_Change { _当前Val = curr, _最大Val = max });
     }
 }

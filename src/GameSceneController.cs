@@ -21,16 +21,10 @@ public class GameSceneController : MonoBehaviour
     }
 
     /// <summary>
-    /// Sets the camera's limits from the markers. A missing marker is looked up by its child name
-    /// ("左边界", "右边界", "上边界", "下边界").
+    /// Sets the camera's limits from the markers.
     /// </summary>
     public void F_更新边界()
     {
-        if (_Tsf_左边界 == null) _Tsf_左边界 = transform.Find("左边界");
-        if (_Tsf_右边界 == null) _Tsf_右边界 = transform.Find("右边界");
-        if (_Tsf_上边界 == null) _Tsf_上边界 = transform.Find("上边界");
-        if (_Tsf_下边界 == null) _Tsf_下边界 = transform.Find("下边界");
-
         if (_Tsf_左边界 == null || _Tsf_右边界 == null || _Tsf_上边界 == null || _Tsf_下边界 == null)
         {
             Debug.LogError($"{name}>>缺少地图边界");

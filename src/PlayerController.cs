@@ -8,7 +8,6 @@ using UnityEngine;
 /// </summary>
 public class PlayerController : MonoBehaviour, IBeAttack
 {
-    public Player_StateName_Type 当前状态_仅显示;
     public PlayerMono组件 _Mono组件;
     public Player_StateData _Data;
     public BELTELIO_FSM<Player_StateName_Type, Player_StateBase> _FSM;
@@ -46,14 +45,9 @@ public class PlayerController : MonoBehaviour, IBeAttack
             return this;
         }
         _已经进入初始化 = true;
-        if (_Mono组件 == null)
-        {
-            _Mono组件 = GetComponent<PlayerMono组件>();
-        }
         _Data = new Player_StateData(this);
 
         _FSM = new BELTELIO_FSM<Player_StateName_Type, Player_StateBase>();
-        _FSM.OnStateChange += (a, b) => { 当前状态_仅显示 = b; };
         _FSM.OnStateChange += F_切换攻击判断;
         _FSM.AddState(Player_StateName_Type.正常移动, new PlayerState_正常移动().Init(_Data));
         _FSM.AddState(Player_StateName_Type.轻棍1, new PlayerState_轻棍1().Init(_Data));

@@ -54,7 +54,17 @@ public class PlayerState_广智_Base : IState
 
     public virtual void OnEnter() { }
     public virtual void OnExit() { }
-    public virtual void OnUpdate() { }
+
+    /// <summary>
+    /// Once _Timer has run out: back to 正常移动, or out of the form if the gauge is empty.
+    /// </summary>
+    public virtual void OnUpdate()
+    {
+        _Timer -= Time.deltaTime;
+        if (_Timer > 0) return;
+        if (F_检查时间结束()) return;
+        _广智.F_广智_ChangeState(TypeName_广智.正常移动);
+    }
 
     public virtual void F_轻攻击() { }
     public virtual void F_重攻击Down() { }

@@ -13,12 +13,4 @@ public class PlayerState_广智_受击 : PlayerState_广智_Base
         _Ani.Play("受击", 0, 0);
         _Timer = Mathf.Max(0.3f, F_动画时长("受击"));
     }
-
-    public override void OnUpdate()
-    {
-        _Timer -= Time.deltaTime;
-        if (_Timer > 0) return;
-        if (F_检查时间结束()) return;
-        _广智.F_广智_ChangeState(TypeName_广智.正常移动);
-    }
 }

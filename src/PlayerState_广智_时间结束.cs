@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class PlayerState_广智_时间结束 : PlayerState_广智_Base
 {
-    private bool _已退出;
+    protected bool _已退出;
 
     public override void OnEnter()
     {

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// 广智 walking and standing; attacks, dodge, and a second 化形 press that ends the form.
 /// </summary>

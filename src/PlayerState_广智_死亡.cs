@@ -3,10 +3,8 @@ using UnityEngine;
 /// <summary>
 /// 广智 beaten: falls, then the form is left by force (no smoke on the way out).
 /// </summary>
-public class PlayerState_广智_死亡 : PlayerState_广智_Base
+public class PlayerState_广智_死亡 : PlayerState_广智_时间结束
 {
-    private bool _已退出;
-
     public override void OnEnter()
     {
         _广智._不可受击状态 = true;
@@ -15,20 +13,5 @@ public class PlayerState_广智_死亡 : PlayerState_广智_Base
         _Ani.Play("死亡", 0, 0);
         _Timer = Mathf.Max(0.3f, F_动画时长("死亡"));
         _已退出 = false;
-    }
-
-    public override void OnExit()
-    {
-        _广智._不可受击状态 = false;
-    }
-
-    public override void OnUpdate()
-    {
-        _Timer -= Time.deltaTime;
-        if (_Timer <= 0 && !_已退出)
-        {
-            _已退出 = true;
-            _广智.F_退出化形();
-        }
     }
 }

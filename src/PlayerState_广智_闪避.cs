@@ -20,14 +20,6 @@ public class PlayerState_广智_闪避 : PlayerState_广智_Base
         _广智._不可受击状态 = false;
     }
 
-    public override void OnUpdate()
-    {
-        _Timer -= Time.deltaTime;
-        if (_Timer > 0) return;
-        if (F_检查时间结束()) return;
-        _广智.F_广智_ChangeState(TypeName_广智.正常移动);
-    }
-
     public override void F_重攻击Down()
     {
         _广智.F_广智_ChangeState(TypeName_广智.闪避接重击);

@@ -22,12 +22,4 @@ public class PlayerState_广智_闪避接重击 : PlayerState_广智_Base
         F_攻击判断(false);
         _广智._释放蓄力状态 = false;
     }
-
-    public override void OnUpdate()
-    {
-        _Timer -= Time.deltaTime;
-        if (_Timer > 0) return;
-        if (F_检查时间结束()) return;
-        _广智.F_广智_ChangeState(TypeName_广智.正常移动);
-    }
 }

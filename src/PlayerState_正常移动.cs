@@ -36,10 +36,6 @@ public class PlayerState_正常移动 : Player_StateBase
         _Data._可以受击 = true;
     }
 
-    public override void OnExit()
-    {
-    }
-
     public override void OnUpdate()
     {
         if (F_PlayerMove(_移动速度))

@@ -1,4 +1,3 @@
-using BELTELIO;
 using UnityEngine;
 
 /// <summary>

@@ -281,7 +281,7 @@ public class Player_StateData : IStateData
             data.F_保存数据();
             _Mono.F_刷新精魄伤害();
             BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_等级();
-            EventArgs_Player_等级_Change.Trigger(data._玩家等级);
+            EventArgs_Player_等级_Change.Trigger();
         }
     }
 

@@ -146,11 +146,6 @@ public partial class @QUASARELInput : IDisposable
         asset.Enable();
     }
 
-    public void Disable()
-    {
-        asset.Disable();
-    }
-
     // QUASARELPaly
     private readonly InputActionMap m_QUASARELPaly;
     private readonly InputAction m_QUASARELPaly_移动;
@@ -201,11 +196,6 @@ public partial class @QUASARELInput : IDisposable
         public InputAction @AnyKeyDown => m_Wrapper.m_QUASARELPaly_AnyKeyDown;
         public InputAction @AnyKeyDown键盘 => m_Wrapper.m_QUASARELPaly_AnyKeyDown键盘;
         public InputAction @AnyKeyDown手柄 => m_Wrapper.m_QUASARELPaly_AnyKeyDown手柄;
-        public InputActionMap Get() { return m_Wrapper.m_QUASARELPaly; }
-        public void Enable() { Get().Enable(); }
-        public void Disable() { Get().Disable(); }
-        public bool enabled => Get().enabled;
-        public static implicit operator InputActionMap(QUASARELPalyActions set) { return set.Get(); }
     }
     public QUASARELPalyActions @QUASARELPaly => new QUASARELPalyActions(this);
 }

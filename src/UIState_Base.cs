@@ -1,5 +1,4 @@
 using BELTELIO;
-using UnityEngine;
 
 /// <summary>
 /// Base of the five UI screens that UIManager's state machine runs. States have no Update of their
@@ -10,14 +9,6 @@ public class UIState_Base : BELTELIO_State<UIState_Base, UIStateData>
     public UIManager _Mono
     {
         get { return _Data._Mono; }
-    }
-
-    public override void OnEnter()
-    {
-    }
-
-    public override void OnExit()
-    {
     }
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// The black cover drawn over everything while a map or the main page is being switched.
@@ -9,7 +8,6 @@ using UnityEngine.UI;
 public class UI_遮罩 : MonoBehaviour
 {
     public CanvasGroup _CG;
-    public Image _Img_遮罩;
 
     void Awake()
     {

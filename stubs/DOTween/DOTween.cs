@@ -5,7 +5,6 @@
 using System;
 using System.Collections.Generic;
 using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -17,9 +16,9 @@ namespace DG.Tweening
         private static bool _已挂接;
 
         /// <summary>A tween of any float that a getter reads and a setter writes.</summary>
-        public static TweenerCore<float, float, FloatOptions> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
+        public static TweenerCore<float> To(DOGetter<float> getter, DOSetter<float> setter, float endValue, float duration)
         {
-            var t = new TweenerCore<float, float, FloatOptions>(null, getter, setter, endValue, duration,
+            var t = new TweenerCore<float>(null, getter, setter, duration,
                 (s, cur, k) => s + (endValue - s) * k);
             Register(t);
             return t;
@@ -33,25 +32,15 @@ namespace DG.Tweening
             return s;
         }
 
-        /// <summary>Kills every playing tween whose target is the given object; returns how many.</summary>
-        public static int Kill(object target, bool complete = false)
-        {
-            if (target == null)
-            {
-                return 0;
-            }
-            return KillWhere(t => ReferenceEquals(t._Target, target), complete);
-        }
-
         /// <summary>Kills every tween (the host's reset between runs); returns how many.</summary>
-        public static int KillAll(bool complete = false)
+        public static int KillAll()
         {
-            int n = KillWhere(t => true, complete);
+            int n = KillWhere(t => true);
             _List_Playing.Clear();
             return n;
         }
 
-        internal static int KillWhere(Func<Tween, bool> match, bool complete)
+        internal static int KillWhere(Func<Tween, bool> match)
         {
             int n = 0;
             foreach (var t in _List_Playing.ToArray())
@@ -59,10 +48,6 @@ namespace DG.Tweening
                 if (t._Active && match(t))
                 {
                     n++;
-                    if (complete)
-                    {
-                        t.CompleteNow();
-                    }
                     t._Active = false;
                 }
             }

@@ -1,7 +1,6 @@
 // Stand-in for the DOTween tween library: its sprite module (DOColor and DOFade on a
 // SpriteRenderer), tweening SpriteRenderer.color for real.
 using DG.Tweening.Core;
-using DG.Tweening.Plugins.Options;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -10,10 +9,10 @@ namespace DG.Tweening
     public static class DOTweenModuleSprite
     {
         /// <summary>Changes the whole color (alpha included) to endValue.</summary>
-        public static TweenerCore<Color, Color, ColorOptions> DOColor(this SpriteRenderer target, Color endValue, float duration)
+        public static TweenerCore<Color> DOColor(this SpriteRenderer target, Color endValue, float duration)
         {
-            var t = new TweenerCore<Color, Color, ColorOptions>(target, () => target.color, c => target.color = c,
-                endValue, duration, (s, cur, k) => new Color(
+            var t = new TweenerCore<Color>(target, () => target.color, c => target.color = c,
+                duration, (s, cur, k) => new Color(
                     DOTween.Lerp(s.r, endValue.r, k), DOTween.Lerp(s.g, endValue.g, k),
                     DOTween.Lerp(s.b, endValue.b, k), DOTween.Lerp(s.a, endValue.a, k)));
             DOTween.Register(t);
@@ -21,11 +20,10 @@ namespace DG.Tweening
         }
 
         /// <summary>Changes only the alpha to endValue; the current r, g, b stay.</summary>
-        public static TweenerCore<Color, Color, ColorOptions> DOFade(this SpriteRenderer target, float endValue, float duration)
+        public static TweenerCore<Color> DOFade(this SpriteRenderer target, float endValue, float duration)
         {
-            var t = new TweenerCore<Color, Color, ColorOptions>(target, () => target.color, c => target.color = c,
-                new Color(0, 0, 0, endValue), duration, (s, cur, k) => new Color(cur.r, cur.g, cur.b, DOTween.Lerp(s.a, endValue, k)));
-            t.plugOptions.alphaOnly = true;
+            var t = new TweenerCore<Color>(target, () => target.color, c => target.color = c,
+                duration, (s, cur, k) => new Color(cur.r, cur.g, cur.b, DOTween.Lerp(s.a, endValue, k)));
             DOTween.Register(t);
             return t;
         }

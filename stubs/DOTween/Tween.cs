@@ -1,9 +1,8 @@
-// Stand-in for the DOTween tween library: the tween types (Tween, Tweener, TweenerCore, Sequence),
-// the delegates and the plug-in option structs that the game's scripts name. Tweens really
-// interpolate, every frame, driven by DOTween's updater (DOTween.cs) on EngineHost.AfterUpdate.
+// Stand-in for the DOTween tween library: the tween types (Tween, Tweener, TweenerCore, Sequence)
+// and the delegates. Tweens really interpolate, every frame, driven by DOTween's updater
+// (DOTween.cs) on EngineHost.AfterUpdate.
 using System;
 using System.Collections.Generic;
-using DG.Tweening.Core;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -15,9 +14,7 @@ namespace DG.Tweening
     public enum ShakeRandomnessMode
     {
         /// <summary>Each new direction turns by a random angle within the randomness.</summary>
-        Full,
-        /// <summary>Directions alternate around the start, turning by the randomness.</summary>
-        Harmonic
+        Full
     }
 
     /// <summary>
@@ -86,21 +83,6 @@ namespace DG.Tweening
             _Completed = true;
             _Active = false;
             _OnComplete?.Invoke();
-        }
-
-        /// <summary>Jumps to the end (applying the end values, nested callbacks included) and finishes.</summary>
-        internal void CompleteNow()
-        {
-            if (!_Active)
-            {
-                return;
-            }
-            if (!TargetDestroyed())
-            {
-                _Elapsed = _Duration;
-                Goto(_Duration);
-            }
-            Finish();
         }
     }
 
@@ -183,27 +165,24 @@ namespace DG.Tweening.Core
     public delegate void DOSetter<in T>(T pNewValue);
 
     /// <summary>
-    /// A tween of a T1 value towards an end value. The start value is read with the getter when the
+    /// A tween of a T value towards an end value. The start value is read with the getter when the
     /// tween first plays (for a tween in a sequence: when the sequence reaches it).
     /// </summary>
-    public class TweenerCore<T1, T2, TPlugOptions> : Tweener where TPlugOptions : struct
+    public class TweenerCore<T> : Tweener
     {
-        public DOGetter<T1> getter;
-        public DOSetter<T1> setter;
-        public T2 endValue;
-        public T1 startValue;
-        public TPlugOptions plugOptions;
+        internal readonly DOGetter<T> getter;
+        internal readonly DOSetter<T> setter;
+        internal T startValue;
 
         /// <summary>Value at eased progress t: (start, current, t) -> value to set.</summary>
-        internal readonly Func<T1, T1, float, T1> _Evaluate;
+        internal readonly Func<T, T, float, T> _Evaluate;
 
-        internal TweenerCore(object target, DOGetter<T1> getter, DOSetter<T1> setter, T2 endValue, float duration,
-            Func<T1, T1, float, T1> evaluate)
+        internal TweenerCore(object target, DOGetter<T> getter, DOSetter<T> setter, float duration,
+            Func<T, T, float, T> evaluate)
         {
             _Target = target;
             this.getter = getter;
             this.setter = setter;
-            this.endValue = endValue;
             _Duration = Math.Max(0f, duration);
             _Evaluate = evaluate;
         }
@@ -236,14 +215,10 @@ namespace DG.Tweening.Core
         private readonly float _Strength;
         private readonly int _Vibrato;
         private readonly float _Randomness;
-        private readonly bool _FadeOut;
-        private readonly bool _Snapping;
-        private readonly ShakeRandomnessMode _Mode;
         private Vector3 _StartPos;
         private Vector2[] _Points;
 
-        internal ShakeTweener(object target, Transform tsf, float duration, float strength, int vibrato, float randomness,
-            bool snapping, bool fadeOut, ShakeRandomnessMode mode)
+        internal ShakeTweener(object target, Transform tsf, float duration, float strength, int vibrato, float randomness)
         {
             _Target = target;
             _Tsf = tsf;
@@ -251,30 +226,20 @@ namespace DG.Tweening.Core
             _Strength = strength;
             _Vibrato = vibrato;
             _Randomness = randomness;
-            _Snapping = snapping;
-            _FadeOut = fadeOut;
-            _Mode = mode;
         }
 
         private void Startup()
         {
             _StartPos = _Tsf.localPosition;
-            // vibrato shakes per second; at least one offset, then back to the start.
+            // vibrato shakes per second, fading out; at least one offset, then back to the start.
             int n = Math.Max(1, (int)Math.Round(_Vibrato * _Duration));
             _Points = new Vector2[n + 2];
             _Points[0] = new Vector2(0, 0);
             float angle = UnityEngine.Random.Range(0f, 360f);
             for (int i = 1; i <= n; i++)
             {
-                float size = _FadeOut ? _Strength * (n - i + 1) / n : _Strength;
-                if (_Mode == ShakeRandomnessMode.Harmonic)
-                {
-                    angle += 180f + UnityEngine.Random.Range(-_Randomness, _Randomness) * 0.5f;
-                }
-                else
-                {
-                    angle += 180f + UnityEngine.Random.Range(-_Randomness, _Randomness);
-                }
+                float size = _Strength * (n - i + 1) / n;
+                angle += 180f + UnityEngine.Random.Range(-_Randomness, _Randomness);
                 double rad = angle * Math.PI / 180.0;
                 _Points[i] = new Vector2((float)Math.Cos(rad) * size, (float)Math.Sin(rad) * size);
             }
@@ -297,10 +262,6 @@ namespace DG.Tweening.Core
                 float x = _Points[i].x + (_Points[i + 1].x - _Points[i].x) * k;
                 float y = _Points[i].y + (_Points[i + 1].y - _Points[i].y) * k;
                 var p = new Vector3(_StartPos.x + x, _StartPos.y + y, _StartPos.z);
-                if (_Snapping)
-                {
-                    p = new Vector3((float)Math.Round(p.x), (float)Math.Round(p.y), p.z);
-                }
                 if (t >= 1f)
                 {
                     p = _StartPos;
@@ -312,26 +273,5 @@ namespace DG.Tweening.Core
                 _Active = false;
             }
         }
-    }
-}
-
-namespace DG.Tweening.Plugins.Options
-{
-    /// <summary>Options of float tweens (none are used).</summary>
-    public struct FloatOptions
-    {
-        public bool snapping;
-    }
-
-    /// <summary>Options of color tweens: alphaOnly for fades.</summary>
-    public struct ColorOptions
-    {
-        public bool alphaOnly;
-    }
-
-    /// <summary>Options of vector tweens: snapping to whole numbers.</summary>
-    public struct VectorOptions
-    {
-        public bool snapping;
     }
 }

@@ -7,19 +7,12 @@ namespace DG.Tweening
     /// <summary>Control of a tween once created.</summary>
     public static class TweenExtensions
     {
-        /// <summary>
-        /// Stops the tween. With complete, it first jumps to its end values and calls its OnComplete
-        /// (a sequence completes its tweens in order). Killing a dead tween does nothing.
-        /// </summary>
-        public static void Kill(this Tween t, bool complete = false)
+        /// <summary>Stops the tween where it is. Killing a dead tween does nothing.</summary>
+        public static void Kill(this Tween t)
         {
             if (t == null || !t._Active)
             {
                 return;
-            }
-            if (complete)
-            {
-                t.CompleteNow();
             }
             t._Active = false;
             DOTween.Unregister(t);
@@ -51,7 +44,7 @@ namespace DG.Tweening
             return s;
         }
 
-        /// <summary>Called once when the tween reaches its end (or is killed with complete).</summary>
+        /// <summary>Called once when the tween reaches its end.</summary>
         public static T OnComplete<T>(this T t, TweenCallback action) where T : Tween
         {
             if (t != null)

@@ -26,18 +26,16 @@ public class Joystick : MonoBehaviour, IPointerDownHandler, IDragHandler, IPoint
 
     public float Vertical => _输入.y;
 
-    public Vector2 Direction => new Vector2(_输入.x, _输入.y);
-
     public void OnPointerDown(PointerEventData eventData)
     {
         _按下中 = true;
-        _按下位置 = eventData != null ? eventData.position : new Vector2(0, 0);
+        _按下位置 = eventData.position;
         F_设置输入(new Vector2(0, 0));
     }
 
     public void OnDrag(PointerEventData eventData)
     {
-        if (!_按下中 || eventData == null)
+        if (!_按下中)
         {
             return;
         }

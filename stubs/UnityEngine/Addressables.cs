@@ -21,18 +21,12 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
         public bool Done;
         public T Result;
         public AsyncOperationStatus Status;
-        public Exception Error;
-        public Action<AsyncOperationHandle<T>> Completed;
 
-        public void Finish(T result, AsyncOperationStatus status, Exception error)
+        public void Finish(T result, AsyncOperationStatus status)
         {
             Result = result;
             Status = status;
-            Error = error;
             Done = true;
-            Action<AsyncOperationHandle<T>> c = Completed;
-            Completed = null;
-            if (c != null) c(new AsyncOperationHandle<T>(this));
         }
     }
 
@@ -45,20 +39,6 @@ namespace UnityEngine.ResourceManagement.AsyncOperations
         public bool IsDone { get { return _op != null && _op.Done; } }
         public TObject Result { get { return _op == null ? default(TObject) : _op.Result; } }
         public AsyncOperationStatus Status { get { return _op == null ? AsyncOperationStatus.None : _op.Status; } }
-        public Exception OperationException { get { return _op == null ? null : _op.Error; } }
-        public float PercentComplete { get { return IsDone ? 1f : 0f; } }
-        public bool IsValid() { return _op != null; }
-
-        public event Action<AsyncOperationHandle<TObject>> Completed
-        {
-            add
-            {
-                if (_op == null) return;
-                if (_op.Done) value(this);
-                else _op.Completed += value;
-            }
-            remove { if (_op != null) _op.Completed -= value; }
-        }
 
         object IEnumerator.Current { get { return null; } }
         bool IEnumerator.MoveNext() { return !IsDone; }
@@ -72,8 +52,6 @@ namespace UnityEngine.ResourceManagement.ResourceProviders
     {
         internal string _key;
         internal LoadSceneMode _mode;
-
-        public Scene Scene { get { return new Scene(_key); } }
 
         /// <summary>Activates the loaded scene at the start of the next frame (see SceneManager).</summary>
         public AsyncOperation ActivateAsync()
@@ -107,14 +85,14 @@ namespace UnityEngine.AddressableAssets
                 {
                     Exception ex = error ?? new InvalidOperationException("Addressables: no asset '" + k + "' of type " + typeof(TObject).Name);
                     Debug.LogError(ex.Message);
-                    op.Finish(default(TObject), AsyncOperationStatus.Failed, ex);
+                    op.Finish(default(TObject), AsyncOperationStatus.Failed);
                 }
-                else op.Finish((TObject)r, AsyncOperationStatus.Succeeded, null);
+                else op.Finish((TObject)r, AsyncOperationStatus.Succeeded);
             });
             return new AsyncOperationHandle<TObject>(op);
         }
 
-        public static AsyncOperationHandle<GameObject> InstantiateAsync(object key, Transform parent = null, bool instantiateInWorldSpace = false, bool trackHandle = true)
+        public static AsyncOperationHandle<GameObject> InstantiateAsync(object key, Transform parent)
         {
             HandleOp<GameObject> op = new HandleOp<GameObject>();
             string k = key as string;
@@ -128,12 +106,12 @@ namespace UnityEngine.AddressableAssets
                 {
                     Exception ex = error ?? new InvalidOperationException("Addressables: no prefab '" + k + "'");
                     Debug.LogError(ex.Message);
-                    op.Finish(null, AsyncOperationStatus.Failed, ex);
+                    op.Finish(null, AsyncOperationStatus.Failed);
                     return;
                 }
                 Transform p = Object.IsDead(parent) ? null : parent;
-                GameObject go = (GameObject)Object.Instantiate(template, p, instantiateInWorldSpace);
-                op.Finish(go, AsyncOperationStatus.Succeeded, null);
+                GameObject go = Object.Instantiate(template, p);
+                op.Finish(go, AsyncOperationStatus.Succeeded);
             });
             return new AsyncOperationHandle<GameObject>(op);
         }
@@ -142,11 +120,7 @@ namespace UnityEngine.AddressableAssets
         {
             HandleOp<SceneInstance> op = new HandleOp<SceneInstance>();
             SceneInstance si = new SceneInstance { _key = key as string, _mode = loadMode };
-            AsyncOps.Schedule(Frames + 1, () =>
-            {
-                if (activateOnLoad) SceneManager.Activate(si._key, loadMode);
-                op.Finish(si, AsyncOperationStatus.Succeeded, null);
-            });
+            AsyncOps.Schedule(Frames + 1, () => op.Finish(si, AsyncOperationStatus.Succeeded));
             return new AsyncOperationHandle<SceneInstance>(op);
         }
     }

@@ -2,7 +2,6 @@
 // controller (its clips) and Animator, which remembers the state it plays (Play, SetTrigger) and
 // how far it is into it (speed-scaled time). Nothing is animated.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -47,7 +46,6 @@ namespace UnityEngine
         [NonSerialized] private float _speed = 1f;
         [NonSerialized] private string _state;
         [NonSerialized] private float _stateTime;
-        [NonSerialized] private readonly HashSet<string> _triggers = new HashSet<string>();
 
         public RuntimeAnimatorController runtimeAnimatorController
         {
@@ -70,25 +68,18 @@ namespace UnityEngine
 
         public void Play(string stateName) { Play(stateName, -1, 0f); }
 
+        /// <summary>Plays the state from its start (the game always passes normalizedTime 0).</summary>
         public void Play(string stateName, int layer, float normalizedTime)
         {
             _state = stateName;
-            float len = ClipLength(stateName);
-            _stateTime = float.IsNegativeInfinity(normalizedTime) || normalizedTime <= 0f ? 0f : normalizedTime * len;
+            _stateTime = 0f;
         }
 
         /// <summary>Without a state machine, a trigger plays the clip of the same name when the controller has one.</summary>
         public void SetTrigger(string name)
         {
-            _triggers.Add(name);
-            if (m_Controller != null && m_Controller.Clip(name) != null)
-            {
-                _triggers.Remove(name);
-                Play(name);
-            }
+            if (m_Controller != null && m_Controller.Clip(name) != null) Play(name);
         }
-
-        public void ResetTrigger(string name) { _triggers.Remove(name); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {

@@ -3,19 +3,19 @@
 // UTF-8 JSON file at the exact path the code names, relative to EngineHost.AssetRoot.
 //
 // FORMAT
-// - Resources.Load<T>("UI/UI_MainMenu") reads Assets/Resources/UI/UI_MainMenu.prefab (or .asset).
+// - Resources.Load<T>("UI/UI_MainMenu") reads Assets/Resources/UI/UI_MainMenu.prefab.
 //   Addressables keys are the full path ("Assets/_05_Data/Resources_moved/SOData/SOData_Player.asset").
 // - ScriptableObject asset: {"type": "SOData_Player", "fields": { ...field values... }}
 //   (made as ScriptableObject.CreateInstance(type); its name is the file name).
 // - Prefab: one object node
 //     {"name": "Player", "layer": 3, "tag": "Player", "active": true, "position": [0,0,0],
-//      "scale": [1,1,1], "rotation": [0,0,90],
+//      "scale": [1,1,1],
 //      "components": [ {"type": "Rigidbody2D", "fields": {"drag": 5}},
 //                      {"type": "CircleCollider2D", "fields": {"radius": 0.5, "isTrigger": true}},
 //                      {"type": "PlayerController", "fields": {"_Mono组件": "#"}} ],
 //      "children": [ ...nodes... ]}
 //   Every key but "name" is optional (defaults: layer 0, tag "Untagged", active true, position 0,
-//   scale 1, rotation 0). "layer" may be a layer name. {"type": "RectTransform"} turns the node's
+//   scale 1). "layer" may be a layer name. {"type": "RectTransform"} turns the node's
 //   transform into a RectTransform (UI components do it by themselves).
 //   Nested prefab: a child node {"prefab": "Assets/....prefab", "name": ..., "position": ...,
 //   "active": ..., "scale": ..., "layer": ..., "tag": ...} is a copy of that prefab with those
@@ -23,18 +23,17 @@
 // - Type names: the plain class name, looked up in every loaded assembly (game and engine types,
 //   e.g. "Rigidbody2D", "Text", "Image", "Slider", "Button", "CanvasGroup", "Animator").
 // - Field values (set by name: any instance field, public or private, else a settable property):
-//   numbers, strings, booleans; Vector2/Vector3 as [x,y(,z)], Color as [r,g,b(,a)], Quaternion as
-//   Euler [x,y,z]; LayerMask as a number, a layer name or an array of layer names; enums as the
+//   numbers, strings, booleans; Vector2/Vector3 as [x,y(,z)], Color as [r,g,b(,a)]; enums as the
 //   member name or number; arrays and List<T> as JSON arrays; [Serializable] plain classes and
-//   structs as JSON objects (fields by name); Dictionary<K,V> (or a type implementing it, or with an
-//   Add(K,V) method) as a JSON object {"key": value} with keys parsed to K.
+//   structs as JSON objects (fields by name); Dictionary<K,V> (or a type implementing it) as a JSON
+//   object {"key": value} with keys parsed to K (string or a number type).
 // - A field whose type is an engine Object (GameObject, Transform, a Component, Sprite, AudioClip,
 //   ScriptableObject, ...) takes a string:
 //     "#"                 the prefab's root (its component of the field's type / GameObject / Transform)
 //     "#Child/Sub"        a path inside the same prefab, from the root
 //     "Assets/....prefab" another prefab (a template: its root's component of the field's type)
 //     "Assets/....asset"  a ScriptableObject asset
-//     any other string    for Sprite, AudioClip, AnimationClip, Texture and other non-component
+//     any other string    for Sprite, AudioClip, AnimationClip and other non-component
 //                         Objects: a blank placeholder named by that string (same string, same object)
 //   or a JSON object that builds that Object inline (fields by name), e.g. an Animator's
 //   {"runtimeAnimatorController": {"animationClips": [{"name": "Idle", "length": 0.5}]}}.
@@ -84,21 +83,11 @@ namespace UnityEngine
         }
 
         // ---------------- public entry points ----------------
-        internal static bool Exists(string key)
-        {
-            if (string.IsNullOrEmpty(key)) return false;
-            if (_cache.ContainsKey(key.Replace('\\', '/'))) return true;
-            string root = EngineHost.AssetRoot;
-            return root != null && File.Exists(Path.Combine(root, key));
-        }
-
         internal static Object Load(string key)
         {
             if (string.IsNullOrEmpty(key)) return null;
-            key = key.Replace('\\', '/');
             if (_cache.TryGetValue(key, out Object o)) return o;
-            string root = EngineHost.AssetRoot;
-            string path = root == null ? key : Path.Combine(root, key);
+            string path = Path.Combine(EngineHost.AssetRoot, key);
             if (!File.Exists(path)) return null;
             if (!_loading.Add(key)) throw new InvalidOperationException("asset " + key + " contains itself as a nested prefab");
             try
@@ -106,18 +95,10 @@ namespace UnityEngine
                 using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path), new JsonDocumentOptions { AllowTrailingCommas = true, CommentHandling = JsonCommentHandling.Skip }))
                 {
                     JsonElement e = doc.RootElement;
-                    bool isPrefab = e.TryGetProperty("name", out _) || e.TryGetProperty("components", out _) || e.TryGetProperty("children", out _)
-                        || key.EndsWith(".prefab", StringComparison.OrdinalIgnoreCase);
-                    return isPrefab ? LoadPrefab(key, e) : LoadScriptable(key, e);
+                    return key.EndsWith(".prefab") ? LoadPrefab(key, e) : LoadScriptable(key, e);
                 }
             }
             finally { _loading.Remove(key); }
-        }
-
-        /// <summary>The asset as T: the template GameObject, its root's component T, or the ScriptableObject.</summary>
-        internal static T LoadAs<T>(string key) where T : class
-        {
-            return As(Load(key), typeof(T)) as T;
         }
 
         internal static object As(Object o, Type t)
@@ -131,7 +112,7 @@ namespace UnityEngine
         private static object FromGameObject(GameObject g, Type t)
         {
             if (g == null) return null;
-            if (t == typeof(GameObject) || t == typeof(Object) || t == typeof(object)) return g;
+            if (t == typeof(GameObject)) return g;
             if (typeof(Transform).IsAssignableFrom(t)) return t.IsInstanceOfType(g.transform) ? g.transform : null;
             return g.GetComponent(t);
         }
@@ -167,7 +148,9 @@ namespace UnityEngine
                 ctx.Root = root;
                 _cache[key] = root;
                 foreach (KeyValuePair<object, JsonElement> p in ctx.Pending) SetMembers(p.Key, p.Value, ctx);
-                foreach (Component c in root.GetComponentsInChildren<Component>(true))
+                List<Component> all = new List<Component>();
+                root.CollectInChildren(all);
+                foreach (Component c in all)
                     if (!(c is Transform)) FillDefaults(c, 0);
                 return root;
             }
@@ -224,7 +207,6 @@ namespace UnityEngine
             if (n.TryGetProperty("active", out JsonElement ac)) go._activeSelf = ac.GetBoolean();
             if (n.TryGetProperty("position", out JsonElement po)) go._transform._localPosition = (Vector3)Convert(po, typeof(Vector3), ctx);
             if (n.TryGetProperty("scale", out JsonElement sc)) go._transform._localScale = (Vector3)Convert(sc, typeof(Vector3), ctx);
-            if (n.TryGetProperty("rotation", out JsonElement ro)) go._transform._localRotation = (Quaternion)Convert(ro, typeof(Quaternion), ctx);
             if (n.TryGetProperty("children", out JsonElement ch))
                 foreach (JsonElement c in ch.EnumerateArray()) BuildNode(c, go._transform, ctx);
             return go;
@@ -268,52 +250,19 @@ namespace UnityEngine
 
         private static object Convert(JsonElement v, Type t, Ctx ctx)
         {
-            Type under = Nullable.GetUnderlyingType(t);
-            if (under != null) return v.ValueKind == JsonValueKind.Null ? null : Convert(v, under, ctx);
             if (v.ValueKind == JsonValueKind.Null) return t.IsValueType ? Activator.CreateInstance(t) : null;
 
-            if (t == typeof(string)) return v.ValueKind == JsonValueKind.String ? v.GetString() : v.GetRawText();
-            if (t == typeof(bool))
-            {
-                if (v.ValueKind == JsonValueKind.True) return true;
-                if (v.ValueKind == JsonValueKind.False) return false;
-                if (v.ValueKind == JsonValueKind.Number) return v.GetDouble() != 0;
-                return bool.Parse(v.GetString());
-            }
+            if (t == typeof(string)) return v.GetString();
+            if (t == typeof(bool)) return v.GetBoolean();
             if (t.IsEnum)
             {
                 if (v.ValueKind == JsonValueKind.Number) return Enum.ToObject(t, v.GetInt64());
-                string s = v.GetString();
-                try { return Enum.Parse(t, s, false); }
-                catch (ArgumentException) { return Enum.Parse(t, s, true); }
+                return Enum.Parse(t, v.GetString(), false);
             }
-            if (t.IsPrimitive || t == typeof(decimal))
-            {
-                if (v.ValueKind == JsonValueKind.String)
-                    return System.Convert.ChangeType(double.Parse(v.GetString(), System.Globalization.CultureInfo.InvariantCulture), t, System.Globalization.CultureInfo.InvariantCulture);
-                if (t == typeof(char)) return (char)v.GetInt32();
-                return System.Convert.ChangeType(v.GetDouble(), t, System.Globalization.CultureInfo.InvariantCulture);
-            }
+            if (t.IsPrimitive) return System.Convert.ChangeType(v.GetDouble(), t, System.Globalization.CultureInfo.InvariantCulture);
             if (t == typeof(Vector2) && v.ValueKind == JsonValueKind.Array) { float[] a = Floats(v); return new Vector2(At(a, 0), At(a, 1)); }
             if (t == typeof(Vector3) && v.ValueKind == JsonValueKind.Array) { float[] a = Floats(v); return new Vector3(At(a, 0), At(a, 1), At(a, 2)); }
             if (t == typeof(Color) && v.ValueKind == JsonValueKind.Array) { float[] a = Floats(v); return new Color(At(a, 0), At(a, 1), At(a, 2), a.Length > 3 ? a[3] : 1f); }
-            if (t == typeof(Quaternion) && v.ValueKind == JsonValueKind.Array)
-            {
-                float[] a = Floats(v);
-                return a.Length == 4 ? new Quaternion(a[0], a[1], a[2], a[3]) : Quaternion.Euler(At(a, 0), At(a, 1), At(a, 2));
-            }
-            if (t == typeof(Quaternion) && v.ValueKind == JsonValueKind.Number) return Quaternion.Euler(0f, 0f, (float)v.GetDouble());
-            if (t == typeof(LayerMask))
-            {
-                if (v.ValueKind == JsonValueKind.Number) return (LayerMask)v.GetInt32();
-                if (v.ValueKind == JsonValueKind.String) return (LayerMask)LayerMask.GetMask(v.GetString());
-                if (v.ValueKind == JsonValueKind.Array)
-                {
-                    List<string> names = new List<string>();
-                    foreach (JsonElement x in v.EnumerateArray()) names.Add(x.GetString());
-                    return (LayerMask)LayerMask.GetMask(names.ToArray());
-                }
-            }
             if (typeof(Object).IsAssignableFrom(t)) return ConvertObject(v, t, ctx);
             if (t.IsArray)
             {
@@ -338,14 +287,6 @@ namespace UnityEngine
             {
                 if (t == typeof(object) || t.IsInterface || t.IsAbstract) { Warn(ctx.Key + ": cannot build a value of type " + t.Name); return null; }
                 object o = Cloner.CreateInstance(t);
-                MethodInfo add2 = AddMethod(t);
-                if (add2 != null && !AnyMemberMatches(t, v))
-                {
-                    Type[] ps = Array.ConvertAll(add2.GetParameters(), p => p.ParameterType);
-                    foreach (JsonProperty p in v.EnumerateObject())
-                        add2.Invoke(o, new[] { ConvertKey(p.Name, ps[0]), Convert(p.Value, ps[1], ctx) });
-                    return o;
-                }
                 SetMembers(o, v, ctx);
                 return o;
             }
@@ -364,7 +305,6 @@ namespace UnityEngine
 
         private static Type DictionaryInterface(Type t)
         {
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(IDictionary<,>)) return t;
             foreach (Type i in t.GetInterfaces())
                 if (i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IDictionary<,>)) return i;
             return null;
@@ -378,50 +318,19 @@ namespace UnityEngine
             return null;
         }
 
-        private static MethodInfo AddMethod(Type t)
-        {
-            foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public))
-                if (m.Name == "Add" && m.GetParameters().Length == 2 && !m.IsGenericMethodDefinition) return m;
-            return null;
-        }
-
-        private static bool AnyMemberMatches(Type t, JsonElement v)
-        {
-            const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            foreach (JsonProperty p in v.EnumerateObject())
-            {
-                for (Type c = t; c != null && c != typeof(object); c = c.BaseType)
-                    if (c.GetField(p.Name, flags | BindingFlags.DeclaredOnly) != null || c.GetProperty(p.Name, flags | BindingFlags.DeclaredOnly) != null) return true;
-            }
-            return false;
-        }
-
         private static object ConvertDictionary(JsonElement v, Type t, Type k, Type val, Ctx ctx)
         {
-            Type concrete = t.IsInterface ? typeof(Dictionary<,>).MakeGenericType(k, val) : t;
-            object d = Cloner.CreateInstance(concrete);
-            MethodInfo add = concrete.GetMethod("Add", new[] { k, val });
-            PropertyInfo indexer = concrete.GetProperty("Item", new[] { k });
+            object d = Cloner.CreateInstance(t);
+            PropertyInfo indexer = t.GetProperty("Item", new[] { k });
             foreach (JsonProperty p in v.EnumerateObject())
-            {
-                object key = ConvertKey(p.Name, k);
-                object value = Convert(p.Value, val, ctx);
-                if (indexer != null && indexer.GetSetMethod() != null) indexer.SetValue(d, value, new[] { key });
-                else add.Invoke(d, new[] { key, value });
-            }
+                indexer.SetValue(d, Convert(p.Value, val, ctx), new[] { ConvertKey(p.Name, k) });
             return d;
         }
 
         private static object ConvertKey(string s, Type k)
         {
             if (k == typeof(string)) return s;
-            if (k.IsEnum)
-            {
-                if (long.TryParse(s, out long n)) return Enum.ToObject(k, n);
-                return Enum.Parse(k, s, true);
-            }
-            if (k.IsPrimitive || k == typeof(decimal)) return System.Convert.ChangeType(s, k, System.Globalization.CultureInfo.InvariantCulture);
-            using (JsonDocument d = JsonDocument.Parse(s)) return Convert(d.RootElement.Clone(), k, new Ctx { Key = "(key)" });
+            return System.Convert.ChangeType(s, k, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private static object ConvertObject(JsonElement v, Type t, Ctx ctx)
@@ -439,7 +348,7 @@ namespace UnityEngine
                     if (r == null) Warn(ctx.Key + ": '" + s + "' has no " + t.Name);
                     return r;
                 }
-                if (s.StartsWith("Assets/", StringComparison.Ordinal) && (s.EndsWith(".prefab") || s.EndsWith(".asset") || Exists(s)))
+                if (s.StartsWith("Assets/", StringComparison.Ordinal) && (s.EndsWith(".prefab") || s.EndsWith(".asset")))
                 {
                     Object o = Load(s);
                     if (o == null) { Warn(ctx.Key + ": asset '" + s + "' not found"); return null; }
@@ -456,20 +365,13 @@ namespace UnityEngine
             }
             if (v.ValueKind == JsonValueKind.Object)
             {
-                Type make = t;
-                JsonElement fields = v;
-                if (v.TryGetProperty("type", out JsonElement te) && v.TryGetProperty("fields", out JsonElement fe))
+                if (typeof(Component).IsAssignableFrom(t) || t == typeof(GameObject) || t.IsAbstract)
                 {
-                    make = ResolveType(te.GetString()) ?? t;
-                    fields = fe;
-                }
-                if (typeof(Component).IsAssignableFrom(make) || make == typeof(GameObject) || make.IsAbstract)
-                {
-                    Warn(ctx.Key + ": cannot build a " + make.Name + " inline");
+                    Warn(ctx.Key + ": cannot build a " + t.Name + " inline");
                     return null;
                 }
-                Object o = (Object)Cloner.CreateInstance(make);
-                SetMembers(o, fields, ctx);
+                Object o = (Object)Cloner.CreateInstance(t);
+                SetMembers(o, v, ctx);
                 FillDefaults(o, 0);
                 return o;
             }
@@ -479,11 +381,9 @@ namespace UnityEngine
 
         private static Object Placeholder(Type t, string name)
         {
-            Type make = t;
-            if (make == typeof(Object) || make.IsAbstract) make = typeof(Sprite);
-            string k = make.FullName + "|" + name;
+            string k = t.FullName + "|" + name;
             if (_placeholders.TryGetValue(k, out Object o)) return o;
-            o = (Object)Cloner.CreateInstance(make);
+            o = (Object)Cloner.CreateInstance(t);
             o.name = name;
             _placeholders[k] = o;
             return o;

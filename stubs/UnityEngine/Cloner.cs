@@ -16,35 +16,20 @@ namespace UnityEngine
     {
         private static readonly Dictionary<Type, FieldInfo[]> _fields = new Dictionary<Type, FieldInfo[]>();
 
-        internal static Object InstantiateAny(Object original, Transform parent, bool worldSpace, Vector3? position, Quaternion? rotation)
+        /// <summary>A copy of a GameObject, or of the object of a Component (then that copied component).</summary>
+        internal static Object InstantiateAny(Object original, Transform parent, Vector3? position, Quaternion? rotation)
         {
             if (Object.IsDead(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-            GameObject srcGo = original as GameObject;
-            if (ReferenceEquals(srcGo, null) && original is Component comp) srcGo = comp.gameObject;
-            if (ReferenceEquals(srcGo, null))
-            {
-                // ScriptableObject or other asset: copy its serialized fields.
-                Object copy = (Object)CreateInstance(original.GetType());
-                CopyFields(original, copy, new Dictionary<object, object>());
-                copy._name = original.name + "(Clone)";
-                return copy;
-            }
+            GameObject srcGo = original as GameObject ?? ((Component)original).gameObject;
 
             Dictionary<object, object> map = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
             GameObject root = CloneTree(srcGo, null, map, !Engine.BuildingTemplate);
             root._name = srcGo._name + "(Clone)";
             Transform rt = root._transform;
-            Transform st = srcGo._transform;
             if (!ReferenceEquals(parent, null))
             {
                 rt._parent = parent;
                 parent._children.Add(rt);
-                if (worldSpace)
-                {
-                    rt.position = st.position;
-                    Vector3 ps = parent.lossyScale, ws = st.lossyScale;
-                    rt._localScale = new Vector3(ps.x == 0 ? ws.x : ws.x / ps.x, ps.y == 0 ? ws.y : ws.y / ps.y, ps.z == 0 ? ws.z : ws.z / ps.z);
-                }
             }
             else if (root._inScene) Engine.AddRoot(root);
             if (position.HasValue) rt.position = position.Value;
@@ -99,7 +84,6 @@ namespace UnityEngine
         internal static object CreateInstance(Type t)
         {
             if (t.IsValueType) return Activator.CreateInstance(t);
-            if (typeof(ScriptableObject).IsAssignableFrom(t)) return ScriptableObject.CreateInstance(t);
             ConstructorInfo ctor = t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
             if (ctor != null) return ctor.Invoke(null);
             return RuntimeHelpers.GetUninitializedObject(t);
@@ -144,7 +128,6 @@ namespace UnityEngine
             }
             if (t.IsInterface || t.IsAbstract || t.IsPointer || typeof(Delegate).IsAssignableFrom(t)) return false;
             if (t.Assembly == typeof(Object).Assembly && t.IsValueType) return true;   // Vector2, Color, LayerMask, ...
-            if (t.IsGenericType && typeof(IDictionary).IsAssignableFrom(t) && t.Namespace != null && t.Namespace.StartsWith("System")) return false;
             if (t.Namespace != null && t.Namespace.StartsWith("System")) return false;
             return t.IsDefined(typeof(SerializableAttribute), false);
         }

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine (headless): Component (a part attached to a GameObject) and
 // Behaviour (a component that can be enabled and disabled).
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -18,19 +17,14 @@ namespace UnityEngine
             set { if (ReferenceEquals(_go, null)) _name = value; else _go.name = value; }
         }
 
-        public string tag { get { return _go.tag; } set { _go.tag = value; } }
+        public string tag { get { return _go.tag; } }
         public bool CompareTag(string tag) { return _go.CompareTag(tag); }
 
         public T GetComponent<T>() { return _go.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return _go.GetComponent(type); }
         public bool TryGetComponent<T>(out T component) { return _go.TryGetComponent<T>(out component); }
-        public T[] GetComponents<T>() { return _go.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return _go.GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return _go.GetComponentInChildren<T>(includeInactive); }
-        public T[] GetComponentsInChildren<T>() { return _go.GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return _go.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return _go.GetComponentInParent<T>(false); }
-        public T GetComponentInParent<T>(bool includeInactive) { return _go.GetComponentInParent<T>(includeInactive); }
 
         // Called by the engine when the component is attached (also on templates).
         internal virtual void OnAttached() { }

@@ -32,8 +32,6 @@ namespace UnityEngine
 
         public WaitForSecondsRealtime(float time) { _wait = time; _until = Time._unscaledTime + time; }
 
-        public float waitTime { get { return _wait; } }
-
         public override bool keepWaiting
         {
             get
@@ -51,7 +49,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour _owner;
         internal readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
-        internal IEnumerator _root;
         internal bool _done;
         internal int _kind;            // 0 next frame, 1 seconds, 2 end of frame, 3 wait object
         internal double _until;
@@ -65,28 +62,10 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         internal bool _isDone;
-        internal float _progress;
-        private Action<AsyncOperation> _completed;
 
         public bool isDone { get { return _isDone; } }
-        public float progress { get { return _isDone ? 1f : _progress; } }
-        public bool allowSceneActivation { get; set; } = true;
 
-        public event Action<AsyncOperation> completed
-        {
-            add { if (_isDone) value(this); else _completed += value; }
-            remove { _completed -= value; }
-        }
-
-        internal void Finish()
-        {
-            if (_isDone) return;
-            _isDone = true;
-            _progress = 1f;
-            Action<AsyncOperation> c = _completed;
-            _completed = null;
-            if (c != null) Engine.Safe(() => c(this));
-        }
+        internal void Finish() { _isDone = true; }
     }
 
     internal static class Coroutines
@@ -98,7 +77,7 @@ namespace UnityEngine
 
         internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
-            Coroutine co = new Coroutine { _owner = owner, _root = routine };
+            Coroutine co = new Coroutine { _owner = owner };
             co._stack.Push(routine);
             _all.Add(co);
             Advance(co);
@@ -109,13 +88,6 @@ namespace UnityEngine
         {
             if (co == null) return;
             if (co._owner == owner) co._done = true;
-        }
-
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            if (routine == null) return;
-            foreach (Coroutine co in _all)
-                if (co._owner == owner && ReferenceEquals(co._root, routine)) co._done = true;
         }
 
         internal static void StopAll(MonoBehaviour owner)

@@ -37,7 +37,6 @@ namespace UnityEngine
         private static readonly List<Timer> _timers = new List<Timer>();
         private static readonly Dictionary<Type, TypeMessages> _messages = new Dictionary<Type, TypeMessages>();
         internal static readonly List<Exception> Exceptions = new List<Exception>();
-        internal static bool InStep;
 
         // ---------------- error reporting ----------------
         internal static void Report(Exception e)
@@ -103,7 +102,7 @@ namespace UnityEngine
             return mi;
         }
 
-        internal static object Call(MethodInfo mi, object target, object arg = null, bool withArg = false)
+        internal static object Call(MethodInfo mi, object target, object arg = null)
         {
             if (mi == null) return null;
             try
@@ -388,11 +387,6 @@ namespace UnityEngine
             _timers.Add(new Timer { Owner = owner, Method = method, Time = Time._time + t });
         }
 
-        internal static void CancelInvoke(MonoBehaviour owner, string method)
-        {
-            _timers.RemoveAll(x => ReferenceEquals(x.Owner, owner) && (method == null || x.Method == method));
-        }
-
         private static void RunTimers()
         {
             foreach (Timer t in _timers.ToArray())
@@ -425,21 +419,21 @@ namespace UnityEngine
                 foreach (GameObject g in Walk(ch._go)) yield return g;
         }
 
-        internal static IEnumerable<T> FindAll<T>(bool includeInactive) where T : Object
+        internal static IEnumerable<T> FindAll<T>() where T : Object
         {
             foreach (GameObject go in Hierarchy())
             {
-                if (!includeInactive && !go.activeInHierarchy) continue;
+                if (!go.activeInHierarchy) continue;
                 if (go is T tg) { yield return tg; continue; }
                 foreach (Component c in go._components.ToArray())
                     if (!c._destroyed && c is T t) yield return t;
             }
         }
 
-        internal static GameObject FindByName(string name, bool activeOnly)
+        internal static GameObject FindByName(string name)
         {
             foreach (GameObject go in Hierarchy())
-                if (go._name == name && (!activeOnly || go.activeInHierarchy)) return go;
+                if (go._name == name && go.activeInHierarchy) return go;
             return null;
         }
 
@@ -479,35 +473,29 @@ namespace UnityEngine
         internal static void Step(float dt)
         {
             if (dt < 0f) dt = 0f;
-            InStep = true;
-            try
-            {
-                Time._frameCount++;
-                Time._unscaledDeltaTime = dt;
-                Time._deltaTime = dt * Time._timeScale;
-                Time._time += Time._deltaTime;
-                Time._unscaledTime += dt;
+            Time._frameCount++;
+            Time._unscaledDeltaTime = dt;
+            Time._deltaTime = dt * Time._timeScale;
+            Time._time += Time._deltaTime;
+            Time._unscaledTime += dt;
 
-                EngineHost.RaiseFrameBegin();
-                AsyncOps.Tick();
-                RunStarts();
-                if (Time._deltaTime > 0f)
-                {
-                    RunPhase(m => m.FixedUpdate);
-                    Safe(() => PhysicsWorld.Step(Time._deltaTime));
-                }
-                RunPhase(m => m.Update);
-                Coroutines.Tick();
-                RunTimers();
-                foreach (Animator a in OthersOf<Animator>()) a.Tick(Time._deltaTime);
-                foreach (AudioSource s in OthersOf<AudioSource>()) s.Tick(Time._unscaledDeltaTime);
-                EngineHost.RaiseAfterUpdate();
-                RunPhase(m => m.LateUpdate);
-                Coroutines.EndOfFrame();
-                ProcessPendingDestroys();
-                Compact();
+            EngineHost.RaiseFrameBegin();
+            AsyncOps.Tick();
+            RunStarts();
+            if (Time._deltaTime > 0f)
+            {
+                RunPhase(m => m.FixedUpdate);
+                Safe(() => PhysicsWorld.Step(Time._deltaTime));
             }
-            finally { InStep = false; }
+            RunPhase(m => m.Update);
+            Coroutines.Tick();
+            RunTimers();
+            foreach (Animator a in OthersOf<Animator>()) a.Tick(Time._deltaTime);
+            EngineHost.RaiseAfterUpdate();
+            RunPhase(m => m.LateUpdate);
+            Coroutines.EndOfFrame();
+            ProcessPendingDestroys();
+            Compact();
         }
 
         private static void Compact()

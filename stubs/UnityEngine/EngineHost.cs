@@ -33,7 +33,7 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by game code inside engine calls since the last Reset (also printed to stderr).</summary>
         public static IReadOnlyList<Exception> Exceptions { get { return Engine.Exceptions; } }
 
-        /// <summary>Folder holding Assets/ and ProjectSettings/. Default: the first folder with Assets/ found walking up
+        /// <summary>Folder holding Assets/ and ProjectSettings/: the first folder with Assets/ found walking up
         /// from the current directory, then from AppContext.BaseDirectory, then from the engine's source folder.</summary>
         public static string AssetRoot
         {
@@ -41,11 +41,6 @@ namespace UnityEngine
             {
                 if (_assetRoot == null) _assetRoot = FindRoot();
                 return _assetRoot;
-            }
-            set
-            {
-                _assetRoot = value;
-                AssetLoader.ClearCache();
             }
         }
 
@@ -65,11 +60,6 @@ namespace UnityEngine
             {
                 for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
                     if (Directory.Exists(Path.Combine(d.FullName, "Assets"))) return d.FullName;
-            }
-            foreach (string start in starts)
-            {
-                for (DirectoryInfo d = new DirectoryInfo(start); d != null; d = d.Parent)
-                    if (Directory.Exists(Path.Combine(d.FullName, "ProjectSettings"))) return d.FullName;
             }
             return Directory.GetCurrentDirectory();
         }
@@ -99,7 +89,7 @@ namespace UnityEngine
         /// <summary>First active object in the scene with that name (hierarchy order); else one named name + "(Clone)".</summary>
         public static GameObject Find(string name)
         {
-            return Engine.FindByName(name, true) ?? Engine.FindByName(name + "(Clone)", true);
+            return Engine.FindByName(name) ?? Engine.FindByName(name + "(Clone)");
         }
 
         private static IEnumerable<GameObject> Named(string name)
@@ -114,9 +104,7 @@ namespace UnityEngine
             for (Transform t = go.transform; !ReferenceEquals(t, null); t = t._parent)
             {
                 CanvasGroup g = t._go.GetComponent<CanvasGroup>();
-                if (g == null || !g.enabled) continue;
-                if (!g.blocksRaycasts) return false;
-                if (g.ignoreParentGroups) return true;
+                if (g != null && g.enabled && !g.blocksRaycasts) return false;
             }
             return true;
         }
@@ -135,15 +123,9 @@ namespace UnityEngine
             return false;
         }
 
-        private static GameObject _pressed;
-        private static Vector2 _pressPos, _lastPos;
-
         public static bool PointerDown(string name, Vector2 screenPos)
         {
-            _pressPos = screenPos;
-            _lastPos = screenPos;
             GameObject target = Handler<IPointerDownHandler>(name);
-            _pressed = target;
             if (target == null) return false;
             PointerEventData e = Data(screenPos);
             foreach (IPointerDownHandler h in Handlers<IPointerDownHandler>(target)) Engine.Safe(() => h.OnPointerDown(e));
@@ -154,7 +136,6 @@ namespace UnityEngine
         {
             GameObject target = Handler<IDragHandler>(name);
             PointerEventData e = Data(screenPos);
-            _lastPos = screenPos;
             if (target == null) return false;
             foreach (IDragHandler h in Handlers<IDragHandler>(target)) Engine.Safe(() => h.OnDrag(e));
             return true;
@@ -162,34 +143,16 @@ namespace UnityEngine
 
         public static bool PointerUp(string name, Vector2 screenPos)
         {
-            bool any = false;
+            GameObject target = Handler<IPointerUpHandler>(name);
+            if (target == null) return false;
             PointerEventData e = Data(screenPos);
-            GameObject up = Handler<IPointerUpHandler>(name);
-            if (up != null)
-            {
-                foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(up)) Engine.Safe(() => h.OnPointerUp(e));
-                any = true;
-            }
-            GameObject click = Handler<IPointerClickHandler>(name);
-            if (click != null && _pressed != null && IsSelfOrChild(click, _pressed))
-            {
-                foreach (IPointerClickHandler h in Handlers<IPointerClickHandler>(click)) Engine.Safe(() => h.OnPointerClick(e));
-                any = true;
-            }
-            _pressed = null;
-            return any;
-        }
-
-        private static bool IsSelfOrChild(GameObject parent, GameObject go)
-        {
-            for (Transform t = go.transform; !ReferenceEquals(t, null); t = t._parent) if (t._go == parent) return true;
-            for (Transform t = parent.transform; !ReferenceEquals(t, null); t = t._parent) if (t._go == go) return true;
-            return false;
+            foreach (IPointerUpHandler h in Handlers<IPointerUpHandler>(target)) Engine.Safe(() => h.OnPointerUp(e));
+            return true;
         }
 
         private static PointerEventData Data(Vector2 pos)
         {
-            return new PointerEventData(EventSystem.current) { position = pos, pressPosition = _pressPos, delta = pos - _lastPos };
+            return new PointerEventData { position = pos };
         }
 
         // The named object, or its nearest parent, that has an active and enabled handler of type T.
@@ -247,7 +210,7 @@ namespace UnityEngine
             foreach (Component c in go._components)
             {
                 if (c._destroyed) continue;
-                if (c is SpriteRenderer sr && sr.enabled && sr.color.a > 0.001f && (sr.sprite != null || sr.color.a > 0.001f))
+                if (c is SpriteRenderer sr && sr.color.a > 0.001f)
                 {
                     Vector3 p = go.transform.position;
                     string s = "[sprite " + (sr.sprite != null ? sr.sprite.name : "-") + "] (" + F(p.x) + ", " + F(p.y) + ")";

@@ -6,24 +6,14 @@ using System.Collections.Generic;
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
     [Serializable]
-    public abstract class UnityEventBase
-    {
-        public void RemoveAllListeners() { ClearListeners(); }
-        internal abstract void ClearListeners();
-    }
-
-    [Serializable]
-    public class UnityEvent : UnityEventBase
+    public class UnityEvent
     {
         [NonSerialized] private List<UnityAction> _calls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) { if (call != null) _calls.Add(call); }
-        public void RemoveListener(UnityAction call) { _calls.Remove(call); }
-        internal override void ClearListeners() { _calls.Clear(); }
 
         public void Invoke()
         {
@@ -31,18 +21,10 @@ namespace UnityEngine.Events
         }
     }
 
+    /// <summary>No code adds listeners to these (the game wires them in the editor only): Invoke reaches nobody.</summary>
     [Serializable]
-    public class UnityEvent<T0> : UnityEventBase
+    public class UnityEvent<T0>
     {
-        [NonSerialized] private List<UnityAction<T0>> _calls = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call) { if (call != null) _calls.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { _calls.Remove(call); }
-        internal override void ClearListeners() { _calls.Clear(); }
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (UnityAction<T0> a in _calls.ToArray()) a(arg0);
-        }
+        public void Invoke(T0 arg0) { }
     }
 }

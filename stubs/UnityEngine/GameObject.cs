@@ -15,14 +15,7 @@ namespace UnityEngine
         [NonSerialized] internal int _layer;
         [NonSerialized] internal string _tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name) : this(name, !Engine.BuildingTemplate) { }
-
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
 
         internal GameObject(string name, bool inScene) : this(name, inScene, inScene) { }
 
@@ -70,8 +63,6 @@ namespace UnityEngine
             if (before != after) Engine.HierarchyActiveChanged(this, after);
         }
 
-        public static GameObject Find(string name) { return Engine.FindByName(name, true); }
-
         // ---------------- components ----------------
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
@@ -95,15 +86,6 @@ namespace UnityEngine
             return component != null && !(component is Object o && IsDead(o));
         }
 
-        public T[] GetComponents<T>()
-        {
-            List<T> list = new List<T>();
-            foreach (Component c in _components) if (!c._destroyed && c is T t) list.Add(t);
-            return list.ToArray();
-        }
-
-        public T GetComponentInChildren<T>() { return GetComponentInChildren<T>(false); }
-
         public T GetComponentInChildren<T>(bool includeInactive)
         {
             if (!includeInactive && !ActiveChain) return default(T);
@@ -118,25 +100,13 @@ namespace UnityEngine
             return default(T);
         }
 
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        // The components of type T of this object and all below it, active or not.
+        internal void CollectInChildren<T>(List<T> list)
         {
-            List<T> list = new List<T>();
-            CollectInChildren(list, includeInactive);
-            return list.ToArray();
-        }
-
-        internal void CollectInChildren<T>(List<T> list, bool includeInactive)
-        {
-            if (!includeInactive && !_activeSelf) return;
-            if (!includeInactive && !ActiveChain) return;
             foreach (Component c in _components) if (!c._destroyed && c is T t) list.Add(t);
             foreach (Transform child in _transform._children)
-                if (!child._destroyed) child._go.CollectInChildren(list, includeInactive);
+                if (!child._destroyed) child._go.CollectInChildren(list);
         }
-
-        public T GetComponentInParent<T>() { return GetComponentInParent<T>(false); }
 
         public T GetComponentInParent<T>(bool includeInactive)
         {

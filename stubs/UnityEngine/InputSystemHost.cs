@@ -5,11 +5,9 @@
 // (started/performed/canceled, WasPressedThisFrame in that frame only). EngineHost.Reset also
 // resets the devices (InputHost.Reset).
 // Paths are matched without regard to case: "<Keyboard>/j", "<Keyboard>/space", "<Keyboard>/escape",
-// "<Gamepad>/buttonSouth" (also "a", "cross"), "<Gamepad>/start", "<Gamepad>/leftStick/up" (a stick
-// or dpad direction; "<Gamepad>/leftStick" reads the Vector2 of its four directions, clamped to
-// length 1; ".../x" and ".../y" read one axis). "<Keyboard>/anyKey" is pressed while any keyboard
-// control is; "<Gamepad>/*" (or "<Gamepad>/anyButton") while any gamepad control is.
-using System;
+// "<Gamepad>/buttonSouth", "<Gamepad>/start", "<Gamepad>/leftStick/up" (a stick or dpad direction).
+// "<Keyboard>/anyKey" is pressed while any keyboard control is; "<Gamepad>/*" while any gamepad
+// control is.
 using System.Collections.Generic;
 
 namespace UnityEngine.InputSystem
@@ -101,48 +99,10 @@ namespace UnityEngine.InputSystem
             }
         }
 
-        /// <summary>Lower case, "&lt;Device&gt;/control", gamepad layouts and face-button aliases folded.</summary>
+        /// <summary>Lower case, without surrounding blanks.</summary>
         internal static string Normalize(string path)
         {
-            if (string.IsNullOrEmpty(path)) return "";
-            var p = path.Trim().ToLowerInvariant();
-            if (p.StartsWith("/") && !p.StartsWith("/<"))
-            {
-                // "/Keyboard/j" -> "<keyboard>/j"
-                int slash = p.IndexOf('/', 1);
-                p = slash > 0 ? "<" + p.Substring(1, slash - 1) + ">" + p.Substring(slash) : "<" + p.Substring(1) + ">";
-            }
-            int close = p.IndexOf('>');
-            if (p.StartsWith("<") && close > 0)
-            {
-                var device = p.Substring(1, close - 1);
-                switch (device)
-                {
-                    case "xinputcontroller":
-                    case "xinputcontrollerwindows":
-                    case "dualshockgamepad":
-                    case "dualshock4gamepadhid":
-                    case "dualsensegamepadhid":
-                    case "switchprocontrollerhid":
-                        device = "gamepad";
-                        break;
-                }
-                var rest = p.Substring(close + 1);
-                switch (rest)
-                {
-                    case "/a": case "/cross": rest = "/buttonsouth"; break;
-                    case "/b": case "/circle": rest = "/buttoneast"; break;
-                    case "/x": case "/square": rest = "/buttonwest"; break;
-                    case "/y": case "/triangle": rest = "/buttonnorth"; break;
-                }
-                if (device != "gamepad" && (rest == "/buttonsouth" || rest == "/buttoneast" || rest == "/buttonwest" || rest == "/buttonnorth"))
-                {
-                    // aliases only apply to gamepads; keyboard keys a, b, x, y stay as they are
-                    rest = p.Substring(close + 1);
-                }
-                p = "<" + device + ">" + rest;
-            }
-            return p;
+            return string.IsNullOrEmpty(path) ? "" : path.Trim().ToLowerInvariant();
         }
 
         private static string Device(string path)
@@ -165,7 +125,7 @@ namespace UnityEngine.InputSystem
         {
             device = Device(path);
             var root = Root(path);
-            return root == "*" || root == "anykey" || root == "anybutton";
+            return root == "*" || root == "anykey";
         }
 
         /// <summary>Whether a change of controlPath can change what bindingPath reads.</summary>
@@ -173,7 +133,7 @@ namespace UnityEngine.InputSystem
         {
             if (string.IsNullOrEmpty(bindingPath)) return false;
             var device = Device(bindingPath);
-            if (device != Device(controlPath) && device != "<*>") return false;
+            if (device != Device(controlPath)) return false;
             if (IsAnyControl(bindingPath, out _)) return true;
             return Root(bindingPath) == Root(controlPath);
         }
@@ -183,33 +143,7 @@ namespace UnityEngine.InputSystem
             return _Dict_Control.TryGetValue(path, out float v) ? v : 0f;
         }
 
-        /// <summary>
-        /// Reads a stick-like control (one that has up/down/left/right under it, as "&lt;gamepad&gt;/leftstick"
-        /// or "&lt;gamepad&gt;/dpad") as a Vector2 clamped to length 1. False for other controls.
-        /// </summary>
-        internal static bool TryReadVector(string path, out float x, out float y)
-        {
-            x = y = 0;
-            if (string.IsNullOrEmpty(path)) return false;
-            var root = Root(path);
-            bool stickLike = root == "leftstick" || root == "rightstick" || root == "dpad" || root == "stick" || root == "hatswitch";
-            if (!stickLike || path.EndsWith("/up") || path.EndsWith("/down") || path.EndsWith("/left")
-                || path.EndsWith("/right") || path.EndsWith("/x") || path.EndsWith("/y"))
-            {
-                return false;
-            }
-            x = Raw(path + "/right") - Raw(path + "/left");
-            y = Raw(path + "/up") - Raw(path + "/down");
-            float len = (float)Math.Sqrt(x * x + y * y);
-            if (len > 1f)
-            {
-                x /= len;
-                y /= len;
-            }
-            return true;
-        }
-
-        /// <summary>A control's value: 0..1 for a button, direction, anyKey or stick length; -1..1 for an axis (x, y).</summary>
+        /// <summary>A control's value: 0 or 1 for a button, a direction or anyKey.</summary>
         internal static float ReadFloat(string path)
         {
             if (string.IsNullOrEmpty(path)) return 0f;
@@ -217,23 +151,9 @@ namespace UnityEngine.InputSystem
             {
                 foreach (var kv in _Dict_Control)
                 {
-                    if ((device == "<*>" || kv.Key.StartsWith(device)) && kv.Value > 0f) return 1f;
+                    if (kv.Key.StartsWith(device) && kv.Value > 0f) return 1f;
                 }
                 return 0f;
-            }
-            if (TryReadVector(path, out float x, out float y))
-            {
-                return (float)Math.Sqrt(x * x + y * y);
-            }
-            if (path.EndsWith("/x"))
-            {
-                var stick = path.Substring(0, path.Length - 2);
-                return Raw(stick + "/right") - Raw(stick + "/left");
-            }
-            if (path.EndsWith("/y"))
-            {
-                var stick = path.Substring(0, path.Length - 2);
-                return Raw(stick + "/up") - Raw(stick + "/down");
             }
             return Raw(path);
         }

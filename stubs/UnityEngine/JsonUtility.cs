@@ -3,11 +3,11 @@
 // - written: instance fields that are public or marked [SerializeField], not [NonSerialized],
 //   not static, const or readonly, of the object and of its base classes (base first; engine and
 //   .NET base classes such as MonoBehaviour or Dictionary contribute nothing);
-// - field types: bool, integer types, float, double, char (as a number), string (null -> ""),
-//   enums (as their number), the engine's structs (Vector2, Vector3, Color, ... as {"x":..,"y":..}),
-//   [Serializable] classes and structs (by value, nested up to 10 deep; null -> a new instance),
-//   T[] and List<T> of those (null -> []). Not written: properties, Dictionary, interfaces,
-//   abstract types, object, nested collections, UnityEngine.Object references;
+// - field types: bool, int, float, string (null -> ""), enums (as their number), the engine's
+//   structs (Vector2, Vector3, Color, ... as {"x":..,"y":..}), [Serializable] classes and structs
+//   (by value, nested up to 10 deep; null -> a new instance), T[] and List<T> of those
+//   (null -> []). Not written: other number types, properties, Dictionary, interfaces, abstract
+//   types, object, nested collections, UnityEngine.Object references;
 // - reading sets the fields named in the JSON (others keep their values), replaces lists and
 //   arrays, and leaves no null nested serializable object, list or array behind;
 // - ISerializationCallbackReceiver.OnBeforeSerialize runs on each object before it is written,
@@ -39,10 +39,8 @@ namespace UnityEngine
 
         private static readonly Dictionary<Type, FieldInfo[]> _Dict_Fields = new Dictionary<Type, FieldInfo[]>();
 
-        public static string ToJson(object obj) => ToJson(obj, false);
-
         /// <summary>The object's serialized fields as JSON ("" for null).</summary>
-        public static string ToJson(object obj, bool prettyPrint)
+        public static string ToJson(object obj)
         {
             if (obj == null)
             {
@@ -55,8 +53,6 @@ namespace UnityEngine
             }
             var options = new JsonWriterOptions
             {
-                Indented = prettyPrint,
-                IndentSize = 4,
                 Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
                 SkipValidation = true,
             };
@@ -70,19 +66,13 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>A new object of that type with the fields the JSON names (default for empty text).</summary>
         public static T FromJson<T>(string json)
         {
-            object o = FromJson(json, typeof(T));
-            return o == null ? default : (T)o;
-        }
-
-        /// <summary>A new object of that type with the fields the JSON names (null for empty text).</summary>
-        public static object FromJson(string json, Type type)
-        {
-            if (type == null) throw new ArgumentNullException(nameof(type));
+            var type = typeof(T);
             if (string.IsNullOrWhiteSpace(json))
             {
-                return null;
+                return default;
             }
             if (typeof(UnityEngine.Object).IsAssignableFrom(type))
             {
@@ -95,26 +85,7 @@ namespace UnityEngine
             using (var doc = Parse(json))
             {
                 object target = Create(type);
-                return ReadObject(doc.RootElement, type, target, 0);
-            }
-        }
-
-        /// <summary>Reads the fields the JSON names into an existing object (also a MonoBehaviour or ScriptableObject).</summary>
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (objectToOverwrite == null) throw new ArgumentNullException(nameof(objectToOverwrite));
-            if (string.IsNullOrWhiteSpace(json))
-            {
-                return;
-            }
-            var type = objectToOverwrite.GetType();
-            if (type.IsValueType)
-            {
-                throw new ArgumentException("Cannot overwrite a boxed struct; use FromJson.");
-            }
-            using (var doc = Parse(json))
-            {
-                ReadObject(doc.RootElement, type, objectToOverwrite, 0);
+                return (T)ReadObject(doc.RootElement, type, target, 0);
             }
         }
 
@@ -155,7 +126,7 @@ namespace UnityEngine
 
         private static bool IsPrimitiveLike(Type t)
         {
-            return t.IsPrimitive || t == typeof(string) || t.IsEnum || t == typeof(decimal);
+            return t == typeof(bool) || t == typeof(int) || t == typeof(float) || t == typeof(string) || t.IsEnum;
         }
 
         /// <summary>A type written as a JSON object (top level: any class or struct that is not a collection or primitive).</summary>
@@ -208,15 +179,6 @@ namespace UnityEngine
             return IsSupportedElement(t);
         }
 
-        private static bool HasAttribute(FieldInfo f, string name)
-        {
-            foreach (var a in f.GetCustomAttributes(false))
-            {
-                if (a.GetType().Name == name) return true;
-            }
-            return false;
-        }
-
         /// <summary>The serialized fields of a type, base class first.</summary>
         private static FieldInfo[] Fields(Type type)
         {
@@ -246,7 +208,7 @@ namespace UnityEngine
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
                         if (f.IsStatic || f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-                        if (!f.IsPublic && !HasAttribute(f, "SerializeField")) continue;
+                        if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
                         if (!IsSupportedField(f.FieldType)) continue;
                         list.Add(f);
                     }
@@ -304,18 +266,12 @@ namespace UnityEngine
             }
             if (t.IsEnum)
             {
-                var u = Enum.GetUnderlyingType(t);
-                if (u == typeof(ulong)) w.WriteNumberValue(Convert.ToUInt64(v, CultureInfo.InvariantCulture));
-                else w.WriteNumberValue(Convert.ToInt64(v, CultureInfo.InvariantCulture));
+                w.WriteNumberValue(Convert.ToInt64(v, CultureInfo.InvariantCulture));
                 return;
             }
             if (t == typeof(bool)) { w.WriteBooleanValue((bool)v); return; }
             if (t == typeof(float)) { WriteFloat(w, (float)v); return; }
-            if (t == typeof(double)) { WriteDouble(w, (double)v); return; }
-            if (t == typeof(decimal)) { w.WriteNumberValue((decimal)v); return; }
-            if (t == typeof(char)) { w.WriteNumberValue((int)(char)v); return; }
-            if (t == typeof(ulong)) { w.WriteNumberValue((ulong)v); return; }
-            if (t.IsPrimitive) { w.WriteNumberValue(Convert.ToInt64(v, CultureInfo.InvariantCulture)); return; }
+            if (t == typeof(int)) { w.WriteNumberValue((int)v); return; }
             if (IsList(t, out var element))
             {
                 w.WriteStartArray();
@@ -336,12 +292,6 @@ namespace UnityEngine
         {
             if (float.IsNaN(f) || float.IsInfinity(f)) w.WriteStringValue(f.ToString(CultureInfo.InvariantCulture));
             else w.WriteNumberValue(f);
-        }
-
-        private static void WriteDouble(Utf8JsonWriter w, double d)
-        {
-            if (double.IsNaN(d) || double.IsInfinity(d)) w.WriteStringValue(d.ToString(CultureInfo.InvariantCulture));
-            else w.WriteNumberValue(d);
         }
 
         #endregion
@@ -435,29 +385,17 @@ namespace UnityEngine
                 if (t == typeof(bool))
                 {
                     if (e.ValueKind == JsonValueKind.True || e.ValueKind == JsonValueKind.False) { value = e.GetBoolean(); return true; }
-                    if (e.ValueKind == JsonValueKind.Number) { value = e.GetDouble() != 0; return true; }
                     return false;
                 }
-                if (t == typeof(char))
-                {
-                    if (e.ValueKind == JsonValueKind.Number) { value = (char)e.GetInt32(); return true; }
-                    if (e.ValueKind == JsonValueKind.String && e.GetString().Length == 1) { value = e.GetString()[0]; return true; }
-                    return false;
-                }
-                if (t.IsPrimitive || t == typeof(decimal))
+                if (t == typeof(int) || t == typeof(float))
                 {
                     double d;
                     if (e.ValueKind == JsonValueKind.Number) d = e.GetDouble();
+                    // NaN and Infinity floats are written as strings
                     else if (e.ValueKind == JsonValueKind.String && double.TryParse(e.GetString(), NumberStyles.Float, CultureInfo.InvariantCulture, out var parsed)) d = parsed;
-                    else if (e.ValueKind == JsonValueKind.True) d = 1;
-                    else if (e.ValueKind == JsonValueKind.False) d = 0;
                     else return false;
                     if (t == typeof(float)) value = (float)d;
-                    else if (t == typeof(double)) value = d;
-                    else if (t == typeof(decimal)) value = (decimal)d;
-                    else if (t == typeof(long) && e.ValueKind == JsonValueKind.Number && e.TryGetInt64(out var l)) value = l;
-                    else if (t == typeof(ulong) && e.ValueKind == JsonValueKind.Number && e.TryGetUInt64(out var ul)) value = ul;
-                    else value = Convert.ChangeType(Math.Round(d), t, CultureInfo.InvariantCulture);
+                    else value = Convert.ToInt32(Math.Round(d));
                     return true;
                 }
                 if (IsList(t, out var element))

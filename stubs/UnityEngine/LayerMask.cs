@@ -7,16 +7,8 @@ using System.Text.Json;
 
 namespace UnityEngine
 {
-    [Serializable]
     public struct LayerMask
     {
-        [SerializeField] private int m_Mask;
-
-        public int value { get { return m_Mask; } set { m_Mask = value; } }
-
-        public static implicit operator int(LayerMask mask) { return mask.m_Mask; }
-        public static implicit operator LayerMask(int intVal) { LayerMask m; m.m_Mask = intVal; return m; }
-
         public static int GetMask(params string[] layerNames)
         {
             int mask = 0;
@@ -36,36 +28,22 @@ namespace UnityEngine
                 if (!string.IsNullOrEmpty(names[i]) && names[i] == layerName) return i;
             return -1;
         }
-
-        public static string LayerToName(int layer)
-        {
-            string[] names = Layers.Names;
-            return layer >= 0 && layer < names.Length ? names[layer] ?? "" : "";
-        }
     }
 
     internal static class Layers
     {
         private static string[] _names;
-        private static string _root;
-
-        private static readonly string[] Default =
-        {
-            "Default", "TransparentFX", "Ignore Raycast", "Player", "Water", "UI", "Enemy", "中立", "障碍", "", "Boss", "", "", "NPC"
-        };
 
         internal static string[] Names
         {
             get
             {
-                string root = EngineHost.AssetRoot;
-                if (_names != null && _root == root) return _names;
-                _root = root;
-                _names = Default;
+                if (_names != null) return _names;
+                _names = new string[32];
                 try
                 {
-                    string path = root == null ? null : Path.Combine(root, "ProjectSettings", "TagManager.json");
-                    if (path != null && File.Exists(path))
+                    string path = Path.Combine(EngineHost.AssetRoot, "ProjectSettings", "TagManager.json");
+                    if (File.Exists(path))
                     {
                         using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(path)))
                         {

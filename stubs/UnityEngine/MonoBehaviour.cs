@@ -25,11 +25,8 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(Coroutine routine) { Coroutines.Stop(this, routine); }
-        public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(this, routine); }
         public void StopAllCoroutines() { Coroutines.StopAll(this); }
 
         public void Invoke(string methodName, float time) { Engine.AddInvoke(this, methodName, time); }
-        public void CancelInvoke() { Engine.CancelInvoke(this, null); }
-        public void CancelInvoke(string methodName) { Engine.CancelInvoke(this, methodName); }
     }
 }

@@ -71,70 +71,28 @@ namespace UnityEngine
         }
 
         // ---------------- Instantiate ----------------
-        public static Object Instantiate(Object original)
-        {
-            return Cloner.InstantiateAny(original, null, false, null, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent)
-        {
-            return Cloner.InstantiateAny(original, parent, false, null, null);
-        }
-
-        public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
-        {
-            return Cloner.InstantiateAny(original, parent, instantiateInWorldSpace, null, null);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            return Cloner.InstantiateAny(original, null, false, position, rotation);
-        }
-
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent)
-        {
-            return Cloner.InstantiateAny(original, parent, false, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Cloner.InstantiateAny(original, null, false, null, null);
-        }
-
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
-            return (T)Cloner.InstantiateAny(original, parent, false, null, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object
-        {
-            return (T)Cloner.InstantiateAny(original, parent, worldPositionStays, null, null);
+            return (T)Cloner.InstantiateAny(original, parent, null, null);
         }
 
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
-            return (T)Cloner.InstantiateAny(original, null, false, position, rotation);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-        {
-            return (T)Cloner.InstantiateAny(original, parent, false, position, rotation);
+            return (T)Cloner.InstantiateAny(original, null, position, rotation);
         }
 
         // ---------------- Find ----------------
-        public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType<T>(false); }
-
-        public static T FindObjectOfType<T>(bool includeInactive) where T : Object
+        /// <summary>The first active object of that type in hierarchy order.</summary>
+        public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (T t in Engine.FindAll<T>(includeInactive)) return t;
+            foreach (T t in Engine.FindAll<T>()) return t;
             return null;
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType<T>(false); }
-
-        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+        /// <summary>The active objects of that type in hierarchy order.</summary>
+        public static T[] FindObjectsOfType<T>() where T : Object
         {
-            return new List<T>(Engine.FindAll<T>(includeInactive)).ToArray();
+            return new List<T>(Engine.FindAll<T>()).ToArray();
         }
     }
 }

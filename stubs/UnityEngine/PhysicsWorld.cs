@@ -38,9 +38,7 @@ namespace UnityEngine
 
         private static bool Live(Collider2D c)
         {
-            if (c._destroyed || !c.enabled || !c.gameObject.activeInHierarchy) return false;
-            Rigidbody2D rb = c.attachedRigidbody;
-            return rb == null || rb.simulated;
+            return !c._destroyed && c.enabled && c.gameObject.activeInHierarchy;
         }
 
         internal static List<Collider2D> LiveColliders()
@@ -55,8 +53,7 @@ namespace UnityEngine
         {
             foreach (Rigidbody2D rb in Bodies.ToArray())
             {
-                if (rb._destroyed || !rb.simulated || !rb.gameObject.activeInHierarchy) continue;
-                if (rb.bodyType == RigidbodyType2D.Static) continue;
+                if (rb._destroyed || !rb.gameObject.activeInHierarchy) continue;
                 if (rb.bodyType == RigidbodyType2D.Dynamic) rb.velocity = rb.velocity * (1f / (1f + rb.drag * dt));
                 Vector2 v = rb.velocity;
                 if (v.x != 0f || v.y != 0f)
@@ -169,19 +166,18 @@ namespace UnityEngine
             else
             {
                 Vector2 n = Vector2.zero;
-                Vector2 point = Vector2.zero;
                 bool exit = phase == "Exit";
-                if (!exit && Test(p.A, p.B, out Vector2 nn, out float _)) { n = nn; point = (p.A.WorldCenter + p.B.WorldCenter) * 0.5f; }
-                Send(p.A, "OnCollision" + phase + "2D", MakeCollision(p.A, p.B, n, point, exit));
-                Send(p.B, "OnCollision" + phase + "2D", MakeCollision(p.B, p.A, -n, point, exit));
+                if (!exit && Test(p.A, p.B, out Vector2 nn, out float _)) n = nn;
+                Send(p.A, "OnCollision" + phase + "2D", MakeCollision(p.B, n, exit));
+                Send(p.B, "OnCollision" + phase + "2D", MakeCollision(p.A, -n, exit));
             }
         }
 
-        private static Collision2D MakeCollision(Collider2D self, Collider2D other, Vector2 normal, Vector2 point, bool exit)
+        private static Collision2D MakeCollision(Collider2D other, Vector2 normal, bool exit)
         {
-            Collision2D c = new Collision2D { _collider = other, _otherCollider = self };
+            Collision2D c = new Collision2D { _collider = other };
             if (!exit)
-                c._contacts = new[] { new ContactPoint2D { _normal = normal, _point = point, _collider = other, _otherCollider = self } };
+                c._contacts = new[] { new ContactPoint2D { _normal = normal } };
             return c;
         }
 
@@ -255,13 +251,6 @@ namespace UnityEngine
             return (p - q).magnitude <= r;
         }
 
-        internal static bool BoxTouches(Collider2D c, Vector2 center, Vector2 h)
-        {
-            if (c.IsCircle) return CircleBox(c.WorldCenter, c.WorldRadius, center, h, out Vector2 _, out float d) && d >= 0f;
-            Vector2 cc = c.WorldCenter, ch = c.HalfExtents;
-            return Math.Abs(cc.x - center.x) <= ch.x + h.x && Math.Abs(cc.y - center.y) <= ch.y + h.y;
-        }
-
         private static bool Queryable(Collider2D c, int layerMask)
         {
             if ((layerMask & (1 << (c.gameObject.layer & 31))) == 0) return false;
@@ -287,21 +276,18 @@ namespace UnityEngine
             foreach (Collider2D c in LiveColliders())
             {
                 if (!Queryable(c, layerMask)) continue;
-                if (!RayHit(c, origin, dir, out float t, out Vector2 n)) continue;
+                if (!RayHit(c, origin, dir, out float t)) continue;
                 if (t > distance || t >= bestT) continue;
                 bestT = t;
                 best._collider = c;
                 best._point = origin + dir * t;
-                best._normal = n;
-                best._distance = t;
-                best._fraction = float.IsInfinity(distance) ? 0f : (distance > 0f ? t / distance : 0f);
             }
             return best;
         }
 
-        private static bool RayHit(Collider2D c, Vector2 o, Vector2 d, out float t, out Vector2 n)
+        private static bool RayHit(Collider2D c, Vector2 o, Vector2 d, out float t)
         {
-            t = 0f; n = -d;
+            t = 0f;
             if (c.IsCircle)
             {
                 Vector2 cc = c.WorldCenter;
@@ -315,14 +301,12 @@ namespace UnityEngine
                 if (disc < 0f) return false;
                 t = -bq - (float)Math.Sqrt(disc);
                 if (t < 0f) t = 0f;
-                n = (o + d * t - cc).normalized;
                 return true;
             }
             Vector2 bc = c.WorldCenter, h = c.HalfExtents;
             Vector2 min = bc - h, max = bc + h;
             if (o.x >= min.x && o.x <= max.x && o.y >= min.y && o.y <= max.y) return true;
             float tmin = float.NegativeInfinity, tmax = float.PositiveInfinity;
-            Vector2 nmin = Vector2.zero;
             for (int axis = 0; axis < 2; axis++)
             {
                 float oa = axis == 0 ? o.x : o.y, da = axis == 0 ? d.x : d.y;
@@ -333,15 +317,13 @@ namespace UnityEngine
                     continue;
                 }
                 float t1 = (lo - oa) / da, t2 = (hi - oa) / da;
-                Vector2 n1 = axis == 0 ? new Vector2(-1f, 0f) : new Vector2(0f, -1f);
-                if (t1 > t2) { float tt = t1; t1 = t2; t2 = tt; n1 = -n1; }
-                if (t1 > tmin) { tmin = t1; nmin = n1; }
+                if (t1 > t2) { float tt = t1; t1 = t2; t2 = tt; }
+                if (t1 > tmin) tmin = t1;
                 if (t2 < tmax) tmax = t2;
                 if (tmin > tmax) return false;
             }
             if (tmax < 0f) return false;
             t = Math.Max(0f, tmin);
-            n = nmin;
             return true;
         }
     }

@@ -1,8 +1,8 @@
-// Stand-in for Unity's PlayerPrefs: int, float and string values by key, kept in the JSON file
+// Stand-in for Unity's PlayerPrefs: float and string values by key, kept in the JSON file
 // playerprefs.json in the folder that the environment variable UNITY_PLAYERPREFS_DIR names
 // (default: ~/.local/share/game-playerprefs/). The file is read on first use (or on Reload) and
-// written on Save and on every Set/Delete, so a save survives a restart.
-// File format: {"ints": {"key": 1}, "floats": {"key": 0.5}, "strings": {"key": "text"}}; a key
+// written on Save and on every Set, so a save survives a restart.
+// File format: {"floats": {"key": 0.5}, "strings": {"key": "text"}}; a key
 // holds one kind of value, and Get of another kind returns the default, as in the engine.
 using System;
 using System.Collections.Generic;
@@ -33,19 +33,6 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>The file the values are kept in.</summary>
-        public static string FilePath
-        {
-            get
-            {
-                lock (_Lock)
-                {
-                    Load();
-                    return _Path;
-                }
-            }
-        }
-
         private static string Folder()
         {
             var dir = Environment.GetEnvironmentVariable(EnvVar);
@@ -69,13 +56,6 @@ namespace UnityEngine
                 using (var doc = JsonDocument.Parse(File.ReadAllText(_Path)))
                 {
                     var root = doc.RootElement;
-                    if (root.TryGetProperty("ints", out var ints))
-                    {
-                        foreach (var p in ints.EnumerateObject())
-                        {
-                            if (p.Value.TryGetInt32(out int i)) _Dict[p.Name] = i;
-                        }
-                    }
                     if (root.TryGetProperty("floats", out var floats))
                     {
                         foreach (var p in floats.EnumerateObject())
@@ -108,12 +88,6 @@ namespace UnityEngine
                 using (var w = new Utf8JsonWriter(ms, options))
                 {
                     w.WriteStartObject();
-                    w.WriteStartObject("ints");
-                    foreach (var kv in _Dict)
-                    {
-                        if (kv.Value is int i) w.WriteNumber(kv.Key, i);
-                    }
-                    w.WriteEndObject();
                     w.WriteStartObject("floats");
                     foreach (var kv in _Dict)
                     {
@@ -156,21 +130,11 @@ namespace UnityEngine
             }
         }
 
-        public static void SetInt(string key, int value) => Set(key, value);
-
         public static void SetFloat(string key, float value) => Set(key, value);
 
         public static void SetString(string key, string value) => Set(key, value ?? "");
 
-        public static int GetInt(string key, int defaultValue) => Get(key, defaultValue);
-
-        public static int GetInt(string key) => Get(key, 0);
-
         public static float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
-
-        public static float GetFloat(string key) => Get(key, 0f);
-
-        public static string GetString(string key, string defaultValue) => Get(key, defaultValue);
 
         public static string GetString(string key) => Get(key, "");
 
@@ -181,26 +145,6 @@ namespace UnityEngine
             {
                 Load();
                 return _Dict.ContainsKey(key);
-            }
-        }
-
-        public static void DeleteKey(string key)
-        {
-            if (key == null) return;
-            lock (_Lock)
-            {
-                Load();
-                if (_Dict.Remove(key)) Write();
-            }
-        }
-
-        public static void DeleteAll()
-        {
-            lock (_Lock)
-            {
-                Load();
-                _Dict.Clear();
-                Write();
             }
         }
 

@@ -1,27 +1,16 @@
-// Stand-in for the Unity engine (headless): scenes. A scene is only a path here; activating one
+// Stand-in for the Unity engine (headless): scenes. A scene is only its key here; activating one
 // (Single mode) destroys every root object not marked DontDestroyOnLoad, lets the host build the
 // new scene's roots (EngineHost.SceneLoadedHook) and raises SceneManager.sceneLoaded.
-using System.IO;
 using UnityEngine.Events;
 
 namespace UnityEngine.SceneManagement
 {
     public enum LoadSceneMode
     {
-        Single = 0,
-        Additive = 1
+        Single = 0
     }
 
-    public struct Scene
-    {
-        private readonly string _path;
-
-        internal Scene(string path) { _path = path ?? ""; }
-
-        public string path { get { return _path ?? ""; } }
-        public string name { get { return Path.GetFileNameWithoutExtension(path); } }
-        public bool IsValid() { return !string.IsNullOrEmpty(_path); }
-    }
+    public struct Scene { }
 
     public static class SceneManager
     {
@@ -31,16 +20,13 @@ namespace UnityEngine.SceneManagement
 
         internal static void Activate(string key, LoadSceneMode mode)
         {
-            if (mode == LoadSceneMode.Single)
-            {
-                foreach (GameObject go in Engine.Roots.ToArray())
-                    if (!go._dontDestroyOnLoad) Engine.Safe(() => Engine.DestroyNow(go));
-            }
+            foreach (GameObject go in Engine.Roots.ToArray())
+                if (!go._dontDestroyOnLoad) Engine.Safe(() => Engine.DestroyNow(go));
             if (EngineHost.SceneLoadedHook != null) Engine.Safe(() => EngineHost.SceneLoadedHook(key));
             UnityAction<Scene, LoadSceneMode> h = sceneLoaded;
             if (h != null)
                 foreach (UnityAction<Scene, LoadSceneMode> d in h.GetInvocationList())
-                    Engine.Safe(() => d(new Scene(key), mode));
+                    Engine.Safe(() => d(new Scene(), mode));
         }
     }
 }

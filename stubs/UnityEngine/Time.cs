@@ -8,12 +8,8 @@ namespace UnityEngine
         internal static float _deltaTime, _unscaledDeltaTime, _timeScale = 1f;
         internal static int _frameCount;
 
-        public static float time { get { return (float)_time; } }
-        public static float unscaledTime { get { return (float)_unscaledTime; } }
         public static float deltaTime { get { return _deltaTime; } }
         public static float unscaledDeltaTime { get { return _unscaledDeltaTime; } }
-        public static float fixedDeltaTime { get { return _unscaledDeltaTime > 0f ? _unscaledDeltaTime : 0.02f; } }
-        public static int frameCount { get { return _frameCount; } }
 
         public static float timeScale
         {

@@ -22,18 +22,6 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform root
-        {
-            get
-            {
-                Transform t = this;
-                while (!ReferenceEquals(t._parent, null)) t = t._parent;
-                return t;
-            }
-        }
-
-        public int childCount { get { return _children.Count; } }
-
         public Transform GetChild(int index) { return _children[index]; }
 
         public IEnumerator GetEnumerator() { return new List<Transform>(_children).GetEnumerator(); }
@@ -54,8 +42,6 @@ namespace UnityEngine
             }
             return cur;
         }
-
-        public void SetParent(Transform p) { SetParent(p, true); }
 
         public void SetParent(Transform p, bool worldPositionStays)
         {
@@ -88,7 +74,6 @@ namespace UnityEngine
 
         public Vector3 localPosition { get { return _localPosition; } set { _localPosition = value; } }
         public Vector3 localScale { get { return _localScale; } set { _localScale = value; } }
-        public Quaternion localRotation { get { return _localRotation; } set { _localRotation = value; } }
 
         public Vector3 position
         {
@@ -120,9 +105,6 @@ namespace UnityEngine
             get { return ReferenceEquals(_parent, null) ? _localRotation : _parent.rotation * _localRotation; }
             set { _localRotation = ReferenceEquals(_parent, null) ? value : Quaternion.Inverse(_parent.rotation) * value; }
         }
-
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-        public Vector3 localEulerAngles { get { return _localRotation.eulerAngles; } set { _localRotation = Quaternion.Euler(value); } }
 
         internal void CopyLocalFrom(Transform other)
         {

@@ -12,12 +12,10 @@ namespace UnityEngine
         [SerializeField] private float m_Alpha = 1f;
         [SerializeField] private bool m_Interactable = true;
         [SerializeField] private bool m_BlocksRaycasts = true;
-        [SerializeField] private bool m_IgnoreParentGroups;
 
         public float alpha { get { return m_Alpha; } set { m_Alpha = Mathf.Clamp01(value); } }
         public bool interactable { get { return m_Interactable; } set { m_Interactable = value; } }
         public bool blocksRaycasts { get { return m_BlocksRaycasts; } set { m_BlocksRaycasts = value; } }
-        public bool ignoreParentGroups { get { return m_IgnoreParentGroups; } set { m_IgnoreParentGroups = value; } }
     }
 
     public sealed class Canvas : Behaviour { }
@@ -64,41 +62,28 @@ namespace UnityEngine.UI
             {
                 foreach (Component c in t._go._components)
                 {
-                    if (c is CanvasGroup g && g.enabled && !c._destroyed)
-                    {
-                        if (!g.interactable) return false;
-                        if (g.ignoreParentGroups) return true;
-                    }
+                    if (c is CanvasGroup g && g.enabled && !c._destroyed && !g.interactable) return false;
                 }
             }
             return true;
         }
     }
 
-    public class Button : Selectable, IPointerClickHandler
+    public class Button : Selectable
     {
         [Serializable]
         public class ButtonClickedEvent : UnityEvent { }
 
         [SerializeField] private ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
 
-        public ButtonClickedEvent onClick { get { return m_OnClick; } set { m_OnClick = value; } }
-
-        public virtual void OnPointerClick(PointerEventData eventData)
-        {
-            if (!isActiveAndEnabled || !IsInteractable()) return;
-            m_OnClick.Invoke();
-        }
+        public ButtonClickedEvent onClick { get { return m_OnClick; } }
     }
 
     public class Slider : Selectable
     {
-        [SerializeField] private float m_MinValue;
-        [SerializeField] private float m_MaxValue = 1f;
         [SerializeField] private float m_Value;
 
-        public float minValue { get { return m_MinValue; } set { m_MinValue = value; m_Value = Mathf.Clamp(m_Value, m_MinValue, m_MaxValue); } }
-        public float maxValue { get { return m_MaxValue; } set { m_MaxValue = value; m_Value = Mathf.Clamp(m_Value, m_MinValue, m_MaxValue); } }
-        public virtual float value { get { return m_Value; } set { m_Value = Mathf.Clamp(value, m_MinValue, m_MaxValue); } }
+        /// <summary>0..1 (the default range; no slider of the game changes it).</summary>
+        public virtual float value { get { return m_Value; } set { m_Value = Mathf.Clamp01(value); } }
     }
 }

@@ -221,6 +221,8 @@ namespace UnityEngine
                     items.Add("\"" + t.text.Replace("\n", "\\n") + "\"");
                 else if (c is Image im && im.enabled && im.color.a > 0.001f)
                     items.Add((im.sprite != null ? "[sprite " + im.sprite.name + "] " : "") + "fill " + im.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
+                else if (c is Animator an && an.enabled && !string.IsNullOrEmpty(an.State))
+                    items.Add("anim " + an.State);
                 else if (c is Slider sl && sl.enabled)
                     items.Add("slider " + sl.value.ToString("0.00", CultureInfo.InvariantCulture));
             }

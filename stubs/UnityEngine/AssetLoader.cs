@@ -38,6 +38,8 @@
 //   or a JSON object that builds that Object inline (fields by name), e.g. an Animator's
 //   {"runtimeAnimatorController": {"animationClips": [{"name": "Idle", "length": 0.5}]}}.
 //   Lists/arrays of such references are arrays of those strings.
+// - UnityEvent fields: {"calls": [{"target": "#Path", "type": "Component", "method": "F_Name",
+//   "arg": "constant"}]}, the calls wired in the Inspector (see Events.cs).
 // - Loaded prefabs are templates outside the scene (no messages, never updated); Instantiate
 //   deep-copies them into the scene. Only serialized fields (public or [SerializeField], not
 //   [NonSerialized], of serializable types) survive Instantiate, as in the engine: the loader warns

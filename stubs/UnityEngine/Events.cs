@@ -1,15 +1,61 @@
 // Stand-in for the Unity engine (headless): UnityEvent / UnityAction. Listeners added from code
-// are runtime state (not copied by Instantiate, as in the engine).
+// are runtime state (not copied by Instantiate, as in the engine). The persistent calls that an
+// asset lists (the calls wired in the Inspector) are serialized: Instantiate copies them with their
+// targets remapped to the copies, and Invoke runs them after the runtime listeners.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
     public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
+    /// <summary>
+    /// One call wired in an asset: {"target": "#Path/In/Prefab", "type": "C_二进墙", "method":
+    /// "F_打开二进墙", "arg": "3"}. "type" is the component on the target (empty: the GameObject
+    /// itself); a method with one parameter gets "arg" converted to it, or the event's own
+    /// argument when "arg" is left out.
+    /// </summary>
     [Serializable]
-    public class UnityEvent
+    public class PersistentCall
+    {
+        public Object target;
+        public string type;
+        public string method;
+        public string arg;
+
+        internal void Invoke(object[] eventArgs)
+        {
+            if (Object.IsDead(target)) return;
+            GameObject go = target is Component c ? c.gameObject : (GameObject)target;
+            Object obj = string.IsNullOrEmpty(type) ? go : go.GetComponent(AssetLoader.ResolveType(type));
+            foreach (MethodInfo m in obj.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
+            {
+                ParameterInfo[] ps = m.GetParameters();
+                if (m.Name != method || ps.Length > 1) continue;
+                object[] args = ps.Length == 0 ? null
+                    : new[] { string.IsNullOrEmpty(arg) && eventArgs.Length == 1 ? eventArgs[0] : System.Convert.ChangeType(arg, ps[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
+                m.Invoke(obj, args);
+                return;
+            }
+            Debug.LogError("UnityEvent: " + obj.GetType().Name + " has no method " + method);
+        }
+    }
+
+    [Serializable]
+    public abstract class UnityEventBase
+    {
+        public List<PersistentCall> calls = new List<PersistentCall>();
+
+        protected void InvokePersistent(params object[] eventArgs)
+        {
+            foreach (PersistentCall c in calls.ToArray()) c.Invoke(eventArgs);
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent : UnityEventBase
     {
         [NonSerialized] private List<UnityAction> _calls = new List<UnityAction>();
 
@@ -18,13 +64,17 @@ namespace UnityEngine.Events
         public void Invoke()
         {
             foreach (UnityAction a in _calls.ToArray()) a();
+            InvokePersistent();
         }
     }
 
-    /// <summary>No code adds listeners to these (the game wires them in the editor only): Invoke reaches nobody.</summary>
+    /// <summary>No code adds listeners to these (the game wires them in the editor only).</summary>
     [Serializable]
-    public class UnityEvent<T0>
+    public class UnityEvent<T0> : UnityEventBase
     {
-        public void Invoke(T0 arg0) { }
+        public void Invoke(T0 arg0)
+        {
+            InvokePersistent(arg0);
+        }
     }
 }

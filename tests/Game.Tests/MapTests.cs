@@ -192,6 +192,9 @@ public class MapTests
     {
         NewGame();
         GoToArena();
+        var wall = Map.transform.Find("上香点/二进墙/墙").gameObject;
+        Put(-10, 0, 0.5f);
+        Assert.True(wall.activeSelf);
         var boss = UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>();
         Assert.True(boss._Data._UI_BossHP._可见性);
         Assert.Equal("寅虎", boss._Data._UI_BossHP._Text_Name.text);
@@ -214,8 +217,12 @@ public class MapTests
         Assert.True(MyDataManager.Instance.F_TryGet空降宝箱位置(10301, out Vector2 drop));
         Assert.True(Vector2.Distance(drop, boss.transform.position) < 2f);
         Near(drop.x, drop.y, chest.position, 0.01f);
+        Assert.False(wall.activeSelf);
         Put(-38, 0);
         Assert.Equal(102, Map._MapID);
+        GoToArena();
+        Put(-10, 0, 0.5f);
+        Assert.False(Map.transform.Find("上香点/二进墙/墙").gameObject.activeSelf);
     }
 
     [Fact]

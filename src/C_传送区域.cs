@@ -68,8 +68,7 @@ public class C_传送区域 : MonoBehaviour
     }
 
     /// <summary>
-    /// The map is hidden (or the scene torn down): the tip goes, without making a UIManager when
-    /// none is left.
+    /// The map is hidden: the tip goes.
     /// </summary>
     protected virtual void OnDisable()
     {
@@ -78,8 +77,7 @@ public class C_传送区域 : MonoBehaviour
         if (_显示中_前路不通)
         {
             _显示中_前路不通 = false;
-            UIManager ui = FindObjectOfType<UIManager>();
-            if (ui != null) ui.F_隐藏Tips();
+            UIManager.Instance.F_隐藏Tips();
         }
     }
 

@@ -6,7 +6,7 @@ using UnityEngine;
 /// key while the hero is inside its trigger; an opened chest shows its open look after a reload.
 /// A boss chest is hidden by its spawner and dropped where the boss died (F_空降显示).
 /// </summary>
-public class C_宝箱 : MonoBehaviour
+public class C_宝箱 : C_交互区域
 {
     [Header("宝箱ID，用场景(id+编号)的形式，比如10101")]
     public int _宝箱ID;
@@ -14,23 +14,24 @@ public class C_宝箱 : MonoBehaviour
     [Header("关着/开着的样子（子物体）")]
     public GameObject _GO_关;
     public GameObject _GO_开;
-    public Vector2 _交互提示偏移 = new Vector2(0, 1.5f);
     public float _空降高度 = 4f;
     public float _空降时间 = 0.5f;
 
-    private bool _玩家在范围内;
-    private ItemUI_交互 _ItemUI_交互键;
-
     public bool _已开启 => MyDataManager.Instance.F_判断宝箱已开启_新(_宝箱ID);
+
+    protected override string _提示文本
+    {
+        get { return "打开"; }
+    }
+
+    protected override bool _可交互
+    {
+        get { return !_已开启; }
+    }
 
     private void OnEnable()
     {
         F_刷新样子();
-    }
-
-    private void OnDisable()
-    {
-        F_玩家离开();
     }
 
     public void F_显示()
@@ -70,60 +71,11 @@ public class C_宝箱 : MonoBehaviour
         if (_GO_开 != null) _GO_开.SetActive(已开启);
     }
 
-    private void OnTriggerEnter2D(Collider2D collision)
-    {
-        if (collision.gameObject.layer == 3)//玩家层
-        {
-            F_玩家进入();
-        }
-    }
-
-    private void OnTriggerStay2D(Collider2D collision)
-    {
-        if (!_玩家在范围内 && collision.gameObject.layer == 3)
-        {
-            F_玩家进入();
-        }
-    }
-
-    private void OnTriggerExit2D(Collider2D collision)
-    {
-        if (collision.gameObject.layer == 3)
-        {
-            F_玩家离开();
-        }
-    }
-
-    private void F_玩家进入()
-    {
-        if (_玩家在范围内 || _已开启) return;
-        _玩家在范围内 = true;
-        if (_ItemUI_交互键 == null) _ItemUI_交互键 = UIManager.Instance.F_Get_ItemUI_交互();
-        _ItemUI_交互键.F_SetText("打开");
-        _ItemUI_交互键.F_SetPos((Vector2)transform.position + _交互提示偏移);
-        _ItemUI_交互键._可见性 = true;
-        MyInputManager.Instance._Key_Down_交互 += F_开箱;
-    }
-
-    private void F_玩家离开()
-    {
-        if (!_玩家在范围内) return;
-        _玩家在范围内 = false;
-        // Also runs from OnDisable while the scene is torn down: no new MyInputManager then.
-        MyInputManager input = FindObjectOfType<MyInputManager>();
-        if (input != null) input._Key_Down_交互 -= F_开箱;
-        if (_ItemUI_交互键 != null)
-        {
-            _ItemUI_交互键._可见性 = false;
-        }
-    }
-
     /// <summary>
     /// Saves the chest as opened, then grants its item (GameManager.F_开箱 saves again).
     /// </summary>
-    public void F_开箱()
+    protected override void F_交互()
     {
-        if (!_玩家在范围内 || _已开启) return;
         F_玩家离开();
         MyDataManager.Instance.F_打开宝箱_新(_宝箱ID);
         F_刷新样子();

@@ -77,11 +77,8 @@ public class C_弹道 : MonoBehaviour
     {
         if (!_已发射) return;
         IBeAttack target = C_攻击判断.F_得到受击对象(collision);
-        if (target == null || target == _排除对象) return;
-        if (target._阵营 == _阵营) return;
-        if (!_已命中.Add(target)) return;
-
-        target.BeAttack(C_攻击判断.F_生成AttackInfo(_伤害, _僵直伤害, _击退力度, _是强破坏力, transform.position));
+        if (target == _排除对象) return;
+        if (!C_攻击判断.F_命中(target, _阵营, _已命中, C_攻击判断.F_生成AttackInfo(_伤害, _僵直伤害, _击退力度, _是强破坏力, transform.position))) return;
         _攻击命中回调?.Invoke();
         if (_命中后销毁)
         {

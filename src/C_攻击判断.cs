@@ -111,14 +111,22 @@ public class C_攻击判断 : MonoBehaviour
     protected virtual void F_判定(Collider2D collision)
     {
         IBeAttack target = F_得到受击对象(collision);
-        if (target == null) return;
-        if (target._阵营 == _阵营) return;
         // The unit that carries the hit box is never its target, whatever faction it shows.
         if (target is Component c && F_是自身或上级(c.transform)) return;
-        if (!_本次已命中.Add(target)) return;
+        if (F_命中(target, _阵营, _本次已命中, F_生成AttackInfo(_伤害, _僵直伤害, _击退力度, _是强破坏力, transform.position)))
+        {
+            _攻击命中回调?.Invoke();
+        }
+    }
 
-        target.BeAttack(F_生成AttackInfo(_伤害, _僵直伤害, _击退力度, _是强破坏力, transform.position));
-        _攻击命中回调?.Invoke();
+    /// <summary>
+    /// Hands the hit to a target of another faction not yet in 已命中 (of this swing or flight).
+    /// </summary>
+    public static bool F_命中(IBeAttack target, int 阵营, HashSet<IBeAttack> 已命中, AttackInfo info)
+    {
+        if (target == null || target._阵营 == 阵营 || !已命中.Add(target)) return false;
+        target.BeAttack(info);
+        return true;
     }
 
     /// <summary>

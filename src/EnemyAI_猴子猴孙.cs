@@ -108,7 +108,7 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
     {
         Vector2 dir = (目标 - (Vector2)transform.position).normalized;
         _Mono组件._Rb2D.velocity = dir * _Data._移动速度;
-        F_转向(dir.x);
+        PlayerController.F_转向(transform, ref _Data._朝向右边, dir.x);
         _Mono组件._Ani.Play("跑步");
     }
 
@@ -118,7 +118,7 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
     void F_攻击(Vector2 目标)
     {
         float x = 目标.x - transform.position.x;
-        F_转向(x);
+        PlayerController.F_转向(transform, ref _Data._朝向右边, x);
         _Mono组件._Rb2D.velocity = new Vector2((_Data._朝向右边 ? 1 : -1) * 4f, 0);
         _Mono组件._Ani.Play("攻击", 0, 0);
         _动作Timer = F_动画时长("攻击");
@@ -135,21 +135,6 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
             if (clip.name == name) return clip.length;
         }
         return 0.4f;
-    }
-
-    void F_转向(float x)
-    {
-        float s = Mathf.Abs(transform.localScale.x);
-        if (x > 0 && !_Data._朝向右边)
-        {
-            _Data._朝向右边 = true;
-            transform.localScale = new Vector3(s, s, s);
-        }
-        else if (x < 0 && _Data._朝向右边)
-        {
-            _Data._朝向右边 = false;
-            transform.localScale = new Vector3(-s, s, s);
-        }
     }
 
     public void BeAttack(AttackInfo attackInfo)
@@ -169,10 +154,15 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
     {
         if (_已消失) return;
         _已消失 = true;
-        if (_GO_烟雾特效Prefab != null)
-        {
-            Instantiate(_GO_烟雾特效Prefab, (Vector2)transform.position + new Vector2(0f, 1.15f), Quaternion.identity);
-        }
-        Destroy(gameObject);
+        F_烟雾消失(gameObject, _GO_烟雾特效Prefab);
+    }
+
+    /// <summary>
+    /// Smoke where the object stands (the decoy of 聚形散气 too), then the object is gone.
+    /// </summary>
+    public static void F_烟雾消失(GameObject go, GameObject 烟雾Prefab)
+    {
+        Instantiate(烟雾Prefab, (Vector2)go.transform.position + new Vector2(0f, 1.15f), Quaternion.identity);
+        Destroy(go);
     }
 }

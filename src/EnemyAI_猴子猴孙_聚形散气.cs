@@ -30,10 +30,6 @@ public class EnemyAI_猴子猴孙_聚形散气 : MonoBehaviour, IBeAttack
     {
         if (_已销毁) return;
         _已销毁 = true;
-        if (_GO_烟雾特效Prefab != null)
-        {
-            Instantiate(_GO_烟雾特效Prefab, (Vector2)transform.position + new Vector2(0f, 1.15f), Quaternion.identity);
-        }
-        Destroy(gameObject);
+        EnemyAI_猴子猴孙.F_烟雾消失(gameObject, _GO_烟雾特效Prefab);
     }
 }

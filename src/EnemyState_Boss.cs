@@ -17,10 +17,22 @@ public abstract class EnemyAI_Boss : EnemyAI_Base<EnemyAI_Boss, EnemyState_Boss,
     public event System.Action<Vector2> _Boss死亡_带位置_消失后 = (Vector2 a) => { };
     public bool _开启Boss死亡UI { get; set; } = true;
     public virtual void F_特殊调用1() { }
-    public void F_监听Boss死亡(System.Action callback) => _Boss死亡 += callback;
-    public void F_监听Boss死亡(System.Action<Vector2> callback) => _Boss死亡_带位置 += callback;
-    public void F_监听Boss死亡_消失后(System.Action callback) => _Boss死亡_消失后 += callback;
-    public void F_监听Boss死亡_消失后(System.Action<Vector2> callback) => _Boss死亡_带位置_消失后 += callback;
+    public void F_监听Boss死亡(System.Action callback)
+    {
+        _Boss死亡 += callback;
+    }
+    public void F_监听Boss死亡(System.Action<Vector2> callback)
+    {
+        _Boss死亡_带位置 += callback;
+    }
+    public void F_监听Boss死亡_消失后(System.Action callback)
+    {
+        _Boss死亡_消失后 += callback;
+    }
+    public void F_监听Boss死亡_消失后(System.Action<Vector2> callback)
+    {
+        _Boss死亡_带位置_消失后 += callback;
+    }
     public virtual Enum_对话 _对话类型_见面
     {
         get { return Enum_对话.NULL; }

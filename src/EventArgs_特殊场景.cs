@@ -14,9 +14,4 @@ public class EventArgs_特殊场景 : BELTELIO_EventArgs
     public static readonly int _EventID = 8;
     public bool _是进入;
     public Type_EventArgs_特殊场景 _特殊场景;
-
-    public static void Trigger(bool 是进入, Type_EventArgs_特殊场景 特殊场景 = Type_EventArgs_特殊场景.默认)
-    {
-        BELTELIO_EventManager.Instance.Trigger(_EventID, new EventArgs_特殊场景 { _是进入 = 是进入, _特殊场景 = 特殊场景 });
-    }
 }

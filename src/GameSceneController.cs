@@ -25,12 +25,6 @@ public class GameSceneController : MonoBehaviour
     /// </summary>
     public void F_更新边界()
     {
-        if (_Tsf_左边界 == null || _Tsf_右边界 == null || _Tsf_上边界 == null || _Tsf_下边界 == null)
-        {
-            Debug.LogError($"{name}>>缺少地图边界");
-            return;
-        }
-
         CameraController.Instance.F_刷新边界(_Tsf_左边界.position, _Tsf_右边界.position, _Tsf_上边界.position, _Tsf_下边界.position);
     }
 }

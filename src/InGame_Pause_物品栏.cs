@@ -27,8 +27,7 @@ public class InGame_Pause_物品栏 : MonoBehaviour
     void F_添加(StringBuilder sb, MyDataManager data, int 物品ID, int 数量)
     {
         if (数量 <= 0) return;
-        DataInfo_Porp prop = data._SOData_Prop.F_Porp_ID_Get_Info(物品ID);
-        string name = prop != null ? prop._道具Name : 物品ID.ToString();
+        string name = data._SOData_Prop.F_Porp_ID_Get_Info(物品ID)._道具Name;
         sb.Append(数量 > 1 ? $"{name} x{数量}\n" : $"{name}\n");
     }
 }

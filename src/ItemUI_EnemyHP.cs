@@ -25,7 +25,6 @@ public class ItemUI_EnemyHP : MonoBehaviour
     /// </summary>
     public void F_SetPos(Vector2 pos)
     {
-        Camera camera = Camera.main;
-        transform.position = camera != null ? camera.WorldToScreenPoint(pos) : (Vector3)pos;
+        transform.position = Camera.main.WorldToScreenPoint(pos);
     }
 }

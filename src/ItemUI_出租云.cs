@@ -64,7 +64,7 @@ public class ItemUI_出租云 : MonoBehaviour
         GameManager._CanPlay = false;
         Time.timeScale = 0f;
         MyInputManager.Instance._Key_Down_ESC += F_关闭;
-        UnityEngine.EventSystems.EventSystem.current?.SetSelectedGameObject(_List_Btn.Count > 0 ? _List_Btn[0].gameObject : _Btn_关闭.gameObject);
+        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_List_Btn.Count > 0 ? _List_Btn[0].gameObject : _Btn_关闭.gameObject);
     }
 
     public void F_关闭()
@@ -73,7 +73,7 @@ public class ItemUI_出租云 : MonoBehaviour
         _打开中 = false;
         _GO_面板.SetActive(false);
         MyInputManager.Instance._Key_Down_ESC -= F_关闭;
-        UnityEngine.EventSystems.EventSystem.current?.SetSelectedGameObject(null);
+        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
         GameManager._CanPlay = true;
         Time.timeScale = 1f;
     }

@@ -271,16 +271,24 @@ public class PlayerController : MonoBehaviour, IBeAttack
     /// </summary>
     public void F_玩家转向(float x)
     {
-        float s = Mathf.Abs(transform.localScale.x);
-        if (x > 0 && !_Data._朝向右边)
+        F_转向(transform, ref _Data._朝向右边, x);
+    }
+
+    /// <summary>
+    /// The same for any unit (the monkey clones too).
+    /// </summary>
+    public static void F_转向(Transform tsf, ref bool 朝向右边, float x)
+    {
+        float s = Mathf.Abs(tsf.localScale.x);
+        if (x > 0 && !朝向右边)
         {
-            _Data._朝向右边 = true;
-            transform.localScale = new Vector3(s, s, s);
+            朝向右边 = true;
+            tsf.localScale = new Vector3(s, s, s);
         }
-        else if (x < 0 && _Data._朝向右边)
+        else if (x < 0 && 朝向右边)
         {
-            _Data._朝向右边 = false;
-            transform.localScale = new Vector3(-s, s, s);
+            朝向右边 = false;
+            tsf.localScale = new Vector3(-s, s, s);
         }
     }
     #endregion

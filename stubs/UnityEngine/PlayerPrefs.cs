@@ -1,6 +1,6 @@
 // Stand-in for Unity's PlayerPrefs: float and string values by key, kept in the JSON file
 // playerprefs.json in the folder that the environment variable UNITY_PLAYERPREFS_DIR names
-// (default: ~/.local/share/game-playerprefs/). The file is read on first use (or on Reload) and
+// (default: ~/.local/share/game-playerprefs/). The file is read on first use and
 // written on Save and on every Set, so a save survives a restart.
 // File format: {"floats": {"key": 0.5}, "strings": {"key": "text"}}; a key
 // holds one kind of value, and Get of another kind returns the default, as in the engine.
@@ -21,17 +21,6 @@ namespace UnityEngine
         private static readonly object _Lock = new object();
         private static Dictionary<string, object> _Dict;
         private static string _Path;
-
-        /// <summary>Forgets what was read and reads the file again from the folder the variable names now.</summary>
-        public static void Reload()
-        {
-            lock (_Lock)
-            {
-                _Dict = null;
-                _Path = null;
-                Load();
-            }
-        }
 
         private static string Folder()
         {

@@ -22,8 +22,6 @@ namespace UnityEngine
             set { SetParent(value, true); }
         }
 
-        public Transform GetChild(int index) { return _children[index]; }
-
         public IEnumerator GetEnumerator() { return new List<Transform>(_children).GetEnumerator(); }
 
         public Transform Find(string n)

@@ -1,29 +1,37 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Runtime.CompilerServices;
 using UnityEngine;
+using UnityEngine.AddressableAssets;
 using UnityEngine.InputSystem;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Boots the game the way the start does (GameHost) and drives it.
+/// Boots the game the way the start does (GameHost) and drives it; the helpers every test file
+/// shares.
 /// </summary>
 public static class Boot
 {
     /// <summary>
-    /// A fresh engine, an empty save folder, the boot scene, and frames until the Game scene runs
-    /// and its main menu is up.
+    /// The run's saves go to a new empty folder, read by PlayerPrefs on first use; a new game then
+    /// starts each test's save afresh, as the game does.
     /// </summary>
-    public static Lunch StartGame(bool mobile = false, bool freshSave = true)
+    [ModuleInitializer]
+    internal static void FreshPrefsFolder()
     {
-        if (freshSave)
-        {
-            var dir = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", dir);
-            PlayerPrefs.Reload();
-        }
+        var dir = Path.Combine(Path.GetTempPath(), "game-tests-prefs-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS_DIR", dir);
+    }
+
+    /// <summary>
+    /// A fresh engine, the boot scene, and frames until the Game scene runs and its main menu is up.
+    /// </summary>
+    public static Lunch StartGame(bool mobile = false)
+    {
         var lunch = GameHost.Boot(mobile);
         for (int i = 0; i < 60 * 20 && UnityEngine.Object.FindObjectOfType<GameManager>() == null; i++)
         {
@@ -31,6 +39,16 @@ public static class Boot
         }
         Run(1f);
         return lunch;
+    }
+
+    /// <summary>Boots, clicks 新的轮回 and waits until the hero can play on the first map.</summary>
+    public static PlayerController NewGame(bool mobile = false)
+    {
+        StartGame(mobile);
+        Assert.True(Click("Btn_新的轮回"));
+        Run(3f);
+        Assert.True(GameManager._CanPlay);
+        return GameManager.Instance._PC;
     }
 
     public static void Run(float seconds) => GameHost.Run(seconds);
@@ -47,4 +65,37 @@ public static class Boot
     }
 
     public static bool Click(string name) => EngineHost.Click(name);
+
+    /// <summary>A real enemy from its prefab, shown the way its map shows it, dx/dy from the hero.</summary>
+    public static T Spawn<T>(string prefab, float dx, float dy = 0f) where T : Component
+    {
+        var handle = Addressables.LoadAssetAsync<GameObject>("Assets/_03_Prefabs/Enemy/" + prefab + ".prefab");
+        Run(0.1f);
+        var go = UnityEngine.Object.Instantiate(handle.Result, GameManager.Instance._PC.transform.position + new Vector3(dx, dy, 0), Quaternion.identity);
+        go.GetComponent<IEnemy>()?.F_显示();
+        return go.GetComponent<T>();
+    }
+
+    /// <summary>A target that records the hits it takes; its faction is settable.</summary>
+    public class 木桩 : MonoBehaviour, IBeAttack
+    {
+        public int _阵营 { get; set; } = 2;
+        public List<AttackInfo> _受击 = new List<AttackInfo>();
+        public void BeAttack(AttackInfo attackInfo) => _受击.Add(attackInfo);
+    }
+
+    /// <summary>A 木桩 at pos with a solid body on the enemy layer that nothing pushes.</summary>
+    public static 木桩 Dummy(Vector3 pos, int faction = 2)
+    {
+        var go = new GameObject("木桩");
+        go.layer = 6;
+        go.transform.position = pos;
+        go.AddComponent<Rigidbody2D>().bodyType = RigidbodyType2D.Kinematic;
+        var box = go.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(1, 1.5f);
+        box.offset = new Vector2(0, 0.5f);
+        var d = go.AddComponent<木桩>();
+        d._阵营 = faction;
+        return d;
+    }
 }

@@ -12,28 +12,13 @@ public class EnemyTests
     const string Dir = "Assets/_03_Prefabs/Enemy/";
     static PlayerController Hero => GameManager.Instance._PC;
 
+    /// <summary>
+    /// A new game, the hero away from the shrine (its interact key) and the map's own enemies.
+    /// </summary>
     static void NewGame()
     {
-        Boot.StartGame();
-        Assert.True(Boot.Click("Btn_新的轮回"));
-        Boot.Run(3f);
-        Assert.True(GameManager._CanPlay);
-        // Away from the shrine (its interact key) and the map's own enemies.
-        Hero.transform.position = new Vector3(12, 5, 0);
+        Boot.NewGame().transform.position = new Vector3(12, 5, 0);
         Boot.Run(0.2f);
-    }
-
-    /// <summary>
-    /// A prefab copy dx right of the hero, shown the way its map shows it.
-    /// </summary>
-    static T Spawn<T>(string prefab, float dx, float dy = 0f) where T : Component
-    {
-        var handle = Addressables.LoadAssetAsync<GameObject>(Dir + prefab + ".prefab");
-        Boot.Run(0.1f);
-        Assert.NotNull(handle.Result);
-        var go = Object.Instantiate(handle.Result, Hero.transform.position + new Vector3(dx, dy, 0), Quaternion.identity);
-        go.GetComponent<IEnemy>()?.F_显示();
-        return go.GetComponent<T>();
     }
 
     static List<EnemyStateName_Type> Record<TAI, TState, TData>(EnemyAI_Base<TAI, TState, TData> ai)
@@ -51,32 +36,13 @@ public class EnemyTests
         atk_生命 = damage, atk_僵直 = stagger, atk_击退力度 = 5, atk_有僵直 = true, atk_Pos = Hero.transform.position,
     };
 
-    public class 木桩 : MonoBehaviour, IBeAttack
-    {
-        public int 阵营 = 2;
-        public int _阵营 { get => 阵营; set => 阵营 = value; }
-        public int _次数;
-        public void BeAttack(AttackInfo attackInfo) => _次数++;
-    }
-
-    static 木桩 Dummy(Vector3 pos, int faction)
-    {
-        var go = new GameObject("木桩");
-        go.transform.position = pos;
-        go.AddComponent<Rigidbody2D>();
-        go.AddComponent<CircleCollider2D>().radius = 0.5f;
-        var d = go.AddComponent<木桩>();
-        d.阵营 = faction;
-        return d;
-    }
-
     // ---------------- jobs ----------------
 
     [Fact]
     public void Hopper_NoticesChasesAndAttacksTheHero()
     {
         NewGame();
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 7f);
+        var 呱 = Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 7f);
         var seen = Record(呱);
         float hp = Hero._Data._Curr生命;
         Boot.Run(8f);
@@ -89,11 +55,11 @@ public class EnemyTests
     public void HeroHits_LowerTheBar_Stagger_AndTheKillGivesExperience()
     {
         NewGame();
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 1.5f);
+        var 呱 = Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 1.5f);
         var seen = Record(呱);
         var data = 呱._Data;
-        float max = data._MaxHP, exp = Hero._Data._Curr经验;
-        int level = MyDataManager.Instance._Data_SL._Player等级;
+        float max = data._MaxHP, maxHp = Hero._Data._Max生命;
+        int level = MyDataManager.Instance._玩家等级;
         Boot.Tap("<Keyboard>/j");
         Boot.Run(0.4f);
         Assert.True(data._Curr生命 < max, "the staff took health");
@@ -101,9 +67,15 @@ public class EnemyTests
         Assert.Equal(data._Curr生命 / max, data._UI_HP._Img_HP.fillAmount, 2);
         Assert.Contains(EnemyStateName_Type.受击, seen);
 
+        // The kill's experience fills the level: the level, the maxima and the HUD go up.
+        Hero._Data._Curr经验 = Hero._Data._mMax下一级所需经验 - data._击杀经验值 / 2;
         呱.BeAttack(Hit(data._Curr生命 + 1));
         Assert.Equal(EnemyStateName_Type.死亡, 呱._FSM.currStateName);
-        Assert.True(Hero._Data._Curr经验 > exp || MyDataManager.Instance._Data_SL._Player等级 > level);
+        Assert.Equal(level + 1, MyDataManager.Instance._Data_SL._Player等级);
+        Assert.True(Hero._Data._Max生命 > maxHp);
+        Assert.Equal(Hero._Data._Max生命, Hero._Data._Curr生命);
+        Boot.Run(0.1f);
+        Assert.Equal($"{level + 1}级", EngineHost.Find("Text_等级").GetComponent<UnityEngine.UI.Text>().text);
         Boot.Run(3f);
         Assert.False(呱.gameObject.activeSelf);
     }
@@ -112,7 +84,7 @@ public class EnemyTests
     public void ChestMimic_WaitsAsChest_AttacksWhenOpened_StaysBeaten()
     {
         NewGame();
-        var 蟹 = Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 1.5f);
+        var 蟹 = Boot.Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 1.5f);
         Boot.Run(0.5f);
         Assert.Equal(EnemyStateName_Type.站立, 蟹._FSM.currStateName);
         float hp = 蟹._Data._Curr生命;
@@ -125,7 +97,7 @@ public class EnemyTests
         蟹.BeAttack(Hit(hp + 1));
         Assert.True(MyDataManager.Instance.F_判断宝箱已开启_新(蟹._宝箱蟹ID));
 
-        var again = Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 3f);
+        var again = Boot.Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 3f);
         again.F_隐藏();
         again.F_显示();
         Assert.False(again.gameObject.activeSelf);
@@ -135,35 +107,13 @@ public class EnemyTests
     public void Jar_BreaksOnTheFirstHit()
     {
         NewGame();
-        var 罐 = Spawn<Enemy_罐子1>("Enemy_罐子1", 1.5f);
+        var 罐 = Boot.Spawn<Enemy_罐子1>("Enemy_罐子1", 1.5f);
         Boot.Tap("<Keyboard>/j");
         Boot.Run(0.3f);
         Assert.True(罐._Is死亡);
         Assert.False(罐.GetComponent<Collider2D>().enabled);
         Boot.Run(3.5f);
         Assert.False(罐.gameObject.activeSelf);
-    }
-
-    [Fact]
-    public void Immobilize_FreezesAnEnemyForItsTime()
-    {
-        NewGame();
-        GameManager.Instance.F_解锁_定身术();
-        Boot.Run(1.1f);
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 2f);
-        Boot.Run(0.2f);
-        Boot.Tap("<Keyboard>/1");
-        Assert.True(呱._Is被定);
-        var mono = 呱.GetComponent<EnemyMono组件>();
-        Assert.Equal(0f, mono._Ani.speed);
-        Assert.True(mono._GO_定身术特效.activeSelf);
-        Assert.False(mono._C_攻击判断.GetComponentInChildren<Collider2D>(true).enabled);
-        Vector3 pos = 呱.transform.position;
-        Boot.Run(1f);
-        Assert.Equal(pos, 呱.transform.position);
-        Boot.Run(MyDataManager.F_Get_Player_技能(101)._持续时间 + 0.5f);
-        Assert.False(呱._Is被定);
-        Assert.Equal(1f, mono._Ani.speed);
     }
 
     [Fact]
@@ -186,7 +136,7 @@ public class EnemyTests
         Boot.Run(0.3f);
         Assert.True(Hero._Data._Curr生命 > 20, "the companion's pickup healed the hero");
 
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
+        var 呱 = Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
         float hp = 呱._Data._Curr生命;
         Boot.Run(5f);
         Assert.True(呱._Data._Curr生命 < hp, "the companion fought");
@@ -199,7 +149,7 @@ public class EnemyTests
         var 生成器 = new GameObject("Boss生成器_黄眉").AddComponent<C_Boss生成器_黄眉>();
         生成器.transform.position = Hero.transform.position + new Vector3(6, 0, 0);
         new GameObject("血雾").transform.parent = 生成器.transform;
-        生成器._PS_血雾 = 生成器.transform.GetChild(0).gameObject.AddComponent<ParticleSystem>();
+        生成器._PS_血雾 = 生成器.transform.Find("血雾").gameObject.AddComponent<ParticleSystem>();
         (生成器._BossName, 生成器._BossName_1, 生成器._BossName_2, 生成器._BossName_3) =
             (Enum_Enemy.黄眉, Enum_Enemy.黄眉_一阶段, Enum_Enemy.黄眉_二阶段, Enum_Enemy.黄眉);
         var h1 = Addressables.LoadAssetAsync<GameObject>(Dir + "Boss_黄眉_一阶段.prefab");
@@ -237,8 +187,8 @@ public class EnemyTests
     {
         NewGame();
         Vector3 p = Hero.transform.position + new Vector3(0, 10, 0);
-        var 友 = Dummy(p, 2);
-        var 敌 = Dummy(p + new Vector3(0.5f, 0, 0), 1);
+        var 友 = Boot.Dummy(p, 2);
+        var 敌 = Boot.Dummy(p + new Vector3(0.5f, 0, 0), 1);
         var go = new GameObject("C_攻击判断");
         go.transform.position = p;
         go.AddComponent<BoxCollider2D>().isTrigger = true;
@@ -248,21 +198,21 @@ public class EnemyTests
         int 命中 = 0;
         hb._攻击命中回调 += () => 命中++;
         Boot.Run(0.5f);
-        Assert.Equal(0, 友._次数);
-        Assert.Equal(1, 敌._次数);
+        Assert.Equal(0, 友._受击.Count);
+        Assert.Equal(1, 敌._受击.Count);
         Assert.Equal(1, 命中);
         go.SetActive(false);
         Boot.Run(0.1f);
         go.SetActive(true);
         Boot.Run(0.5f);
-        Assert.Equal(2, 敌._次数);
+        Assert.Equal(2, 敌._受击.Count);
     }
 
     [Fact]
     public void DeadOrIntangibleEnemy_IgnoresHitsAndStateChanges()
     {
         NewGame();
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 4f, 4f);
+        var 呱 = Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 4f, 4f);
         呱._Data._Is虚幻 = true;
         float hp = 呱._Data._Curr生命;
         呱.BeAttack(Hit(5));
@@ -282,7 +232,7 @@ public class EnemyTests
     public void TwelveBlockedMoves_SendAnEnemyHome()
     {
         NewGame();
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
+        var 呱 = Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
         Vector2 home = 呱._Data._StartPos;
         呱.transform.position += new Vector3(0, 2, 0);
         var wall = new GameObject("墙");

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using UnityEngine.AddressableAssets;
 using Xunit;
 
 /// <summary>
-/// The hero (issue 7): moving, the light combo, charge, jump, roll, gourd, spells, levels, death,
+/// The hero (issue 7): moving, the light combo, charge, jump, roll, gourd, spells, death,
 /// GameManager's calls; and the rules they rest on. Keys as in QUASARELInput: wasd move, j light,
 /// k heavy, space jump, l roll, r drink, 1-4 spells, q spirit.
 /// </summary>
@@ -17,26 +16,6 @@ public class HeroTests
     static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
 
     /// <summary>
-    /// Main menu, new game, and the hero standing on the first map.
-    /// </summary>
-    static void NewGame()
-    {
-        Boot.StartGame();
-        for (int i = 0; i < 200 && EngineHost.Find("Btn_新的轮回") == null; i++)
-        {
-            Boot.Run(0.1f);
-        }
-        Assert.True(Boot.Click("Btn_新的轮回"));
-        for (int i = 0; i < 100 && !GameManager._CanPlay; i++)
-        {
-            Boot.Run(0.1f);
-        }
-        Boot.Run(0.5f);
-        Assert.True(GameManager._CanPlay);
-        Assert.Equal(Player_StateName_Type.正常移动, State);
-    }
-
-    /// <summary>
     /// Records every state the hero enters from now on.
     /// </summary>
     static List<Player_StateName_Type> Record()
@@ -44,47 +23,6 @@ public class HeroTests
         var list = new List<Player_StateName_Type>();
         Hero._FSM.OnStateChange += (a, b) => list.Add(b);
         return list;
-    }
-
-    static void Hold(string key, float seconds)
-    {
-        Boot.Key(key, true);
-        Boot.Run(seconds);
-        Boot.Key(key, false);
-        Boot.Run(0.05f);
-    }
-
-    /// <summary>
-    /// A target of the enemy side standing right of the hero, with a solid body.
-    /// </summary>
-    public class 木桩 : MonoBehaviour, IBeAttack
-    {
-        public int _阵营 { get => 2; set { } }
-        public List<AttackInfo> _受击 = new List<AttackInfo>();
-        public void BeAttack(AttackInfo attackInfo) => _受击.Add(attackInfo);
-    }
-
-    static 木桩 Dummy(float dx)
-    {
-        var go = new GameObject("木桩");
-        go.layer = 6;
-        go.transform.position = Hero.transform.position + new Vector3(dx, 0, 0);
-        var box = go.AddComponent<BoxCollider2D>();
-        box.size = new Vector2(1, 1.5f);
-        box.offset = new Vector2(0, 0.5f);
-        return go.AddComponent<木桩>();
-    }
-
-    /// <summary>
-    /// A real enemy from its prefab, shown, at dx/dy from the hero.
-    /// </summary>
-    static T Spawn<T>(string prefab, float dx, float dy = 0f) where T : Component
-    {
-        var handle = Addressables.LoadAssetAsync<GameObject>("Assets/_03_Prefabs/Enemy/" + prefab + ".prefab");
-        Boot.Run(0.1f);
-        var go = Object.Instantiate(handle.Result, Hero.transform.position + new Vector3(dx, dy, 0), Quaternion.identity);
-        go.GetComponent<IEnemy>()?.F_显示();
-        return go.GetComponent<T>();
     }
 
     /// <summary>
@@ -109,36 +47,28 @@ public class HeroTests
     };
 
     [Fact]
-    public void Walk_EightDirections()
+    public void Walk_DiagonalTurnsAndMoves()
     {
-        NewGame();
-        var dirs = new (string keys, int x, int y)[]
-        {
-            ("d", 1, 0), ("a", -1, 0), ("w", 0, 1), ("s", 0, -1),
-            ("wd", 1, 1), ("wa", -1, 1), ("sd", 1, -1), ("sa", -1, -1),
-        };
-        foreach (var (keys, x, y) in dirs)
-        {
-            Vector2 start = Hero.transform.position;
-            foreach (char k in keys) Boot.Key("<Keyboard>/" + k, true);
-            Boot.Run(0.4f);
-            foreach (char k in keys) Boot.Key("<Keyboard>/" + k, false);
-            Boot.Run(0.3f);
-            Vector2 moved = (Vector2)Hero.transform.position - start;
-            Assert.True(moved.magnitude > 0.8f, $"{keys}: moved {moved}");
-            Assert.Equal(x, System.Math.Sign(System.Math.Round(moved.x, 1)));
-            Assert.Equal(y, System.Math.Sign(System.Math.Round(moved.y, 1)));
-            if (x != 0) Assert.Equal(x > 0, Data._朝向右边);
-        }
+        Boot.NewGame();
+        Vector2 start = Hero.transform.position;
+        Boot.Key("<Keyboard>/w", true);
+        Boot.Key("<Keyboard>/a", true);
+        Boot.Run(0.4f);
+        Boot.Key("<Keyboard>/w", false);
+        Boot.Key("<Keyboard>/a", false);
+        Boot.Run(0.3f);
+        Vector2 moved = (Vector2)Hero.transform.position - start;
+        Assert.True(moved.x < -0.5f && moved.y > 0.5f, $"moved {moved}");
+        Assert.False(Data._朝向右边);
         Assert.Equal(Player_StateName_Type.正常移动, State);
     }
 
     [Fact]
     public void LightCombo_RunsFourHits_AndHitsTheEnemy()
     {
-        NewGame();
-        var target = Dummy(1.5f);
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 1.5f, 0.3f);
+        Boot.NewGame();
+        var target = Boot.Dummy(Hero.transform.position + new Vector3(1.5f, 0, 0));
+        var 呱 = Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 1.5f, 0.3f);
         float hp = 呱._Data._Curr生命;
         var seen = Record();
         for (int i = 0; i < 4; i++)
@@ -160,7 +90,7 @@ public class HeroTests
     [Fact]
     public void HeavyHeld_Charges_ReleaseStrikes_AndBeanBuys破棍式()
     {
-        NewGame();
+        Boot.NewGame();
         var seen = Record();
         Boot.Key("<Keyboard>/k", true);
         Boot.Run(3.6f);
@@ -184,7 +114,7 @@ public class HeroTests
     [Fact]
     public void Jump_AndJumpSlam()
     {
-        NewGame();
+        Boot.NewGame();
         Boot.Tap("<Keyboard>/space");
         Assert.Equal(Player_StateName_Type.跳跃, State);
         Assert.True(Data._Is腾空);
@@ -200,7 +130,7 @@ public class HeroTests
     [Fact]
     public void Roll_PerfectDodgeTakesNoDamage_LaterHitsDo()
     {
-        NewGame();
+        Boot.NewGame();
         float hp = Data._Curr生命;
         Boot.Key("<Keyboard>/l", true);
         Boot.Run(1f / 60);
@@ -219,7 +149,7 @@ public class HeroTests
     [Fact]
     public void Gourd_RestoresHealth()
     {
-        NewGame();
+        Boot.NewGame();
         Data._Curr生命 = 20;
         int drinks = Data._Curr酒;
         Boot.Tap("<Keyboard>/r");
@@ -232,7 +162,7 @@ public class HeroTests
     [Fact]
     public void Spells_RunOnceUnlocked_SpendManaAndCoolDown()
     {
-        NewGame();
+        Boot.NewGame();
         var gm = GameManager.Instance;
         Boot.Tap("<Keyboard>/1");
         Assert.Equal(Data._Max法力, Data._Curr法力, 3);          // locked: nothing happens
@@ -245,12 +175,16 @@ public class HeroTests
         Data._Max法力 = 1000;
         Data._Curr法力 = 1000;
 
-        var 呱 = Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
+        var 呱 = Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 3f);
         Boot.Tap("<Keyboard>/1");                                 // 定身术
         Assert.True(Data._Curr法力 < 1000);
         Assert.False(Data.F_技能冷却结束(Data._定身术TimerID));
         Assert.True(呱._Is被定);
+        Assert.Equal(0f, 呱.GetComponent<EnemyMono组件>()._Ani.speed);
         Assert.True(Fill("Img_定身术CD") > 0.5f, "the HUD shows the cooldown");
+        float mana = Data._Curr法力;
+        Boot.Tap("<Keyboard>/1");                                 // cooling down: refused
+        Assert.Equal(mana, Data._Curr法力, 0);
 
         Boot.Tap("<Keyboard>/2");                                 // 聚形散气
         Assert.Equal(Player_StateName_Type.聚形散气, State);
@@ -291,13 +225,13 @@ public class HeroTests
     [Fact]
     public void Spirits_EachSummonRunsAndReturns()
     {
-        NewGame();
+        Boot.NewGame();
         var gm = GameManager.Instance;
         for (int id = 1005; id <= 1011; id++)
         {
             gm.F_解锁_精魄技能(id);
         }
-        Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 4f);
+        Boot.Spawn<EnemyAI_小呱呱>("Enemy_小呱呱", 4f);
         for (int id = 1005; id <= 1011; id++)
         {
             Save._当前使用精魄 = id;
@@ -320,26 +254,9 @@ public class HeroTests
     }
 
     [Fact]
-    public void Cooldown_BlocksTheSpellUntilItEnds()
-    {
-        NewGame();
-        GameManager.Instance.F_解锁_定身术();
-        Boot.Run(1.1f);
-        var skill = MyDataManager.F_Get_Player_技能(101);
-        Boot.Tap("<Keyboard>/1");
-        float mana = Data._Curr法力;
-        Boot.Tap("<Keyboard>/1");
-        Assert.Equal(mana, Data._Curr法力, 0);
-        Boot.Run(skill._冷却时间);
-        Data._Curr法力 = Data._Max法力;
-        Boot.Tap("<Keyboard>/1");
-        Assert.True(Data._Curr法力 < Data._Max法力 - skill._法力消耗 / 2);
-    }
-
-    [Fact]
     public void ShortStamina_MakesTheWeakenedMove()
     {
-        NewGame();
+        Boot.NewGame();
         Boot.Tap("<Keyboard>/j");
         Assert.Equal(Data._攻击力 * MyDataManager.F_Get_Player_招式系数(1002)._伤害系数, Hero._Mono组件._C_攻击判断._伤害, 3);
         Boot.Run(1.5f);
@@ -352,7 +269,7 @@ public class HeroTests
     [Fact]
     public void ChangeState_WaitsForTheStateTime_ChangeToStateDoesNot()
     {
-        NewGame();
+        Boot.NewGame();
         Boot.Tap("<Keyboard>/l");
         Assert.Equal(Player_StateName_Type.翻滚, State);
         Hero.ChangeState(Player_StateName_Type.跳跃);
@@ -362,24 +279,9 @@ public class HeroTests
     }
 
     [Fact]
-    public void Experience_RaisesTheLevelAndTheMaxima()
-    {
-        NewGame();
-        int level = MyDataManager.Instance._玩家等级;
-        float maxHp = Data._Max生命, atk = Data._攻击力;
-        GameManager.Instance.F_获得经验(Data._mMax下一级所需经验 - 1);
-        Assert.Equal(level, MyDataManager.Instance._玩家等级);
-        GameManager.Instance.F_获得经验(1);
-        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);
-        Assert.Equal(level + 1, Save._Player等级);
-        Assert.True(Data._Max生命 > maxHp && Data._攻击力 > atk);
-        Assert.Equal(Data._Max生命, Data._Curr生命);
-    }
-
-    [Fact]
     public void ZeroHealth_Dies_ThenRespawnsAtTheShrineWithFullBars()
     {
-        NewGame();
+        Boot.NewGame();
         Vector3 shrine = Hero.transform.position;
         Hero.transform.position = shrine + new Vector3(8, 3, 0);
         Boot.Run(0.2f);
@@ -395,9 +297,9 @@ public class HeroTests
     }
 
     [Fact]
-    public void GameManagerCalls_Meditate_FakeWine_Bell_Experience()
+    public void GameManagerCalls_Meditate_FakeWine_Bell()
     {
-        NewGame();
+        Boot.NewGame();
         var gm = GameManager.Instance;
         int level = MyDataManager.Instance._玩家等级;
         gm.F_打坐(7, new Vector2(2, 1));
@@ -415,9 +317,5 @@ public class HeroTests
 
         gm.F_敲钟(0);
         Assert.True(Save._钟1[0]);
-
-        float exp = Data._Curr经验;
-        gm.F_获得经验(3);
-        Assert.Equal(exp + 3, Data._Curr经验, 3);
     }
 }

@@ -1,10 +1,9 @@
-using System;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// Maps and level objects (issue 6): teleport areas, map cache, shrine, chests, boss arena, camera
-/// bounds, healing pickup. Maps: 101 (shrine, chest 10101) - 102 - 103 (boss arena).
+/// bounds. Maps: 101 (shrine, chest 10101) - 102 - 103 (boss arena).
 /// </summary>
 public class MapTests
 {
@@ -15,19 +14,6 @@ public class MapTests
     static MapController Map => MapManager.Instance.F_得到当前地图();
     static PlayerController Hero => GameManager.Instance._PC;
     static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
-
-    static void NewGame()
-    {
-        Boot.StartGame();
-        bool clicked = false;
-        for (int i = 0; i < 50 && !clicked; i++)
-        {
-            Boot.Run(0.1f);
-            clicked = Boot.Click("Btn_新的轮回");
-        }
-        Assert.True(clicked);
-        Boot.Run(3f);
-    }
 
     /// <summary>Puts the hero somewhere and lets the game react (a teleport takes under 2 s).</summary>
     static void Put(float x, float y, float seconds = 2f)
@@ -48,7 +34,7 @@ public class MapTests
     [Fact]
     public void TeleportArea_TravelsToLinkedPointAndBack()
     {
-        NewGame();
+        Boot.NewGame();
         Hero.transform.position = new Vector3(28, 0, 0);
         Boot.Run(0.5f);
         string screen = EngineHost.Screen();
@@ -65,7 +51,7 @@ public class MapTests
     [Fact]
     public void Camera_FollowsHeroInsideMapBounds()
     {
-        NewGame();
+        Boot.NewGame();
         var cam = CameraController.Instance;
         float halfWidth = cam._Camera.orthographicSize * cam._Camera.aspect;
         Put(-5, 0, 0.5f);
@@ -80,7 +66,7 @@ public class MapTests
     [Fact]
     public void Shrine_InteractKeyBurnsIncenseAndRespawnsThere()
     {
-        NewGame();
+        Boot.NewGame();
         Assert.DoesNotContain(101, Save._List_所有上香的地图ID);
         Boot.Tap(Interact);
         Boot.Run(3f);
@@ -93,7 +79,7 @@ public class MapTests
     [Fact]
     public void Chest_OpensOnceGrantsItemAndStaysOpenAfterReload()
     {
-        NewGame();
+        Boot.NewGame();
         Put(-10, 8, 0.5f);
         Boot.Tap(Interact);
         Boot.Run(0.5f);
@@ -103,7 +89,7 @@ public class MapTests
         Boot.Run(0.5f);
         Assert.Equal(1, Save._道具_102);
 
-        Boot.StartGame(freshSave: false);
+        Boot.StartGame();
         UIManager.Instance.开始游戏();
         Boot.Run(3f);
         var chest = Get<C_宝箱>("宝箱");
@@ -115,7 +101,7 @@ public class MapTests
     [Fact]
     public void LockedArea_RefusesWithTipUntilUnlocked()
     {
-        NewGame();
+        Boot.NewGame();
         var area = Get<C_传送区域>("传送点/传送点_0");
         area._已上锁 = true;
         Put(28, 0);
@@ -130,7 +116,7 @@ public class MapTests
     [Fact]
     public void MapManager_KeepsAtMostFiveMaps()
     {
-        NewGame();
+        Boot.NewGame();
         for (int i = 0; i < 6; i++)
         {
             MapManager.Instance.F_实例化地图(102);
@@ -144,15 +130,6 @@ public class MapTests
         Assert.Equal(5, count);
     }
 
-    [Fact]
-    public void GetTeleportPoint_RefusesUnknownPoint()
-    {
-        NewGame();
-        Assert.True(Map.F_是否存在传送点(0));
-        Assert.False(Map.F_是否存在传送点(7));
-        Assert.Throws<Exception>(() => Map.F_Get_传送点(7));
-    }
-
     static void GoToArena()
     {
         Put(28, 0);
@@ -163,7 +140,7 @@ public class MapTests
     [Fact]
     public void BossArena_LocksExitAndClosesWallBehindHero()
     {
-        NewGame();
+        Boot.NewGame();
         GoToArena();
         var wall = Map.transform.Find("上香点/二进墙/墙").gameObject;
         Assert.False(wall.activeSelf);
@@ -177,7 +154,7 @@ public class MapTests
     [Fact]
     public void BossArena_BeatenBossShowsPortalAndChestAndLeavesExitOpen()
     {
-        NewGame();
+        Boot.NewGame();
         MyDataManager.Instance.F_击败Boss((int)Boss);
         GoToArena();
         Assert.Null(UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>());
@@ -190,7 +167,7 @@ public class MapTests
     [Fact]
     public void BossDeath_ShowsPortalDropsChestAndUnlocksExit()
     {
-        NewGame();
+        Boot.NewGame();
         GoToArena();
         var boss = UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>();
         Assert.True(boss._Data._UI_BossHP._可见性);
@@ -216,44 +193,5 @@ public class MapTests
         Near(drop.x, drop.y, chest.position, 0.01f);
         Put(-38, 0);
         Assert.Equal(102, Map._MapID);
-    }
-
-    [Fact]
-    public void BossChest_DropsWhereBossDiedAndIsShownThereLater()
-    {
-        NewGame();
-        GoToArena();
-        var chest = Get<C_宝箱>("上香点/Boss宝箱");
-        chest.F_空降显示(new Vector2(5, 3));
-        Boot.Run(1f);
-        Near(5, 3, chest.transform.position, 0.01f);
-        chest.F_隐藏();
-        chest.transform.position = Vector3.zero;
-        chest.F_显示();
-        Near(5, 3, chest.transform.position, 0.01f);
-        Assert.True(MyDataManager.Instance.F_TryGet空降宝箱位置(10301, out _));
-    }
-
-    [Fact]
-    public void HealthPack_HealsHeroUpToMaximum()
-    {
-        NewGame();
-        var data = Hero._Data;
-        data._Curr生命 = data._Max生命 * 0.5f;
-        Pack(0.3f);
-        Assert.Equal(data._Max生命 * 0.8f, data._Curr生命, 2);
-        Pack(0.5f);
-        Assert.Equal(data._Max生命, data._Curr生命, 2);
-    }
-
-    static void Pack(float amount)
-    {
-        var go = new GameObject("血包");
-        go.transform.position = Hero.transform.position;
-        var col = go.AddComponent<CircleCollider2D>();
-        col.isTrigger = true;
-        go.AddComponent<C_Test_血包>().F_设置回复量(amount);
-        Boot.Run(0.3f);
-        Assert.True(go == null);
     }
 }

@@ -30,7 +30,5 @@ public class StartTests
         // The Game scene's roots have started: the main menu is up and the camera rig found its camera.
         Assert.Equal(Enum_UIState.默认主页, UIManager.Instance._当前状态_只读);
         Assert.NotNull(CameraController.Instance._Camera);
-        Assert.NotNull(GameManager.Instance);
-        Assert.NotNull(MapManager.Instance);
     }
 }

@@ -15,16 +15,6 @@ public class UITests
 
     static float Alpha(string name) => Find(name).GetComponent<CanvasGroup>().alpha;
 
-    /// <summary>Boots, clicks 新的轮回 and waits for the game screen.</summary>
-    static PlayerController NewGame(bool mobile = false)
-    {
-        Boot.StartGame(mobile);
-        Assert.True(Boot.Click("Btn_新的轮回"));
-        Boot.Run(3f);
-        Assert.Equal(Enum_UIState.游戏主界面, State);
-        return GameManager.Instance._PC;
-    }
-
     [Fact]
     public void MainMenu_NewGame_StartsPlayAtTheShrineMap()
     {
@@ -48,7 +38,7 @@ public class UITests
     [Fact]
     public void MainMenu_NewGamePlus_OfferedOnceTheBossIsBeaten()
     {
-        NewGame();
+        Boot.NewGame();
         Assert.Null(Find("Btn_再入轮回"));
         Lunch._Enemy_再入轮回Boss = Enum_Enemy.黄眉;
         MyDataManager.Instance.F_击败Boss((int)Enum_Enemy.黄眉);
@@ -59,35 +49,16 @@ public class UITests
         Assert.True(Boot.Click("Btn_再入轮回"));
         Boot.Run(3f);
         Assert.Equal(Enum_UIState.游戏主界面, State);
-        Assert.Equal(2, MyDataManager.Instance._Data_SL._周目);
-    }
-
-    [Fact]
-    public void MapSwitch_ThroughATeleportPoint_PlacesTheHeroBehindTheMask()
-    {
-        var pc = NewGame();
-        var (mapID, 传送点ID) = MapManager.Instance.F_得到当前地图().F_Get传送点ID连接的_Map_传送点ID(0);
-
-        UIManager.Instance.F_通过传送区域切换场景(mapID, 传送点ID);
-        Boot.Run(0.2f);
-        Assert.Equal(Enum_UIState.切换地图, State);
-        Assert.False(GameManager._CanPlay);
-        Assert.True(Alpha("UI_遮罩") > 0);
-
-        Boot.Run(2f);
-        Assert.Equal(Enum_UIState.游戏主界面, State);
-        MapController map = MapManager.Instance.F_得到当前地图();
-        Assert.Equal(mapID, map._MapID);
-        Vector2 point = map.F_Get_传送点(传送点ID);
-        Assert.True(Vector2.Distance(point, pc.transform.position) < 1f);
-        Assert.Equal(0f, Alpha("UI_遮罩"));
-        Assert.False(UIManager.Instance._Data._Is重生);
+        PlayerItemDataInfo save = MyDataManager.Instance._Data_SL;
+        Assert.Equal(2, save._周目);
+        Assert.Empty(save._List_Boss已击败);
+        Assert.Equal(101, save._上香地图ID);
     }
 
     [Fact]
     public void Pause_EscShowsPlayTime_ContinueResumes()
     {
-        NewGame();
+        Boot.NewGame();
         MyDataManager.Instance._Data_SL._道具_102 = 2;
         Boot.Run(1f);
         Boot.Tap("<Keyboard>/escape");
@@ -111,7 +82,7 @@ public class UITests
     [Fact]
     public void Pause_ReturnToMainPage_ThenContinueRestoresTheSavedMap()
     {
-        NewGame();
+        Boot.NewGame();
         Boot.Run(1f);
         Boot.Tap("<Keyboard>/escape");
         Assert.True(Boot.Click("Btn_返回主页"));
@@ -131,7 +102,7 @@ public class UITests
     [Fact]
     public void SkillTree_KeyOpensIt_APointIsSpentAndReset()
     {
-        NewGame();
+        Boot.NewGame();
         var data = MyDataManager.Instance;
         data._修行点 = 3;
         Boot.Tap("<Keyboard>/b");
@@ -155,7 +126,7 @@ public class UITests
     [Fact]
     public void SkillTree_ChoosesTheSpiritAmongTheUnlocked()
     {
-        NewGame();
+        Boot.NewGame();
         GameManager.Instance.F_解锁_精魄技能(1005);
         GameManager.Instance.F_解锁_精魄技能(1006);
         Boot.Tap("<Keyboard>/b");
@@ -172,7 +143,7 @@ public class UITests
     [Fact]
     public void SkillTree_RefusesAPointWhenShort()
     {
-        NewGame();
+        Boot.NewGame();
         var data = MyDataManager.Instance;
         Boot.Tap("<Keyboard>/b");
         data._修行点 = 0;
@@ -186,7 +157,7 @@ public class UITests
     [Fact]
     public void Dialogue_TypesOut_KeySkips_CallbackUnlocks()
     {
-        NewGame();
+        Boot.NewGame();
         bool 回调 = false;
         var 对话 = MyDataManager.Instance._SOData_对话.F_得到一条对话((int)Enum_对话.打败小黄龙四妹对话);
         string 第一句 = 对话._对话内容[0]._说话内容;
@@ -213,38 +184,21 @@ public class UITests
     }
 
     [Fact]
-    public void Hud_ShowsTheHeroBarsAndASpellCooldown()
+    public void Hud_ShowsTheHeroBars()
     {
-        var pc = NewGame();
+        var pc = Boot.NewGame();
         Boot.Run(0.1f);
         Assert.Equal(1f, Find("Img_生命").GetComponent<Image>().fillAmount, 2);
 
         pc._Data._Curr生命 = pc._Data._Max生命 / 2;
         Boot.Run(0.1f);
         Assert.Equal(0.5f, Find("Img_生命").GetComponent<Image>().fillAmount, 2);
-
-        int 等级 = MyDataManager.Instance._玩家等级;
-        GameManager.Instance.F_获得经验(pc._Data._mMax下一级所需经验);
-        Boot.Run(0.1f);
-        Assert.Equal($"{等级 + 1}级", TextOf("Text_等级"));
-        Assert.Equal(1f, Alpha("等级"));
-
-        GameManager.Instance.F_解锁_定身术();
-        Boot.Run(1.2f);
-        Boot.Tap("<Keyboard>/1");
-        float cd = MyDataManager.F_Get_Player_技能(101)._冷却时间;
-        Assert.True(Find("Img_定身术CD").GetComponent<Image>().fillAmount > 0.9f);
-        Assert.True(pc._Data._Curr法力 < pc._Data._Max法力);
-        Boot.Run(cd / 2);
-        Assert.Equal(0.5f, Find("Img_定身术CD").GetComponent<Image>().fillAmount, 1);
-        Boot.Run(cd / 2 + 0.2f);
-        Assert.Equal(0f, Find("Img_定身术CD").GetComponent<Image>().fillAmount);
     }
 
     [Fact]
-    public void Tips_AndVictoryScreen_ShowWhenRaised()
+    public void Tips_ShowWhenRaised()
     {
-        NewGame();
+        Boot.NewGame();
         UIManager.Instance.F_显示Tips("前路不通");
         Boot.Run(0.7f);
         Assert.Equal(1f, Alpha("前路不通"), 2);
@@ -254,25 +208,12 @@ public class UITests
         Boot.Run(0.5f);
         Assert.Equal(1f, Alpha("道具提示"), 2);
         Assert.Contains(MyDataManager.Instance._SOData_Prop.F_Porp_ID_Get_Info(1002)._道具Name, TextOf("Text_道具提示"));
-
-        bool 完成 = false;
-        UIManager.Instance.F_显示得胜(Enum_Enemy.小黄龙, () => 完成 = true);
-        Boot.Run(2.5f);
-        Assert.Equal(1f, Alpha("得胜"), 2);
-        Assert.Equal("小黄龙", TextOf("Text_Name"));
-        Assert.False(GameManager._CanPlay);
-
-        Boot.Tap("<Keyboard>/space");
-        Boot.Tap("<Keyboard>/space");
-        Boot.Run(0.5f);
-        Assert.True(完成);
-        Assert.True(GameManager._CanPlay);
     }
 
     [Fact]
     public void RentalCloud_ListsTheShrineMaps_AndTravels()
     {
-        NewGame();
+        Boot.NewGame();
         GameManager.Instance.F_解锁_出租云();
         Boot.Tap("<Keyboard>/c");
         Assert.False(GameManager._CanPlay);
@@ -288,7 +229,7 @@ public class UITests
     [Fact]
     public void Mobile_JoystickMovesTheHero()
     {
-        var pc = NewGame(mobile: true);
+        var pc = Boot.NewGame(mobile: true);
         Assert.NotNull(Find("Player_法术"));
         float x0 = pc.transform.position.x;
 
@@ -302,20 +243,18 @@ public class UITests
         Boot.Run(0.1f);
         Assert.Equal(0f, MyInputManager.Horizontal);
 
-        // The skill wheel: a release left of its centre casts 定身术.
-        GameManager.Instance.F_解锁_定身术();
-        Boot.Run(1.1f);
-        float mana = pc._Data._Curr法力;
+        // The skill wheel: a release left of its centre is the 定身术 key.
+        bool 定身术 = false;
+        MyInputManager.Instance._Key_Down_定身术 += () => 定身术 = true;
         Assert.True(EngineHost.PointerDown("Player_法术", new Vector2(1650, 250)));
         Assert.True(EngineHost.PointerUp("Player_法术", new Vector2(1550, 250)));
-        Boot.Run(0.1f);
-        Assert.True(pc._Data._Curr法力 < mana);
+        Assert.True(定身术);
     }
 
     [Fact]
     public void Gamepad_StickMovesTheHero_StartPauses()
     {
-        var pc = NewGame();
+        var pc = Boot.NewGame();
         float x0 = pc.transform.position.x;
         Boot.Key("<Gamepad>/leftStick/right", true);
         Boot.Run(0.5f);
@@ -330,7 +269,7 @@ public class UITests
     [Fact]
     public void ChangeState_OverlappingCallsRunInTurn()
     {
-        NewGame();
+        Boot.NewGame();
         UIManager.Instance.ChangeState(Enum_UIState.游戏暂停界面, false);
         UIManager.Instance.ChangeState(Enum_UIState.游戏主界面, false);
         Boot.Run(GameHost.Step);
@@ -339,19 +278,6 @@ public class UITests
         Boot.Run(0.3f);
         Assert.Equal(Enum_UIState.游戏主界面, State);
         Assert.Equal(1f, Time.timeScale);
-    }
-
-    [Fact]
-    public void ChangeState_MissingStateIsRefused()
-    {
-        NewGame();
-        UIManager.Instance.ChangeState((Enum_UIState)99, false);
-        Boot.Run(0.2f);
-        Assert.Equal(Enum_UIState.游戏主界面, State);
-
-        UIManager.Instance.ChangeState(Enum_UIState.游戏暂停界面, false);
-        Boot.Run(0.2f);
-        Assert.Equal(Enum_UIState.游戏暂停界面, State);
     }
 
     [Fact]

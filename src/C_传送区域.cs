@@ -74,11 +74,7 @@ public class C_传送区域 : MonoBehaviour
     {
         _玩家在区域内 = false;
         _等待传送 = false;
-        if (_显示中_前路不通)
-        {
-            _显示中_前路不通 = false;
-            UIManager.Instance.F_隐藏Tips();
-        }
+        F_隐藏前路不通();
     }
 
     /// <summary>

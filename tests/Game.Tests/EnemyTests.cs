@@ -198,8 +198,8 @@ public class EnemyTests
         int 命中 = 0;
         hb._攻击命中回调 += () => 命中++;
         Boot.Run(0.5f);
-        Assert.Equal(0, 友._受击.Count);
-        Assert.Equal(1, 敌._受击.Count);
+        Assert.Empty(友._受击);
+        Assert.Single(敌._受击);
         Assert.Equal(1, 命中);
         go.SetActive(false);
         Boot.Run(0.1f);

@@ -152,19 +152,6 @@ public class MapTests
     }
 
     [Fact]
-    public void BossArena_BeatenBossShowsPortalAndChestAndLeavesExitOpen()
-    {
-        Boot.NewGame();
-        MyDataManager.Instance.F_击败Boss((int)Boss);
-        GoToArena();
-        Assert.Null(UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>());
-        Assert.True(Map.transform.Find("上香点/筋斗云").gameObject.activeSelf);
-        Assert.True(Map.transform.Find("上香点/Boss宝箱").gameObject.activeSelf);
-        Put(-38, 0);
-        Assert.Equal(102, Map._MapID);
-    }
-
-    [Fact]
     public void BossDeath_ShowsPortalDropsChestAndUnlocksExit()
     {
         Boot.NewGame();
@@ -190,6 +177,14 @@ public class MapTests
         Assert.True(chest.gameObject.activeSelf);
         Assert.True(MyDataManager.Instance.F_TryGet空降宝箱位置(10301, out Vector2 drop));
         Assert.True(Vector2.Distance(drop, boss.transform.position) < 2f);
+        Near(drop.x, drop.y, chest.position, 0.01f);
+        Put(-38, 0);
+        Assert.Equal(102, Map._MapID);
+
+        // Back later: no boss, the portal, the chest where it fell, the exit open.
+        GoToArena();
+        Assert.Null(UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>());
+        Assert.True(portal.gameObject.activeSelf);
         Near(drop.x, drop.y, chest.position, 0.01f);
         Put(-38, 0);
         Assert.Equal(102, Map._MapID);

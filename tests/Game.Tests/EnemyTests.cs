@@ -5,7 +5,7 @@ using Xunit;
 
 /// <summary>
 /// Combat, enemies, bosses and companions (issue 8), booted as the start does; enemies are the real
-/// prefabs instantiated next to the hero. Keys: j light attack, e interact, 1 immobilize.
+/// prefabs instantiated next to the hero. Keys: j light attack, e interact.
 /// </summary>
 public class EnemyTests
 {

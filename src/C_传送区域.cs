@@ -68,19 +68,13 @@ public class C_传送区域 : MonoBehaviour
     }
 
     /// <summary>
-    /// The map is hidden (or the scene torn down): the tip goes, without making a UIManager when
-    /// none is left.
+    /// The map is hidden: the tip goes.
     /// </summary>
     protected virtual void OnDisable()
     {
         _玩家在区域内 = false;
         _等待传送 = false;
-        if (_显示中_前路不通)
-        {
-            _显示中_前路不通 = false;
-            UIManager ui = FindObjectOfType<UIManager>();
-            if (ui != null) ui.F_隐藏Tips();
-        }
+        F_隐藏前路不通();
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine (headless): AudioClip (a named placeholder) and
 // AudioSource, which records what it plays: the music (a playing looping source) and the sounds
-// played since the last EngineHost.Screen() print.
+// played since the last EngineHost.Screen() print. With playOnAwake it plays its clip when its object
+// becomes active in the scene.
 using System;
 using System.Collections.Generic;
 
@@ -15,12 +16,16 @@ namespace UnityEngine
         [SerializeField] private AudioClip m_Clip;
         [SerializeField] private bool m_Loop;
         [SerializeField] private bool m_IgnoreListenerPause;
+        [SerializeField] private bool m_PlayOnAwake = true;
         [NonSerialized] private bool _playing;
 
         public AudioClip clip { get { return m_Clip; } set { m_Clip = value; } }
         public bool loop { get { return m_Loop; } set { m_Loop = value; } }
         public bool ignoreListenerPause { get { return m_IgnoreListenerPause; } set { m_IgnoreListenerPause = value; } }
+        public bool playOnAwake { get { return m_PlayOnAwake; } set { m_PlayOnAwake = value; } }
         public bool isPlaying { get { return _playing; } }
+
+        internal void OnActivated() { if (m_PlayOnAwake && enabled) Play(); }
 
         public void Play()
         {

@@ -278,6 +278,7 @@ namespace UnityEngine
             {
                 foreach (Component c in g._components.ToArray())
                 {
+                    if (c is AudioSource a && g.activeInHierarchy) a.OnActivated();
                     if (!(c is MonoBehaviour mb) || mb._destroyed) continue;
                     if (!g.activeInHierarchy) break;
                     Awake(mb);

@@ -1,7 +1,9 @@
-// Stand-in for the Unity engine (headless): AnimationClip (name and length), the animator
+// Stand-in for the Unity engine (headless): AnimationClip (name, length, events), the animator
 // controller (its clips) and Animator, which remembers the state it plays (Play, SetTrigger) and
-// how far it is into it (speed-scaled time). Nothing is animated.
+// how far it is into it (speed-scaled time), and calls the clip's events by name on the scripts of
+// its object as that time passes them. Nothing is animated.
 using System;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -11,6 +13,22 @@ namespace UnityEngine
 
         /// <summary>Seconds (from the asset: {"name": "Idle", "length": 0.5}).</summary>
         public float length { get { return m_Length; } internal set { m_Length = value; } }
+
+        [SerializeField] private AnimationEvent[] m_Events = new AnimationEvent[0];
+
+        /// <summary>From the asset: "events": [{"time": 0.3, "functionName": "F_Ani_屏幕震动", "floatParameter": 0.2}].</summary>
+        internal AnimationEvent[] events { get { return m_Events; } set { m_Events = value ?? new AnimationEvent[0]; } }
+    }
+
+    /// <summary>A call at a time of a clip: the function's name and the argument it takes.</summary>
+    [Serializable]
+    public sealed class AnimationEvent
+    {
+        public float time;
+        public string functionName = "";
+        public float floatParameter;
+        public int intParameter;
+        public string stringParameter = "";
     }
 
     public class RuntimeAnimatorController : Object
@@ -96,7 +114,38 @@ namespace UnityEngine
         internal void Tick(float dt)
         {
             if (!isActiveAndEnabled) return;
+            string state = State;
+            float from = _stateTime;
             _stateTime += dt * _speed;
+            AnimationClip c = m_Controller == null ? null : m_Controller.Clip(state);
+            if (c == null) return;
+            foreach (AnimationEvent e in c.events)
+            {
+                if (e.time <= from || e.time > _stateTime) continue;
+                Fire(e);
+                if (State != state || _stateTime < from) return;   // an event played another state
+            }
+        }
+
+        /// <summary>Calls the event's function on every script of the object that has it, with the argument its parameter takes.</summary>
+        private void Fire(AnimationEvent e)
+        {
+            bool received = false;
+            foreach (Component c in _go._components.ToArray())
+            {
+                if (c._destroyed || !(c is MonoBehaviour mb) || !mb._awoken) continue;
+                foreach (MethodInfo mi in c.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                {
+                    ParameterInfo[] ps = mi.GetParameters();
+                    Type pt = ps.Length == 1 ? ps[0].ParameterType : null;
+                    object arg = pt == typeof(float) ? e.floatParameter : pt == typeof(int) ? e.intParameter : pt == typeof(string) ? (object)e.stringParameter : null;
+                    if (mi.Name != e.functionName || ps.Length > 1 || (pt != null && arg == null)) continue;
+                    Engine.Call(mi, c, arg);
+                    received = true;
+                    break;
+                }
+            }
+            if (!received) Debug.LogError("AnimationEvent '" + e.functionName + "' on animation '" + State + "' has no receiver!");
         }
     }
 }

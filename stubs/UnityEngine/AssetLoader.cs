@@ -37,6 +37,9 @@
 //                         Objects: a blank placeholder named by that string (same string, same object)
 //   or a JSON object that builds that Object inline (fields by name), e.g. an Animator's
 //   {"runtimeAnimatorController": {"animationClips": [{"name": "Idle", "length": 0.5}]}}.
+//   A clip may list its animation events: "events": [{"time": 0.3, "functionName": "F_Ani_屏幕震动",
+//   "floatParameter": 0.2}] (seconds into the clip; optional "floatParameter", "intParameter" or
+//   "stringParameter", passed to a function that takes one).
 //   Lists/arrays of such references are arrays of those strings.
 // - Loaded prefabs are templates outside the scene (no messages, never updated); Instantiate
 //   deep-copies them into the scene. Only serialized fields (public or [SerializeField], not

@@ -225,6 +225,8 @@ namespace UnityEngine
                     items.Add("anim " + an.State);
                 else if (c is Slider sl && sl.enabled)
                     items.Add("slider " + sl.value.ToString("0.00", CultureInfo.InvariantCulture));
+                else if (c is Camera cam && cam.enabled)
+                    items.Add("camera (" + F(go.transform.position.x) + ", " + F(go.transform.position.y) + ") offset (" + F(go.transform.localPosition.x) + ", " + F(go.transform.localPosition.y) + ")");
             }
             string indent = new string(' ', depth * 2);
             // An object that draws nothing is named only when something below it draws.

@@ -275,6 +275,8 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
             BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._Player_BuffInfo_永久._法力值 += prop._效果Val;
         else if(prop._效果ID == 105)
             BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._Player_BuffInfo_永久._气力值 += prop._效果Val;
+        // The bonus counts at once: attack and maxima are taken again from the save.
+        _PC.F_加点后调用();
 
         //获得道具的记录
 

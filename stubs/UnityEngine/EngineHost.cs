@@ -198,7 +198,7 @@ namespace UnityEngine
 
         private static void Print(GameObject go, int depth, StringBuilder sb)
         {
-            if (go._destroyed || !go.activeInHierarchy || go._transform._localScale.x == 0f || go._transform._localScale.y == 0f) return;   // scaled to nothing: nothing shows
+            if (go._destroyed || !go.activeInHierarchy || Mathf.Abs(go._transform._localScale.x) < 0.001f || Mathf.Abs(go._transform._localScale.y) < 0.001f) return;   // scaled to nothing: nothing shows
             string alpha = "";
             CanvasGroup g = go.GetComponent<CanvasGroup>();
             if (g != null && g.enabled)

@@ -1,0 +1,148 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// What the player sees and hears (issue 12): state tips over the hero, the low-health warning,
+/// music, animation events (an enemy's attack sound, a boss slam's camera shake), item bonuses.
+/// </summary>
+public class FeedbackTests
+{
+    static PlayerController Hero => GameManager.Instance._PC;
+
+    /// <summary>New game from the main menu (the least of HeroTests.NewGame).</summary>
+    static void NewGame()
+    {
+        Boot.StartGame();
+        for (int i = 0; i < 100 && !Boot.Click("Btn_新的轮回"); i++) Boot.Run(0.1f);
+        for (int i = 0; i < 100 && !GameManager._CanPlay; i++) Boot.Run(0.1f);
+        Boot.Run(0.5f);
+    }
+
+    /// <summary>Puts the hero somewhere and lets the game react (as MapTests.Put).</summary>
+    static void Put(float x, float y, float seconds = 2f)
+    {
+        Hero.transform.position = new Vector3(x, y, 0);
+        Boot.Run(seconds);
+    }
+
+    static void Tip(string key, string tip)
+    {
+        Boot.Tap(key);
+        Assert.Contains("Text_Tips  \"" + tip + "\"", EngineHost.Screen());
+        Boot.Run(1.5f);
+        Assert.DoesNotContain("Text_Tips", EngineHost.Screen());
+    }
+
+    [Fact]
+    public void Tips_ShowOverHeroWhenItsMoveIsRefused()
+    {
+        NewGame();
+        for (int i = 0; i < 4; i++)
+        {
+            Boot.Tap("<Keyboard>/r");
+            Boot.Run(1.5f);
+        }
+        Tip("<Keyboard>/r", "葫芦空了!");
+        bool refused = false;
+        for (int i = 0; i < 30 && !refused; i++)
+        {
+            Boot.Tap("<Keyboard>/l");
+            refused = EngineHost.Screen().Contains("Text_Tips  \"气力不足!\"");
+            Boot.Run(0.4f);
+        }
+        Assert.True(refused);
+        GameManager.Instance.F_解锁_定身术();
+        GameManager.Instance.F_解锁_聚形散气();
+        GameManager.Instance.F_解锁_身外身法();
+        Boot.Run(1.5f);
+        Boot.Tap("<Keyboard>/3");
+        Boot.Run(1f);
+        Boot.Tap("<Keyboard>/1");
+        Boot.Run(0.3f);
+        Assert.Contains("Model  anim 定身术", EngineHost.Screen());
+        Tip("<Keyboard>/1", "冷却中...");
+        Tip("<Keyboard>/2", "法力不足!");
+    }
+
+    [Fact]
+    public void LowHealthWarning_BlinksBelowThresholdAndStopsAfterDrink()
+    {
+        NewGame();
+        var warning = EngineHost.Find("生命过低").GetComponent<CanvasGroup>();
+        Hero.BeAttack(new AttackInfo { atk_生命 = Hero._Data._Max生命 * 0.85f, atk_Pos = Hero.transform.position + Vector3.right });
+        float min = 1f, max = 0f;
+        for (int i = 0; i < 120; i++)
+        {
+            Boot.Run(1f / 60f);
+            min = Mathf.Min(min, warning.alpha);
+            max = Mathf.Max(max, warning.alpha);
+        }
+        Assert.True(max > 0.5f && min < 0.4f, $"blinks between {min} and {max}");
+        Assert.Contains("生命过低  [sprite 生命过低警示]", EngineHost.Screen());
+        Boot.Tap("<Keyboard>/r");
+        Boot.Run(2f);
+        Assert.Equal(0f, warning.alpha, 2);
+        Assert.DoesNotContain("生命过低", EngineHost.Screen());
+    }
+
+    [Fact]
+    public void Music_PlaysFromMenuOnAndChangesInBossFight()
+    {
+        Boot.StartGame();
+        Assert.Contains("music: 主题曲", EngineHost.Screen());
+        NewGame();
+        Assert.Contains("music: 主题曲", EngineHost.Screen());
+        Put(28, 0);
+        Put(28, 0);
+        Assert.Contains("music: 云宫迅音 战斗", EngineHost.Screen());
+        Hero.BeAttack(new AttackInfo { atk_生命 = 100000, atk_Pos = Hero.transform.position + Vector3.right });
+        Boot.Run(5f);
+        Assert.Contains("music: 黑神话_悟空", EngineHost.Screen());
+    }
+
+    [Fact]
+    public void EnemyAttack_PlaysItsSoundFromItsClip()
+    {
+        NewGame();
+        EngineHost.Screen();
+        string sounds = "";
+        for (int i = 0; i < 10 && !sounds.Contains("小呱呱攻击"); i++)
+        {
+            Put(-15, -7, 0.5f);
+            sounds += EngineHost.Screen();
+        }
+        Assert.Contains("小呱呱攻击", sounds);
+    }
+
+    [Fact]
+    public void BossSlam_ShakesTheCamera()
+    {
+        NewGame();
+        Put(28, 0);
+        Put(28, 0);
+        var boss = Object.FindObjectOfType<EnemyAI_寅虎>();
+        boss._磐石几率 = 1f;
+        boss.BeAttack(new AttackInfo { atk_生命 = 1, atk_Pos = Hero.transform.position });
+        var camera = Camera.main.transform;
+        bool slam = false, shaken = false;
+        for (int i = 0; i < 180 && !shaken; i++)
+        {
+            Boot.Run(1f / 60f);
+            slam |= boss.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("攻击_下劈");
+            shaken = slam && Vector2.Distance(camera.localPosition, new Vector2(0, 3)) > 0.01f;
+        }
+        Assert.True(shaken);
+    }
+
+    [Fact]
+    public void Chest_金刚丹RaisesAttackAtOnce()
+    {
+        NewGame();
+        Assert.Equal(10f, Hero._Data._攻击力);
+        Put(-10, 8, 0.5f);
+        Boot.Tap("<Keyboard>/e");
+        Assert.Equal(12f, Hero._Data._攻击力);
+        Boot.Tap("<Keyboard>/b");
+        Assert.Contains("Text_攻击  \"12\"", EngineHost.Screen());
+    }
+}

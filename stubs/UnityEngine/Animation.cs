@@ -118,10 +118,10 @@ namespace UnityEngine
             float from = _stateTime;
             _stateTime += dt * _speed;
             AnimationClip c = m_Controller == null ? null : m_Controller.Clip(state);
-            if (c == null) return;
+            if (c == null || _stateTime <= from) return;
             foreach (AnimationEvent e in c.events)
             {
-                if (e.time <= from || e.time > _stateTime) continue;
+                if (e.time > _stateTime || (from > 0f ? e.time <= from : e.time < 0f)) continue;   // time 0 on the state's first frame
                 Fire(e);
                 if (State != state || _stateTime < from) return;   // an event played another state
             }

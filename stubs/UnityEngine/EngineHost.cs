@@ -198,7 +198,7 @@ namespace UnityEngine
 
         private static void Print(GameObject go, int depth, StringBuilder sb)
         {
-            if (go._destroyed || !go.activeInHierarchy) return;
+            if (go._destroyed || !go.activeInHierarchy || Mathf.Abs(go._transform._localScale.x) < 0.001f || Mathf.Abs(go._transform._localScale.y) < 0.001f) return;   // scaled to nothing: nothing shows
             string alpha = "";
             CanvasGroup g = go.GetComponent<CanvasGroup>();
             if (g != null && g.enabled)
@@ -225,6 +225,8 @@ namespace UnityEngine
                     items.Add("anim " + an.State);
                 else if (c is Slider sl && sl.enabled)
                     items.Add("slider " + sl.value.ToString("0.00", CultureInfo.InvariantCulture));
+                else if (c is Camera cam && cam.enabled)
+                    items.Add("camera (" + F(go.transform.position.x) + ", " + F(go.transform.position.y) + ") offset (" + F(go.transform.localPosition.x) + ", " + F(go.transform.localPosition.y) + ")");
             }
             string indent = new string(' ', depth * 2);
             // An object that draws nothing is named only when something below it draws.

@@ -51,6 +51,13 @@ public static class Boot
         return GameManager.Instance._PC;
     }
 
+    /// <summary>Puts the hero somewhere and lets the game react (a teleport takes under 2 s).</summary>
+    public static void Put(float x, float y, float seconds = 2f)
+    {
+        GameManager.Instance._PC.transform.position = new Vector3(x, y, 0);
+        Run(seconds);
+    }
+
     public static void Run(float seconds) => GameHost.Run(seconds);
 
     public static void Key(string path, bool down) => InputHost.SetControl(path, down);

@@ -9,22 +9,6 @@ public class FeedbackTests
 {
     static PlayerController Hero => GameManager.Instance._PC;
 
-    /// <summary>New game from the main menu (the least of HeroTests.NewGame).</summary>
-    static void NewGame()
-    {
-        Boot.StartGame();
-        for (int i = 0; i < 100 && !Boot.Click("Btn_新的轮回"); i++) Boot.Run(0.1f);
-        for (int i = 0; i < 100 && !GameManager._CanPlay; i++) Boot.Run(0.1f);
-        Boot.Run(0.5f);
-    }
-
-    /// <summary>Puts the hero somewhere and lets the game react (as MapTests.Put).</summary>
-    static void Put(float x, float y, float seconds = 2f)
-    {
-        Hero.transform.position = new Vector3(x, y, 0);
-        Boot.Run(seconds);
-    }
-
     static void Tip(string key, string tip)
     {
         Boot.Tap(key);
@@ -36,7 +20,7 @@ public class FeedbackTests
     [Fact]
     public void Tips_ShowOverHeroWhenItsMoveIsRefused()
     {
-        NewGame();
+        Boot.NewGame();
         for (int i = 0; i < 4; i++)
         {
             Boot.Tap("<Keyboard>/r");
@@ -67,7 +51,7 @@ public class FeedbackTests
     [Fact]
     public void LowHealthWarning_BlinksBelowThresholdAndStopsAfterDrink()
     {
-        NewGame();
+        Boot.NewGame();
         var warning = EngineHost.Find("生命过低").GetComponent<CanvasGroup>();
         Hero.BeAttack(new AttackInfo { atk_生命 = Hero._Data._Max生命 * 0.85f, atk_Pos = Hero.transform.position + Vector3.right });
         float min = 1f, max = 0f;
@@ -90,10 +74,10 @@ public class FeedbackTests
     {
         Boot.StartGame();
         Assert.Contains("music: 主题曲", EngineHost.Screen());
-        NewGame();
+        Boot.NewGame();
         Assert.Contains("music: 主题曲", EngineHost.Screen());
-        Put(28, 0);
-        Put(28, 0);
+        Boot.Put(28, 0);
+        Boot.Put(28, 0);
         Assert.Contains("music: 云宫迅音 战斗", EngineHost.Screen());
         Hero.BeAttack(new AttackInfo { atk_生命 = 100000, atk_Pos = Hero.transform.position + Vector3.right });
         Boot.Run(5f);
@@ -103,12 +87,12 @@ public class FeedbackTests
     [Fact]
     public void EnemyAttack_PlaysItsSoundFromItsClip()
     {
-        NewGame();
+        Boot.NewGame();
         EngineHost.Screen();
         string sounds = "";
         for (int i = 0; i < 10 && !sounds.Contains("小呱呱攻击"); i++)
         {
-            Put(-15, -7, 0.5f);
+            Boot.Put(-15, -7, 0.5f);
             sounds += EngineHost.Screen();
         }
         Assert.Contains("小呱呱攻击", sounds);
@@ -117,9 +101,9 @@ public class FeedbackTests
     [Fact]
     public void BossSlam_ShakesTheCamera()
     {
-        NewGame();
-        Put(28, 0);
-        Put(28, 0);
+        Boot.NewGame();
+        Boot.Put(28, 0);
+        Boot.Put(28, 0);
         var boss = Object.FindObjectOfType<EnemyAI_寅虎>();
         boss._磐石几率 = 1f;
         boss.BeAttack(new AttackInfo { atk_生命 = 1, atk_Pos = Hero.transform.position });
@@ -137,9 +121,9 @@ public class FeedbackTests
     [Fact]
     public void Chest_金刚丹RaisesAttackAtOnce()
     {
-        NewGame();
+        Boot.NewGame();
         Assert.Equal(10f, Hero._Data._攻击力);
-        Put(-10, 8, 0.5f);
+        Boot.Put(-10, 8, 0.5f);
         Boot.Tap("<Keyboard>/e");
         Assert.Equal(12f, Hero._Data._攻击力);
         Boot.Tap("<Keyboard>/b");

@@ -15,13 +15,6 @@ public class MapTests
     static PlayerController Hero => GameManager.Instance._PC;
     static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
 
-    /// <summary>Puts the hero somewhere and lets the game react (a teleport takes under 2 s).</summary>
-    static void Put(float x, float y, float seconds = 2f)
-    {
-        Hero.transform.position = new Vector3(x, y, 0);
-        Boot.Run(seconds);
-    }
-
     static T Get<T>(string path) => Map.transform.Find(path).GetComponent<T>();
 
     static void Near(float x, float y, Vector3 pos, float tolerance = 0.5f)
@@ -43,7 +36,7 @@ public class MapTests
         Boot.Run(1.5f);
         Assert.Equal(102, Map._MapID);
         Near(-24, 0, Hero.transform.position);
-        Put(-28, 0);
+        Boot.Put(-28, 0);
         Assert.Equal(101, Map._MapID);
         Near(24, 0, Hero.transform.position);
     }
@@ -54,11 +47,11 @@ public class MapTests
         Boot.NewGame();
         var cam = CameraController.Instance;
         float halfWidth = cam._Camera.orthographicSize * cam._Camera.aspect;
-        Put(-5, 0, 0.5f);
+        Boot.Put(-5, 0, 0.5f);
         Assert.Equal(-5f, cam._Tsf_CameraPos.position.x, 2);
-        Put(26, 0, 0.5f);
+        Boot.Put(26, 0, 0.5f);
         Assert.Equal(30 - halfWidth, cam._Tsf_CameraPos.position.x, 2);
-        Put(-26, -18, 0.5f);
+        Boot.Put(-26, -18, 0.5f);
         Assert.Equal(-30 + halfWidth, cam._Tsf_CameraPos.position.x, 2);
         Assert.Equal(-20 + cam._Camera.orthographicSize - Lunch._镜头偏移.y, cam._Tsf_CameraPos.position.y, 2);
     }
@@ -80,7 +73,7 @@ public class MapTests
     public void Chest_OpensOnceGrantsItemAndStaysOpenAfterReload()
     {
         Boot.NewGame();
-        Put(-10, 8, 0.5f);
+        Boot.Put(-10, 8, 0.5f);
         Boot.Tap(Interact);
         Boot.Run(0.5f);
         Assert.True(MyDataManager.Instance.F_判断宝箱已开启_新(10101));
@@ -104,12 +97,12 @@ public class MapTests
         Boot.NewGame();
         var area = Get<C_传送区域>("传送点/传送点_0");
         area._已上锁 = true;
-        Put(28, 0);
+        Boot.Put(28, 0);
         Assert.Equal(101, Map._MapID);
         Assert.Equal("前路不通", TipText);
-        Put(20, 0, 0.5f);
+        Boot.Put(20, 0, 0.5f);
         area._已上锁_解锁 = true;
-        Put(28, 0);
+        Boot.Put(28, 0);
         Assert.Equal(102, Map._MapID);
     }
 
@@ -132,8 +125,8 @@ public class MapTests
 
     static void GoToArena()
     {
-        Put(28, 0);
-        Put(28, 0);
+        Boot.Put(28, 0);
+        Boot.Put(28, 0);
         Assert.Equal(103, Map._MapID);
     }
 
@@ -144,12 +137,12 @@ public class MapTests
         GoToArena();
         var wall = Map.transform.Find("上香点/二进墙/墙").gameObject;
         Assert.False(wall.activeSelf);
-        Put(-10, 0, 0.5f);
+        Boot.Put(-10, 0, 0.5f);
         Assert.True(wall.activeSelf);
-        Put(-38, 0);
+        Boot.Put(-38, 0);
         Assert.Equal(103, Map._MapID);
         Assert.Equal("前路不通", TipText);
-        Put(-10, 0, 0.5f);
+        Boot.Put(-10, 0, 0.5f);
         var boss = UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>();
         Assert.True(boss._Data._UI_BossHP._可见性);
         Assert.Equal("寅虎", boss._Data._UI_BossHP._Text_Name.text);
@@ -173,7 +166,7 @@ public class MapTests
         Assert.True(Vector2.Distance(drop, boss.transform.position) < 2f);
         Near(drop.x, drop.y, chest.position, 0.01f);
         Assert.False(wall.activeSelf);
-        Put(-38, 0);
+        Boot.Put(-38, 0);
         Assert.Equal(102, Map._MapID);
 
         // Back later: no boss, the portal, the chest where it fell, the wall and the exit open.
@@ -181,9 +174,9 @@ public class MapTests
         Assert.Null(UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>());
         Assert.True(portal.gameObject.activeSelf);
         Near(drop.x, drop.y, chest.position, 0.01f);
-        Put(-10, 0, 0.5f);
+        Boot.Put(-10, 0, 0.5f);
         Assert.False(Map.transform.Find("上香点/二进墙/墙").gameObject.activeSelf);
-        Put(-38, 0);
+        Boot.Put(-38, 0);
         Assert.Equal(102, Map._MapID);
     }
 }

@@ -16,6 +16,9 @@ public class Enemy_Boss精魄控制器 : MonoBehaviour, IEnemy
     {
         _Mono组件 = GetComponent<EnemyMono组件>();
         _Model.SetActive(false);
+        _Mono组件._Event_Evemy隐藏 += () => _Model.SetActive(false);
+        _Mono组件._Event_Evemy显示 += _ => _Model.SetActive(true);
+        _Mono组件._Event_Evemy死亡 += () => _Model.SetActive(true);
     }
     private void Start()
     {

@@ -11,6 +11,8 @@ public class UI_地图提示 : MonoBehaviour
     public Text _Text_大地图名字;
     public Text _Text_小地图名字;
     public float _显示时间 = 2f;
+    public CanvasGroup _CG_章节;
+    public Text _Text_章节名字;
 
     Sequence _Sequence;
 
@@ -18,6 +20,24 @@ public class UI_地图提示 : MonoBehaviour
     {
         _CG.alpha = 0;
         _CG.blocksRaycasts = false;
+        _CG_章节.alpha = 0;
+        BELTELIO.BELTELIO_EventManager.Instance.Subscribe(EventArgs_章节提示._EventID, F_显示章节名字);
+    }
+
+    /// <summary>
+    /// Shows the chapter's title the first time this save enters the chapter.
+    /// </summary>
+    public void F_显示章节名字(BELTELIO.BELTELIO_EventArgs args)
+    {
+        int 章节ID = ((EventArgs_章节提示)args)._章节ID;
+        if (!MyDataManager.Instance.F_判断并保存该章节提示(章节ID)) return;
+        _Text_章节名字.text = MapManager.Instance._Data_Map._List_章节地图Name[章节ID];
+        _CG_章节.DOKill();
+        _CG_章节.alpha = 0;
+        var seq = DOTween.Sequence().SetUpdate(true);
+        seq.Append(_CG_章节.DOFade(1, 0.5f));
+        seq.AppendInterval(_显示时间);
+        seq.Append(_CG_章节.DOFade(0, 0.5f));
     }
 
     /// <summary>

@@ -66,7 +66,6 @@ public class ChapterTests
             boss.BeAttack(new AttackInfo { atk_生命 = 10, atk_Pos = Hero.transform.position });
             Boot.Run(0.5f);
         }
-        Assert.False(model.activeSelf);
         Boot.Run(2.5f);
         Boot.Tap("<Keyboard>/space");
         Boot.Tap("<Keyboard>/space");

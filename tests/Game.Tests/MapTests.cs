@@ -137,6 +137,8 @@ public class MapTests
         GoToArena();
         var wall = Map.transform.Find("上香点/二进墙/墙").gameObject;
         Assert.False(wall.activeSelf);
+        var spirit = Map.transform.Find("EnemyList/Enemy_Boss精魄_寅虎/Model").gameObject;
+        Assert.False(spirit.activeSelf);
         Boot.Put(-10, 0, 0.5f);
         Assert.True(wall.activeSelf);
         Boot.Put(-38, 0);
@@ -166,12 +168,14 @@ public class MapTests
         Assert.True(Vector2.Distance(drop, boss.transform.position) < 2f);
         Near(drop.x, drop.y, chest.position, 0.01f);
         Assert.False(wall.activeSelf);
+        Assert.True(spirit.activeSelf);
         Boot.Put(-38, 0);
         Assert.Equal(102, Map._MapID);
 
         // Back later: no boss, the portal, the chest where it fell, the wall and the exit open.
         GoToArena();
         Assert.Null(UnityEngine.Object.FindObjectOfType<EnemyAI_寅虎>());
+        Assert.True(spirit.activeInHierarchy);
         Assert.True(portal.gameObject.activeSelf);
         Near(drop.x, drop.y, chest.position, 0.01f);
         Boot.Put(-10, 0, 0.5f);

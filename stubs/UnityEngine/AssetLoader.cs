@@ -19,7 +19,9 @@
 //   transform into a RectTransform (UI components do it by themselves).
 //   Nested prefab: a child node {"prefab": "Assets/....prefab", "name": ..., "position": ...,
 //   "active": ..., "scale": ..., "layer": ..., "tag": ...} is a copy of that prefab with those
-//   keys overriding the copy's; its "children" are added to the copy.
+//   keys overriding the copy's; its "children" are added to the copy; its "components"
+//   [{"path": "Child/Sub", "type": ..., "fields": {...}}] set fields on the component of that type
+//   on the copy (or on its object at "path"): the instance's overrides.
 // - Type names: the plain class name, looked up in every loaded assembly (game and engine types,
 //   e.g. "Rigidbody2D", "Text", "Image", "Slider", "Button", "CanvasGroup", "Animator").
 // - Field values (set by name: any instance field, public or private, else a settable property):
@@ -168,6 +170,12 @@ namespace UnityEngine
                 GameObject template = Load(path) as GameObject;
                 if (template == null) { Warn(ctx.Key + ": nested prefab '" + path + "' not found"); return null; }
                 go = Cloner.CloneTree(template, parent, new Dictionary<object, object>(ReferenceEqualityComparer.Instance), false);
+                if (n.TryGetProperty("components", out JsonElement oc))
+                    foreach (JsonElement ce in oc.EnumerateArray())
+                    {
+                        Transform at = ce.TryGetProperty("path", out JsonElement pp) ? go.transform.Find(pp.GetString()) : go.transform;
+                        ctx.Pending.Add(new KeyValuePair<object, JsonElement>(at.gameObject.GetComponent(ResolveType(ce.GetProperty("type").GetString())), ce.GetProperty("fields")));
+                    }
             }
             else
             {

@@ -109,29 +109,6 @@ public class EnemyTests
     }
 
     [Fact]
-    public void ChestMimic_WaitsAsChest_AttacksWhenOpened_StaysBeaten()
-    {
-        NewGame();
-        var 蟹 = Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 1.5f);
-        Boot.Run(0.5f);
-        Assert.Equal(EnemyStateName_Type.站立, 蟹._FSM.currStateName);
-        float hp = 蟹._Data._Curr生命;
-        蟹.BeAttack(Hit(10));
-        Assert.Equal(hp, 蟹._Data._Curr生命);
-
-        Boot.Tap("<Keyboard>/e");
-        Assert.Equal(EnemyStateName_Type.攻击, 蟹._FSM.currStateName);
-        Assert.Equal(6, 蟹.gameObject.layer);
-        蟹.BeAttack(Hit(hp + 1));
-        Assert.True(MyDataManager.Instance.F_判断宝箱已开启_新(蟹._宝箱蟹ID));
-
-        var again = Spawn<EnemyAI_宝箱蟹>("Enemy_宝箱蟹", 3f);
-        again.F_隐藏();
-        again.F_显示();
-        Assert.False(again.gameObject.activeSelf);
-    }
-
-    [Fact]
     public void Jar_BreaksOnTheFirstHit()
     {
         NewGame();

@@ -89,4 +89,68 @@ public class WorldTests
             Assert.True(Mathf.Abs(d.x) <= 2.01f && Mathf.Abs(d.y) <= 1.51f, $"at the shrine: {d}");
         }
     }
+    static AttackInfo Hit(float damage) => new AttackInfo { atk_生命 = damage, atk_Pos = Hero.transform.position };
+
+    [Fact]
+    public void Mimic_WaitsAsChest_AttacksWhenOpened_StaysBeatenAfterReload()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        var 蟹 = Child("EnemyList/Enemy_宝箱蟹_0").GetComponent<EnemyAI_宝箱蟹>();
+        Assert.Equal(10401, 蟹._宝箱蟹ID);
+        Put(-13.5f, 8, 0.5f);
+        Assert.Equal(EnemyStateName_Type.站立, 蟹._FSM.currStateName);
+        float hp = 蟹._Data._Curr生命;
+        蟹.BeAttack(Hit(10));
+        Assert.Equal(hp, 蟹._Data._Curr生命);
+
+        Boot.Tap("<Keyboard>/e");
+        Assert.Equal(EnemyStateName_Type.攻击, 蟹._FSM.currStateName);
+        蟹.BeAttack(Hit(hp + 1));
+        Assert.True(Data.F_判断宝箱已开启_新(10401));
+
+        Boot.StartGame(freshSave: false);
+        UIManager.Instance.开始游戏();
+        Boot.Run(3f);
+        Go(-28, 0, 104);
+        Assert.False(Child("EnemyList/Enemy_宝箱蟹_0").activeSelf);
+    }
+
+    [Fact]
+    public void Pillar_ShakesWhenHit_BreaksAndStaysBroken()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        var 柱 = Child("EnemyList/Enemy_不济谷柱子_1").GetComponent<Enemy_不济谷柱子>();
+        Put(6.8f, 8, 0.3f);
+        Boot.Tap("<Keyboard>/j");
+        Boot.Run(0.2f);
+        Assert.NotEqual(new Vector3(8, 8, 0), 柱.transform.Find("Model").position);
+        Assert.False(柱._Is死亡);
+        柱.BeAttack(Hit(1000));
+        Assert.True(柱._Is死亡);
+        Assert.True(柱.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("柱子_1"));
+        Go(-28, 0, 101);
+        Go(-28, 0, 104);
+        Assert.True(柱.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("柱子_2"));
+    }
+
+    [Fact]
+    public void Hopper_WandersOnlyInsideItsArea()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        var 呱 = Child("EnemyList/Enemy_小呱呱_2").GetComponent<EnemyAI_小呱呱>();
+        var 目标 = 呱.GetComponent<EnemyMono组件>()._Tsf_移动目标;
+        int hops = 0;
+        呱._FSM.OnStateChange += (a, b) =>
+        {
+            if (b != EnemyStateName_Type.散步) return;
+            hops++;
+            Assert.InRange(目标.position.x, 6f, 14f);
+            Assert.InRange(目标.position.y, -12f, -8f);
+        };
+        Boot.Run(10f);
+        Assert.True(hops > 2);
+    }
 }

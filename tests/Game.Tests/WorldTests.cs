@@ -153,4 +153,87 @@ public class WorldTests
         Boot.Run(10f);
         Assert.True(hops > 2);
     }
+    static Enum_UIState UI => UIManager.Instance._当前状态_只读;
+
+    static string Said => EngineHost.Find("Text_对话文本").GetComponent<UnityEngine.UI.Text>().text;
+
+    /// <summary>
+    /// Walks into the arena (its wall closes behind the hero and the exits lock), then lowers the
+    /// boss's health until it falls and lets the victory screen go with two keys.
+    /// </summary>
+    static T Fight<T>(string wall = "上香点/Boss擂台/二进墙/墙", float arenaX = -10f) where T : EnemyAI_Boss
+    {
+        Put(arenaX, 0, 0.5f);
+        Assert.True(Child(wall).activeSelf);
+        var boss = Object.FindObjectOfType<T>();
+        Assert.True(boss._Data._UI_BossHP._可见性);
+        Put(-28, 0, 1f);
+        Assert.Equal("前路不通", UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text);
+        for (int i = 0; i < 10 && !boss._Data._Is死亡; i++)
+        {
+            boss.BeAttack(Hit(100000));
+            Boot.Run(0.5f);
+        }
+        Boot.Run(2.5f);
+        Assert.False(GameManager._CanPlay);
+        Keys(2);
+        return boss;
+    }
+
+    /// <summary>The beaten boss is saved; its wall is open, its portal and chest shown.</summary>
+    static void Won(Enum_Enemy boss, string wall = "上香点/Boss擂台/二进墙/墙", string arena = "上香点/Boss擂台/")
+    {
+        Boot.Run(1.5f);
+        Assert.True(Data.F_判断Boss是否已经击败((int)boss));
+        Assert.False(Child(wall).activeSelf);
+        Assert.True(Child(arena + "筋斗云").activeSelf);
+        Assert.True(Child(arena + "Boss宝箱").activeSelf);
+    }
+
+    [Fact]
+    public void XiaoHuangLong_MeetingDialogue_Fight_SisterDialogue_SisterFollows()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        Go(28, 10, 105);
+        Assert.Equal(Enum_UIState.对话界面, UI);
+        Assert.Equal("何方猴头,敢闯我的地界?", Said);
+        Keys(5);
+        Assert.True(Data.F_判断对话((int)Enum_对话.小黄龙BOSS战前置对话));
+        Assert.True(GameManager._CanPlay);
+
+        Fight<EnemyAI_小黄龙>();
+        Boot.Run(1f);
+        Assert.Equal(Enum_UIState.对话界面, UI);
+        Assert.Equal("多谢大圣出手相救。", Said);
+        Keys(5);
+        Assert.True(Data._Data_SL._解锁_四姐);
+        Won(Enum_Enemy.小黄龙);
+        var 四姐 = GameManager.Instance._m_NPCAI_四姐;
+        Assert.NotNull(四姐);
+        Put(0, -10, 4f);
+        Assert.True(Vector2.Distance(四姐.transform.position, Hero.transform.position) < 6f, "四姐 follows");
+    }
+
+    [Fact]
+    public void BeatenBoss_StaysBeatenAfterReload_WallsOpen()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        Data.F_完成对话((int)Enum_对话.小黄龙BOSS战前置对话);
+        Go(28, 10, 105);
+        Fight<EnemyAI_小黄龙>();
+        Keys(5);
+        Won(Enum_Enemy.小黄龙);
+
+        Boot.StartGame(freshSave: false);
+        UIManager.Instance.开始游戏();
+        Boot.Run(3f);
+        Go(-28, 0, 104);
+        Go(28, 10, 105);
+        Assert.Null(Object.FindObjectOfType<EnemyAI_小黄龙>());
+        Put(-10, 0, 0.5f);
+        Won(Enum_Enemy.小黄龙);
+        Go(-28, 0, 104);
+    }
 }

@@ -236,4 +236,18 @@ public class WorldTests
         Won(Enum_Enemy.小黄龙);
         Go(-28, 0, 104);
     }
+    [Fact]
+    public void KangJin_MeetingDialogue_ThenTheFight()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        Go(28, 0, 110);
+        Go(28, 5, 201);
+        Assert.Equal(Enum_UIState.对话界面, UI);
+        Assert.Equal("此路不通,回头去吧。", Said);
+        Keys(5);
+        Assert.True(Data.F_判断对话((int)Enum_对话.亢金星君前置对话));
+        Fight<EnemyAI_亢金星君>();
+        Won(Enum_Enemy.亢金星君);
+    }
 }

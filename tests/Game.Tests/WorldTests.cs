@@ -250,4 +250,14 @@ public class WorldTests
         Fight<EnemyAI_亢金星君>();
         Won(Enum_Enemy.亢金星君);
     }
+    [Fact]
+    public void ChiKaoMaHou_FightInItsArena()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        Go(28, -10, 107);
+        Assert.True(GameManager._CanPlay);
+        Fight<EnemyAI_赤尻马猴>();
+        Won(Enum_Enemy.赤尻马猴);
+    }
 }

@@ -169,44 +169,6 @@ public class EnemyTests
         Assert.True(呱._Data._Curr生命 < hp, "the companion fought");
     }
 
-    [Fact]
-    public void HuangMei_ThreeBodies_OnlyTheLastDefeatIsSaved()
-    {
-        NewGame();
-        var 生成器 = new GameObject("Boss生成器_黄眉").AddComponent<C_Boss生成器_黄眉>();
-        生成器.transform.position = Hero.transform.position + new Vector3(6, 0, 0);
-        new GameObject("血雾").transform.parent = 生成器.transform;
-        生成器._PS_血雾 = 生成器.transform.GetChild(0).gameObject.AddComponent<ParticleSystem>();
-        (生成器._BossName, 生成器._BossName_1, 生成器._BossName_2, 生成器._BossName_3) =
-            (Enum_Enemy.黄眉, Enum_Enemy.黄眉_一阶段, Enum_Enemy.黄眉_二阶段, Enum_Enemy.黄眉);
-        var h1 = Addressables.LoadAssetAsync<GameObject>(Dir + "Boss_黄眉_一阶段.prefab");
-        var h2 = Addressables.LoadAssetAsync<GameObject>(Dir + "Boss_黄眉_二阶段.prefab");
-        var h3 = Addressables.LoadAssetAsync<GameObject>(Dir + "Boss_黄眉.prefab");
-        Boot.Run(0.1f);
-        (生成器._BossPrefab_1, 生成器._BossPrefab_2, 生成器._BossPrefab_3) = (h1.Result, h2.Result, h3.Result);
-        生成器.Init();
-
-        var first = Object.FindObjectOfType<EnemyAI_黄眉>();
-        Assert.False(first._是二阶段);
-        first.BeAttack(Hit(first._Data._Curr生命 + 1));
-        Boot.Run(3f);
-        var second = System.Array.Find(Object.FindObjectsOfType<EnemyAI_黄眉>(), b => b != first);
-        Assert.NotNull(second);
-        Assert.True(second._是二阶段);
-        Assert.False(MyDataManager.Instance.F_判断Boss是否已经击败((int)Enum_Enemy.黄眉));
-
-        second.BeAttack(Hit(second._Data._Curr生命 + 1));
-        Boot.Run(3f);
-        var last = System.Array.Find(Object.FindObjectsOfType<EnemyAI_黄眉>(), b => b != first && b != second);
-        Assert.NotNull(last);
-        last.BeAttack(Hit(last._Data._Curr生命 + 1));
-        Boot.Run(2.5f);
-        Boot.Tap("<Keyboard>/space");
-        Boot.Tap("<Keyboard>/space");
-        Boot.Run(0.5f);
-        Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败((int)Enum_Enemy.黄眉));
-    }
-
     // ---------------- rules ----------------
 
     [Fact]

@@ -161,11 +161,10 @@ public class WorldTests
     /// Walks into the arena (its wall closes behind the hero and the exits lock), then lowers the
     /// boss's health until it falls and lets the victory screen go with two keys.
     /// </summary>
-    static T Fight<T>(string wall = "上香点/Boss擂台/二进墙/墙", float arenaX = -10f) where T : EnemyAI_Boss
+    static void Fight(EnemyAI_Boss boss, string wall = "上香点/Boss擂台/二进墙/墙", float arenaX = -10f)
     {
         Put(arenaX, 0, 0.5f);
         Assert.True(Child(wall).activeSelf);
-        var boss = Object.FindObjectOfType<T>();
         Assert.True(boss._Data._UI_BossHP._可见性);
         Put(-28, 0, 1f);
         Assert.Equal("前路不通", UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text);
@@ -177,7 +176,6 @@ public class WorldTests
         Boot.Run(2.5f);
         Assert.False(GameManager._CanPlay);
         Keys(2);
-        return boss;
     }
 
     /// <summary>The beaten boss is saved; its wall is open, its portal and chest shown.</summary>
@@ -202,7 +200,7 @@ public class WorldTests
         Assert.True(Data.F_判断对话((int)Enum_对话.小黄龙BOSS战前置对话));
         Assert.True(GameManager._CanPlay);
 
-        Fight<EnemyAI_小黄龙>();
+        Fight(Object.FindObjectOfType<EnemyAI_小黄龙>());
         Boot.Run(1f);
         Assert.Equal(Enum_UIState.对话界面, UI);
         Assert.Equal("多谢大圣出手相救。", Said);
@@ -222,7 +220,7 @@ public class WorldTests
         Go(-28, 0, 104);
         Data.F_完成对话((int)Enum_对话.小黄龙BOSS战前置对话);
         Go(28, 10, 105);
-        Fight<EnemyAI_小黄龙>();
+        Fight(Object.FindObjectOfType<EnemyAI_小黄龙>());
         Keys(5);
         Won(Enum_Enemy.小黄龙);
 
@@ -247,7 +245,7 @@ public class WorldTests
         Assert.Equal("此路不通,回头去吧。", Said);
         Keys(5);
         Assert.True(Data.F_判断对话((int)Enum_对话.亢金星君前置对话));
-        Fight<EnemyAI_亢金星君>();
+        Fight(Object.FindObjectOfType<EnemyAI_亢金星君>());
         Won(Enum_Enemy.亢金星君);
     }
     [Fact]
@@ -257,7 +255,39 @@ public class WorldTests
         Go(-28, 0, 104);
         Go(28, -10, 107);
         Assert.True(GameManager._CanPlay);
-        Fight<EnemyAI_赤尻马猴>();
+        Fight(Object.FindObjectOfType<EnemyAI_赤尻马猴>());
         Won(Enum_Enemy.赤尻马猴);
+    }
+    /// <summary>
+    /// 黄眉's spawner walls the arena in when it spawns; only the third body's defeat is saved, and
+    /// that offers new game plus on the main menu.
+    /// </summary>
+    [Fact]
+    public void HuangMei_ThreeBodies_ThenNewGamePlus()
+    {
+        NewGame();
+        Go(-28, 0, 104);
+        Go(28, 0, 110);
+        Go(28, -5, 202);
+        var first = Object.FindObjectOfType<EnemyAI_黄眉>();
+        Assert.False(first._是二阶段);
+        first.BeAttack(Hit(first._Data._Curr生命 + 1));
+        Boot.Run(3f);
+        var second = System.Array.Find(Object.FindObjectsOfType<EnemyAI_黄眉>(), b => b != first);
+        Assert.True(second._是二阶段);
+        second.BeAttack(Hit(second._Data._Curr生命 + 1));
+        Boot.Run(3f);
+        Assert.False(Data.F_判断Boss是否已经击败((int)Enum_Enemy.黄眉));
+        Assert.Null(EngineHost.Find("Btn_再入轮回"));
+        var last = System.Array.Find(Object.FindObjectsOfType<EnemyAI_黄眉>(), b => b != first && b != second);
+        Fight(last, "上香点/二进墙/墙", -20f);
+        Won(Enum_Enemy.黄眉, "上香点/二进墙/墙", "上香点/");
+
+        Boot.Tap("<Keyboard>/escape");
+        Assert.True(Boot.Click("Btn_返回主页"));
+        Boot.Run(1.5f);
+        Assert.True(Boot.Click("Btn_再入轮回"));
+        Boot.Run(3f);
+        Assert.Equal(2, Data._Data_SL._周目);
     }
 }

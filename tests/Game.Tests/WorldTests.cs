@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -12,6 +11,7 @@ public class WorldTests
     static MapController Map => MapManager.Instance.F_得到当前地图();
     static PlayerController Hero => GameManager.Instance._PC;
     static MyDataManager Data => MyDataManager.Instance;
+    static Enum_UIState UI => UIManager.Instance._当前状态_只读;
 
     static void NewGame()
     {
@@ -52,6 +52,41 @@ public class WorldTests
         }
     }
 
+    static AttackInfo Hit(float damage) => new AttackInfo { atk_生命 = damage, atk_Pos = Hero.transform.position };
+
+    static string Said => EngineHost.Find("Text_对话文本").GetComponent<UnityEngine.UI.Text>().text;
+
+    /// <summary>
+    /// Walks into the arena (its wall closes behind the hero and the exits lock), then lowers the
+    /// boss's health until it falls and lets the victory screen go with two keys.
+    /// </summary>
+    static void Fight(EnemyAI_Boss boss, string wall = "上香点/Boss擂台/二进墙/墙", float arenaX = -10f)
+    {
+        Put(arenaX, 0, 0.5f);
+        Assert.True(Child(wall).activeSelf);
+        Assert.True(boss._Data._UI_BossHP._可见性);
+        Put(-28, 0, 1f);
+        Assert.Equal("前路不通", UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text);
+        for (int i = 0; i < 10 && !boss._Data._Is死亡; i++)
+        {
+            boss.BeAttack(Hit(100000));
+            Boot.Run(0.5f);
+        }
+        Boot.Run(2.5f);
+        Assert.False(GameManager._CanPlay);
+        Keys(2);
+    }
+
+    /// <summary>The beaten boss is saved; its wall is open, its portal and chest shown.</summary>
+    static void Won(Enum_Enemy boss, string wall = "上香点/Boss擂台/二进墙/墙", string arena = "上香点/Boss擂台/")
+    {
+        Boot.Run(1.5f);
+        Assert.True(Data.F_判断Boss是否已经击败((int)boss));
+        Assert.False(Child(wall).activeSelf);
+        Assert.True(Child(arena + "筋斗云").activeSelf);
+        Assert.True(Child(arena + "Boss宝箱").activeSelf);
+    }
+
     [Fact]
     public void Walk_From101ToEachNewMapAndBack()
     {
@@ -89,7 +124,6 @@ public class WorldTests
             Assert.True(Mathf.Abs(d.x) <= 2.01f && Mathf.Abs(d.y) <= 1.51f, $"at the shrine: {d}");
         }
     }
-    static AttackInfo Hit(float damage) => new AttackInfo { atk_生命 = damage, atk_Pos = Hero.transform.position };
 
     [Fact]
     public void Mimic_WaitsAsChest_AttacksWhenOpened_StaysBeatenAfterReload()
@@ -142,50 +176,14 @@ public class WorldTests
         Go(-28, 0, 104);
         var 呱 = Child("EnemyList/Enemy_小呱呱_2").GetComponent<EnemyAI_小呱呱>();
         var 目标 = 呱.GetComponent<EnemyMono组件>()._Tsf_移动目标;
-        int hops = 0;
+        var hops = new System.Collections.Generic.List<Vector2>();
         呱._FSM.OnStateChange += (a, b) =>
         {
-            if (b != EnemyStateName_Type.散步) return;
-            hops++;
-            Assert.InRange(目标.position.x, 6f, 14f);
-            Assert.InRange(目标.position.y, -12f, -8f);
+            if (b == EnemyStateName_Type.散步) hops.Add(目标.position);
         };
         Boot.Run(10f);
-        Assert.True(hops > 2);
-    }
-    static Enum_UIState UI => UIManager.Instance._当前状态_只读;
-
-    static string Said => EngineHost.Find("Text_对话文本").GetComponent<UnityEngine.UI.Text>().text;
-
-    /// <summary>
-    /// Walks into the arena (its wall closes behind the hero and the exits lock), then lowers the
-    /// boss's health until it falls and lets the victory screen go with two keys.
-    /// </summary>
-    static void Fight(EnemyAI_Boss boss, string wall = "上香点/Boss擂台/二进墙/墙", float arenaX = -10f)
-    {
-        Put(arenaX, 0, 0.5f);
-        Assert.True(Child(wall).activeSelf);
-        Assert.True(boss._Data._UI_BossHP._可见性);
-        Put(-28, 0, 1f);
-        Assert.Equal("前路不通", UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text);
-        for (int i = 0; i < 10 && !boss._Data._Is死亡; i++)
-        {
-            boss.BeAttack(Hit(100000));
-            Boot.Run(0.5f);
-        }
-        Boot.Run(2.5f);
-        Assert.False(GameManager._CanPlay);
-        Keys(2);
-    }
-
-    /// <summary>The beaten boss is saved; its wall is open, its portal and chest shown.</summary>
-    static void Won(Enum_Enemy boss, string wall = "上香点/Boss擂台/二进墙/墙", string arena = "上香点/Boss擂台/")
-    {
-        Boot.Run(1.5f);
-        Assert.True(Data.F_判断Boss是否已经击败((int)boss));
-        Assert.False(Child(wall).activeSelf);
-        Assert.True(Child(arena + "筋斗云").activeSelf);
-        Assert.True(Child(arena + "Boss宝箱").activeSelf);
+        Assert.True(hops.Count > 2);
+        Assert.All(hops, p => Assert.True(p.x >= 6 && p.x <= 14 && p.y >= -12 && p.y <= -8, $"{p} inside the area"));
     }
 
     [Fact]
@@ -234,6 +232,7 @@ public class WorldTests
         Won(Enum_Enemy.小黄龙);
         Go(-28, 0, 104);
     }
+
     [Fact]
     public void KangJin_MeetingDialogue_ThenTheFight()
     {
@@ -248,6 +247,7 @@ public class WorldTests
         Fight(Object.FindObjectOfType<EnemyAI_亢金星君>());
         Won(Enum_Enemy.亢金星君);
     }
+
     [Fact]
     public void ChiKaoMaHou_FightInItsArena()
     {
@@ -258,6 +258,7 @@ public class WorldTests
         Fight(Object.FindObjectOfType<EnemyAI_赤尻马猴>());
         Won(Enum_Enemy.赤尻马猴);
     }
+
     /// <summary>
     /// 黄眉's spawner walls the arena in when it spawns; only the third body's defeat is saved, and
     /// that offers new game plus on the main menu.

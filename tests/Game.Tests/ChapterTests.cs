@@ -2,12 +2,11 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 11: the chapter title, the walls on layer 11.
+/// Issue 11: the chapter title, once per save.
 /// </summary>
 public class ChapterTests
 {
     static MapController Map => MapManager.Instance.F_得到当前地图();
-    static PlayerController Hero => GameManager.Instance._PC;
     static bool TitleShown => EngineHost.Screen().Contains("章节提示  \"第一回 山中\"");
 
     [Fact]
@@ -29,17 +28,5 @@ public class ChapterTests
         Assert.Equal(101, Map._MapID);
         Assert.False(TitleShown);
         Assert.Equal(new[] { 1 }, MyDataManager.Instance._Data_SL._List_章节提示_ID_已经触发);
-    }
-
-    [Fact]
-    public void Companion_BehindEdgeWall_ReturnsToHero()
-    {
-        Boot.NewGame();
-        GameManager.Instance.F_对话结束回调((int)Enum_对话.NULL, (int)Enum_对话回调事件.解锁_猪八戒);
-        Boot.Put(24, 10, 0.5f);
-        var 八戒 = GameManager.Instance._m_NPCAI_猪八戒;
-        八戒.transform.position = new Vector3(33, 10, 0);
-        Boot.Run(8f);
-        Assert.True(Vector2.Distance(八戒.transform.position, Hero.transform.position) < 3f, $"companion at {八戒.transform.position}");
     }
 }

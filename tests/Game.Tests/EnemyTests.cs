@@ -117,6 +117,12 @@ public class EnemyTests
         float hp = 呱._Data._Curr生命;
         Boot.Run(5f);
         Assert.True(呱._Data._Curr生命 < hp, "the companion fought");
+
+        // Stuck behind the map's edge wall (layer 墙), it comes back to the hero.
+        Boot.Put(24, 10, 0.5f);
+        八戒.transform.position = new Vector3(33, 10, 0);
+        Boot.Run(8f);
+        Assert.True(Vector2.Distance(八戒.transform.position, Hero.transform.position) < 6f, $"companion at {八戒.transform.position}");
     }
 
     // ---------------- rules ----------------

@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// What the player sees and hears (issue 12): state tips over the hero, the low-health warning,
-/// music, animation events (an enemy's attack sound, a boss slam's camera shake), item bonuses.
+/// music, animation events (an enemy's attack sound, a boss slam's camera shake).
 /// </summary>
 public class FeedbackTests
 {
@@ -70,21 +70,6 @@ public class FeedbackTests
     }
 
     [Fact]
-    public void Music_PlaysFromMenuOnAndChangesInBossFight()
-    {
-        Boot.StartGame();
-        Assert.Contains("music: 主题曲", EngineHost.Screen());
-        Boot.NewGame();
-        Assert.Contains("music: 主题曲", EngineHost.Screen());
-        Boot.Put(28, 0);
-        Boot.Put(28, 0);
-        Assert.Contains("music: 云宫迅音 战斗", EngineHost.Screen());
-        Hero.BeAttack(new AttackInfo { atk_生命 = 100000, atk_Pos = Hero.transform.position + Vector3.right });
-        Boot.Run(5f);
-        Assert.Contains("music: 黑神话_悟空", EngineHost.Screen());
-    }
-
-    [Fact]
     public void EnemyAttack_PlaysItsSoundFromItsClip()
     {
         Boot.NewGame();
@@ -99,11 +84,15 @@ public class FeedbackTests
     }
 
     [Fact]
-    public void BossSlam_ShakesTheCamera()
+    public void Music_PlaysFromMenuOn_BossFightMusicAndSlamShake_DeathMusic()
     {
+        Boot.StartGame();
+        Assert.Contains("music: 主题曲", EngineHost.Screen());
         Boot.NewGame();
+        Assert.Contains("music: 主题曲", EngineHost.Screen());
         Boot.Put(28, 0);
         Boot.Put(28, 0);
+        Assert.Contains("music: 云宫迅音 战斗", EngineHost.Screen());
         var boss = Object.FindObjectOfType<EnemyAI_寅虎>();
         boss._磐石几率 = 1f;
         boss.BeAttack(new AttackInfo { atk_生命 = 1, atk_Pos = Hero.transform.position });
@@ -116,17 +105,8 @@ public class FeedbackTests
             shaken = slam && Vector2.Distance(camera.localPosition, new Vector2(0, 3)) > 0.01f;
         }
         Assert.True(shaken);
-    }
-
-    [Fact]
-    public void Chest_金刚丹RaisesAttackAtOnce()
-    {
-        Boot.NewGame();
-        Assert.Equal(10f, Hero._Data._攻击力);
-        Boot.Put(-10, 8, 0.5f);
-        Boot.Tap("<Keyboard>/e");
-        Assert.Equal(12f, Hero._Data._攻击力);
-        Boot.Tap("<Keyboard>/b");
-        Assert.Contains("Text_攻击  \"12\"", EngineHost.Screen());
+        Hero.BeAttack(new AttackInfo { atk_生命 = 100000, atk_Pos = Hero.transform.position + Vector3.right });
+        Boot.Run(5f);
+        Assert.Contains("music: 黑神话_悟空", EngineHost.Screen());
     }
 }

@@ -78,6 +78,7 @@ public class MapTests
         Boot.Run(0.5f);
         Assert.True(MyDataManager.Instance.F_判断宝箱已开启_新(10101));
         Assert.Equal(1, Save._道具_102);
+        Assert.Equal(12f, GameManager.Instance._PC._Data._攻击力); // 金刚丹 counts at once
         Boot.Tap(Interact);
         Boot.Run(0.5f);
         Assert.Equal(1, Save._道具_102);

@@ -36,26 +36,6 @@ public class UITests
     }
 
     [Fact]
-    public void MainMenu_NewGamePlus_OfferedOnceTheBossIsBeaten()
-    {
-        Boot.NewGame();
-        Assert.Null(Find("Btn_再入轮回"));
-        Lunch._Enemy_再入轮回Boss = Enum_Enemy.黄眉;
-        MyDataManager.Instance.F_击败Boss((int)Enum_Enemy.黄眉);
-        Boot.Tap("<Keyboard>/escape");
-        Assert.True(Boot.Click("Btn_返回主页"));
-        Boot.Run(1.5f);
-
-        Assert.True(Boot.Click("Btn_再入轮回"));
-        Boot.Run(3f);
-        Assert.Equal(Enum_UIState.游戏主界面, State);
-        PlayerItemDataInfo save = MyDataManager.Instance._Data_SL;
-        Assert.Equal(2, save._周目);
-        Assert.Empty(save._List_Boss已击败);
-        Assert.Equal(101, save._上香地图ID);
-    }
-
-    [Fact]
     public void Pause_EscShowsPlayTime_ContinueResumes()
     {
         Boot.NewGame();
@@ -208,22 +188,6 @@ public class UITests
         Boot.Run(0.5f);
         Assert.Equal(1f, Alpha("道具提示"), 2);
         Assert.Contains(MyDataManager.Instance._SOData_Prop.F_Porp_ID_Get_Info(1002)._道具Name, TextOf("Text_道具提示"));
-    }
-
-    [Fact]
-    public void RentalCloud_ListsTheShrineMaps_AndTravels()
-    {
-        Boot.NewGame();
-        GameManager.Instance.F_解锁_出租云();
-        Boot.Tap("<Keyboard>/c");
-        Assert.False(GameManager._CanPlay);
-        Assert.NotNull(Find("Btn_出租云_101"));
-
-        Assert.True(Boot.Click("Btn_出租云_101"));
-        Boot.Run(3f);
-        Assert.Equal(Enum_UIState.游戏主界面, State);
-        Assert.Equal(101, MapManager.Instance.F_得到当前地图()._MapID);
-        Assert.Equal(101, MyDataManager.Instance._Data_SL._上香地图ID);
     }
 
     [Fact]

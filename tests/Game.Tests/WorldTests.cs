@@ -265,5 +265,7 @@ public class WorldTests
         Assert.True(Boot.Click("Btn_再入轮回"));
         Boot.Run(3f);
         Assert.Equal(2, Data._Data_SL._周目);
+        Assert.Empty(Data._Data_SL._List_Boss已击败);
+        Assert.Equal(101, Data._Data_SL._上香地图ID);
     }
 }

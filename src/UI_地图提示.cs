@@ -32,12 +32,7 @@ public class UI_地图提示 : MonoBehaviour
         int 章节ID = ((EventArgs_章节提示)args)._章节ID;
         if (!MyDataManager.Instance.F_判断并保存该章节提示(章节ID)) return;
         _Text_章节名字.text = MapManager.Instance._Data_Map._List_章节地图Name[章节ID];
-        _CG_章节.DOKill();
-        _CG_章节.alpha = 0;
-        var seq = DOTween.Sequence().SetUpdate(true);
-        seq.Append(_CG_章节.DOFade(1, 0.5f));
-        seq.AppendInterval(_显示时间);
-        seq.Append(_CG_章节.DOFade(0, 0.5f));
+        F_淡入淡出(_CG_章节);
     }
 
     /// <summary>
@@ -49,11 +44,17 @@ public class UI_地图提示 : MonoBehaviour
         _Text_大地图名字.text = 大地图名字;
         _Text_小地图名字.text = 小地图名字;
         _Sequence?.Kill();
-        _CG.DOKill();
-        _CG.alpha = 0;
-        _Sequence = DOTween.Sequence().SetUpdate(true);
-        _Sequence.Append(_CG.DOFade(1, 0.5f));
-        _Sequence.AppendInterval(_显示时间);
-        _Sequence.Append(_CG.DOFade(0, 0.5f));
+        _Sequence = F_淡入淡出(_CG);
+    }
+
+    private Sequence F_淡入淡出(CanvasGroup cg)
+    {
+        cg.DOKill();
+        cg.alpha = 0;
+        Sequence seq = DOTween.Sequence().SetUpdate(true);
+        seq.Append(cg.DOFade(1, 0.5f));
+        seq.AppendInterval(_显示时间);
+        seq.Append(cg.DOFade(0, 0.5f));
+        return seq;
     }
 }

@@ -136,7 +136,7 @@ public class MapTests
     {
         Boot.NewGame();
         GoToArena();
-        var wall = Map.transform.Find("上香点/二进墙/墙").gameObject;
+        var wall = Map.transform.Find("上香点/Boss擂台/二进墙/墙").gameObject;
         Assert.False(wall.activeSelf);
         var spirit = Map.transform.Find("EnemyList/Enemy_Boss精魄_寅虎/Model").gameObject;
         Assert.False(spirit.activeSelf);
@@ -160,10 +160,10 @@ public class MapTests
         Boot.Tap("<Keyboard>/space");
         Assert.True(MyDataManager.Instance.F_判断Boss是否已经击败((int)Boss));
         Boot.Run(1.5f);
-        var portal = Map.transform.Find("上香点/筋斗云");
+        var portal = Map.transform.Find("上香点/Boss擂台/筋斗云");
         Assert.True(portal.gameObject.activeSelf);
         Assert.Equal(1f, portal.localScale.x, 2);
-        var chest = Map.transform.Find("上香点/Boss宝箱");
+        var chest = Map.transform.Find("上香点/Boss擂台/Boss宝箱");
         Assert.True(chest.gameObject.activeSelf);
         Assert.True(MyDataManager.Instance.F_TryGet空降宝箱位置(10301, out Vector2 drop));
         Assert.True(Vector2.Distance(drop, boss.transform.position) < 2f);
@@ -180,7 +180,7 @@ public class MapTests
         Assert.True(portal.gameObject.activeSelf);
         Near(drop.x, drop.y, chest.position, 0.01f);
         Boot.Put(-10, 0, 0.5f);
-        Assert.False(Map.transform.Find("上香点/二进墙/墙").gameObject.activeSelf);
+        Assert.False(Map.transform.Find("上香点/Boss擂台/二进墙/墙").gameObject.activeSelf);
         Boot.Put(-38, 0);
         Assert.Equal(102, Map._MapID);
     }

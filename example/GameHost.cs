@@ -52,7 +52,6 @@ public static class GameHost
         var audio = audioGo.AddComponent<AudioManager>();
         audio._AudioS_BGM = Child("AudioS_BGM", audioGo).AddComponent<AudioSource>();
         audio._AudioS_BGM.clip = new AudioClip { name = "主题曲" };   // the theme (SOData_Audio 主题曲)
-        audio._AudioS_BGM.playOnAwake = true;
         audio._AudioS_BGM.loop = true;
         audio._AudioS_UISFX = Child("AudioS_UISFX", audioGo).AddComponent<AudioSource>();
         audio._AudioS_SFX = Child("AudioS_SFX", audioGo).AddComponent<AudioSource>();

@@ -160,7 +160,6 @@ public class C_攻击判断 : MonoBehaviour
     /// </summary>
     public static IBeAttack F_得到受击对象(Collider2D collision)
     {
-        if (collision == null) return null;
         IBeAttack target = collision.GetComponent<IBeAttack>();
         if (target != null || collision.isTrigger) return target;
         for (Transform t = collision.transform.parent; t != null; t = t.parent)

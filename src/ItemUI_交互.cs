@@ -21,7 +21,6 @@ public class ItemUI_交互 : MonoBehaviour
 
     public void F_SetPos(Vector2 pos)
     {
-        Camera camera = Camera.main;
-        transform.position = camera != null ? camera.WorldToScreenPoint(pos) : (Vector3)pos;
+        transform.position = Camera.main.WorldToScreenPoint(pos);
     }
 }

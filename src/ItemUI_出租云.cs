@@ -48,8 +48,6 @@ public class ItemUI_出租云 : MonoBehaviour
         _List_Btn.Clear();
         foreach (int mapID in sl._List_所有上香的地图ID)
         {
-            // Only maps the map table holds can be travelled to.
-            if (MapManager.Instance._Data_Map.F_Get地图(mapID) == null) continue;
             MapManager.Instance.F_传入地图ID获得大小地图名字(mapID, out string 大地图名字, out string 小地图名字);
             Button btn = Instantiate(_Btn_地图模板, _Tsf_列表);
             btn.name = $"Btn_出租云_{mapID}";

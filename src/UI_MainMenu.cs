@@ -43,7 +43,7 @@ public class UI_MainMenu : MonoBehaviour
         bool 可再入轮回 = data.F_判断Boss是否已经击败((int)Lunch._Enemy_再入轮回Boss);
         _Btn_再入轮回.gameObject.SetActive(可再入轮回);
         _Text_周目.text = data._Data_SL._周目 <= 1 ? "" : $"{data._Data_SL._周目}周目";
-        UnityEngine.EventSystems.EventSystem.current?.SetSelectedGameObject(_Btn_继续.interactable ? _Btn_继续.gameObject : _Btn_新的轮回.gameObject);
+        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_Btn_继续.interactable ? _Btn_继续.gameObject : _Btn_新的轮回.gameObject);
     }
 
     public void F_隐藏()

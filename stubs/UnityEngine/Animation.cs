@@ -27,8 +27,6 @@ namespace UnityEngine
         public float time;
         public string functionName = "";
         public float floatParameter;
-        public int intParameter;
-        public string stringParameter = "";
     }
 
     public class RuntimeAnimatorController : Object
@@ -138,9 +136,8 @@ namespace UnityEngine
                 {
                     ParameterInfo[] ps = mi.GetParameters();
                     Type pt = ps.Length == 1 ? ps[0].ParameterType : null;
-                    object arg = pt == typeof(float) ? e.floatParameter : pt == typeof(int) ? e.intParameter : pt == typeof(string) ? (object)e.stringParameter : null;
-                    if (mi.Name != e.functionName || ps.Length > 1 || (pt != null && arg == null)) continue;
-                    Engine.Call(mi, c, arg);
+                    if (mi.Name != e.functionName || ps.Length > 1 || (pt != null && pt != typeof(float))) continue;
+                    Engine.Call(mi, c, pt == null ? null : (object)e.floatParameter);
                     received = true;
                     break;
                 }

@@ -40,11 +40,11 @@
 //   or a JSON object that builds that Object inline (fields by name), e.g. an Animator's
 //   {"runtimeAnimatorController": {"animationClips": [{"name": "Idle", "length": 0.5}]}}.
 //   A clip may list its animation events: "events": [{"time": 0.3, "functionName": "F_Ani_屏幕震动",
-//   "floatParameter": 0.2}] (seconds into the clip; optional "floatParameter", "intParameter" or
-//   "stringParameter", passed to a function that takes one).
+//   "floatParameter": 0.2}] (seconds into the clip; optional "floatParameter", passed to a function
+//   that takes a float).
 //   Lists/arrays of such references are arrays of those strings.
-// - UnityEvent fields: {"calls": [{"target": "#Path", "type": "Component", "method": "F_Name",
-//   "arg": "constant"}]}, the calls wired in the Inspector (see Events.cs).
+// - UnityEvent fields: {"calls": [{"target": "#Path", "type": "Component", "method": "F_Name"}]},
+//   the calls wired in the Inspector (see Events.cs).
 // - Loaded prefabs are templates outside the scene (no messages, never updated); Instantiate
 //   deep-copies them into the scene. Only serialized fields (public or [SerializeField], not
 //   [NonSerialized], of serializable types) survive Instantiate, as in the engine: the loader warns

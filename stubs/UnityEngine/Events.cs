@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine (headless): UnityEvent / UnityAction. Listeners added from code
 // are runtime state (not copied by Instantiate, as in the engine). The persistent calls that an
 // asset lists (the calls wired in the Inspector) are serialized: Instantiate copies them with their
-// targets remapped to the copies, and Invoke runs them after the runtime listeners.
+// targets remapped to the copies, and Invoke runs them before the runtime listeners, as the engine does.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -13,9 +13,8 @@ namespace UnityEngine.Events
 
     /// <summary>
     /// One call wired in an asset: {"target": "#Path/In/Prefab", "type": "C_二进墙", "method":
-    /// "F_打开二进墙", "arg": "3"}. "type" is the component on the target (empty: the GameObject
-    /// itself); a method with one parameter gets "arg" converted to it, or the event's own
-    /// argument when "arg" is left out.
+    /// "F_打开二进墙"}: a method of that component on the target; a method with one parameter gets
+    /// the event's own argument.
     /// </summary>
     [Serializable]
     public class PersistentCall
@@ -23,20 +22,17 @@ namespace UnityEngine.Events
         public Object target;
         public string type;
         public string method;
-        public string arg;
 
         internal void Invoke(object[] eventArgs)
         {
             if (Object.IsDead(target)) return;
             GameObject go = target is Component c ? c.gameObject : (GameObject)target;
-            Object obj = string.IsNullOrEmpty(type) ? go : go.GetComponent(AssetLoader.ResolveType(type));
+            Object obj = go.GetComponent(AssetLoader.ResolveType(type));
             foreach (MethodInfo m in obj.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public))
             {
                 ParameterInfo[] ps = m.GetParameters();
                 if (m.Name != method || ps.Length > 1) continue;
-                object[] args = ps.Length == 0 ? null
-                    : new[] { string.IsNullOrEmpty(arg) && eventArgs.Length == 1 ? eventArgs[0] : System.Convert.ChangeType(arg, ps[0].ParameterType, System.Globalization.CultureInfo.InvariantCulture) };
-                m.Invoke(obj, args);
+                m.Invoke(obj, ps.Length == 0 ? null : eventArgs);
                 return;
             }
             Debug.LogError("UnityEvent: " + obj.GetType().Name + " has no method " + method);
@@ -63,8 +59,8 @@ namespace UnityEngine.Events
 
         public void Invoke()
         {
-            foreach (UnityAction a in _calls.ToArray()) a();
             InvokePersistent();
+            foreach (UnityAction a in _calls.ToArray()) a();
         }
     }
 

@@ -58,6 +58,18 @@ public static class Boot
         Run(seconds);
     }
 
+    public static MapController Map => MapManager.Instance.F_得到当前地图();
+
+    public static PlayerController Hero => GameManager.Instance._PC;
+
+    /// <summary>A hit from where the hero stands, with knockback and stagger.</summary>
+    public static AttackInfo Hit(float damage) => new AttackInfo
+    {
+        atk_生命 = damage, atk_击退力度 = 5, atk_有僵直 = true, atk_Pos = Hero.transform.position,
+    };
+
+    public static string TipText => UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text;
+
     public static void Run(float seconds) => GameHost.Run(seconds);
 
     public static void Key(string path, bool down) => InputHost.SetControl(path, down);

@@ -1,12 +1,12 @@
 using UnityEngine;
 using Xunit;
+using static Boot;
 
 /// <summary>
 /// Issue 11: the chapter title, once per save.
 /// </summary>
 public class ChapterTests
 {
-    static MapController Map => MapManager.Instance.F_得到当前地图();
     static bool TitleShown => EngineHost.Screen().Contains("章节提示  \"第一回 山中\"");
 
     [Fact]

@@ -1,16 +1,14 @@
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.AddressableAssets;
 using Xunit;
+using static Boot;
 
 /// <summary>
-/// Combat, enemies, bosses and companions (issue 8), booted as the start does; enemies are the real
-/// prefabs instantiated next to the hero. Keys: j light attack, e interact.
+/// Combat, enemies and companions (issue 8), booted as the start does; enemies are the real
+/// prefabs instantiated next to the hero. Key: j light attack.
 /// </summary>
 public class EnemyTests
 {
-    const string Dir = "Assets/_03_Prefabs/Enemy/";
-    static PlayerController Hero => GameManager.Instance._PC;
 
     /// <summary>
     /// A new game, the hero away from the shrine (its interact key) and the map's own enemies.
@@ -30,11 +28,6 @@ public class EnemyTests
         ai._FSM.OnStateChange += (a, b) => list.Add(b);
         return list;
     }
-
-    static AttackInfo Hit(float damage, float stagger = 0f) => new AttackInfo
-    {
-        atk_生命 = damage, atk_僵直 = stagger, atk_击退力度 = 5, atk_有僵直 = true, atk_Pos = Hero.transform.position,
-    };
 
     // ---------------- jobs ----------------
 

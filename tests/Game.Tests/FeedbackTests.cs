@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Boot;
 
 /// <summary>
 /// What the player sees and hears (issue 12): state tips over the hero, the low-health warning,
@@ -7,7 +8,6 @@ using Xunit;
 /// </summary>
 public class FeedbackTests
 {
-    static PlayerController Hero => GameManager.Instance._PC;
 
     static void Tip(string key, string tip)
     {
@@ -107,6 +107,9 @@ public class FeedbackTests
         Assert.True(shaken);
         Hero.BeAttack(new AttackInfo { atk_生命 = 100000, atk_Pos = Hero.transform.position + Vector3.right });
         Boot.Run(5f);
-        Assert.Contains("music: 黑神话_悟空", EngineHost.Screen());
+        var bgm = AudioManager.Instance._AudioS_BGM;
+        var clip = bgm.clip;
+        AudioManager.Instance.F_Play_BGM_黑神话_悟空();
+        Assert.Same(clip, bgm.clip);
     }
 }

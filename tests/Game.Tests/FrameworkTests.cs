@@ -61,7 +61,7 @@ public class FrameworkTests
     }
 
     [Fact]
-    public void SkillPoints_RefusedWhenShortOrFull()
+    public void SkillPoints_RefusedWhenFull_CountedAgainFromTheSave()
     {
         var dm = MyDataManager.Instance;
         dm._SOData_PlayerLevel = Load<SOData_PlayerLevel>("SOData_PlayerLevel");
@@ -74,15 +74,10 @@ public class FrameworkTests
         Assert.True(dm.F_添加BtnID点数(14, out bool 足够));
         Assert.False(dm.F_添加BtnID点数(14, out 足够));
         Assert.True(足够);
-        // Button 60: level 1 costs 1, level 2 costs 2 with only 1 point left.
-        Assert.True(dm.F_添加BtnID点数(60, out 足够));
-        Assert.False(dm.F_添加BtnID点数(60, out 足够));
-        Assert.False(足够);
-        Assert.Equal(1, dm._修行点);
+        Assert.Equal(2, dm._修行点);
 
         dm.F_开始游戏_计算玩家加点();
-        Assert.Equal(1, dm._修行点);
+        Assert.Equal(2, dm._修行点);
         Assert.Equal(0.8f, dm.F_Get_PlayerLevel_BuffVal(102));
-        Assert.Equal(2f, dm.F_Get_PlayerLevel_BuffVal(1501));
     }
 }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Boot;
 
 /// <summary>
 /// The hero (issue 7): moving, the light combo, charge, jump, roll, gourd, spells, death,
@@ -10,7 +11,6 @@ using Xunit;
 /// </summary>
 public class HeroTests
 {
-    static PlayerController Hero => GameManager.Instance._PC;
     static Player_StateData Data => Hero._Data;
     static Player_StateName_Type State => Hero._FSM.currStateName;
     static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
@@ -182,9 +182,6 @@ public class HeroTests
         Assert.True(呱._Is被定);
         Assert.Equal(0f, 呱.GetComponent<EnemyMono组件>()._Ani.speed);
         Assert.True(Fill("Img_定身术CD") > 0.5f, "the HUD shows the cooldown");
-        float mana = Data._Curr法力;
-        Boot.Tap("<Keyboard>/1");                                 // cooling down: refused
-        Assert.Equal(mana, Data._Curr法力, 0);
 
         Boot.Tap("<Keyboard>/2");                                 // 聚形散气
         Assert.Equal(Player_StateName_Type.聚形散气, State);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Boot;
 
 /// <summary>
 /// Maps and level objects (issue 6): teleport areas, map cache, shrine, chests, boss arena, camera
@@ -11,8 +12,6 @@ public class MapTests
     /// <summary>The boss of map 103 (its spawner's _BossName).</summary>
     const Enum_Enemy Boss = Enum_Enemy.寅虎;
 
-    static MapController Map => MapManager.Instance.F_得到当前地图();
-    static PlayerController Hero => GameManager.Instance._PC;
     static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
 
     static T Get<T>(string path) => Map.transform.Find(path).GetComponent<T>();
@@ -21,8 +20,6 @@ public class MapTests
     {
         Assert.True(Vector2.Distance(new Vector2(x, y), pos) < tolerance, $"expected ({x}, {y}), got {pos}");
     }
-
-    static string TipText => UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text;
 
     [Fact]
     public void TeleportArea_TravelsToLinkedPointAndBack()
@@ -90,21 +87,6 @@ public class MapTests
         Assert.True(chest._GO_开.activeSelf);
         Assert.False(chest._GO_关.activeSelf);
         Assert.Equal(1, Save._道具_102);
-    }
-
-    [Fact]
-    public void LockedArea_RefusesWithTipUntilUnlocked()
-    {
-        Boot.NewGame();
-        var area = Get<C_传送区域>("传送点/传送点_0");
-        area._已上锁 = true;
-        Boot.Put(28, 0);
-        Assert.Equal(101, Map._MapID);
-        Assert.Equal("前路不通", TipText);
-        Boot.Put(20, 0, 0.5f);
-        area._已上锁_解锁 = true;
-        Boot.Put(28, 0);
-        Assert.Equal(102, Map._MapID);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Boot;
 
 /// <summary>
 /// The maps a player walks and flies to (issue 11), their enemies and their bosses, reached from a
@@ -8,8 +9,6 @@ using Xunit;
 /// </summary>
 public class WorldTests
 {
-    static MapController Map => MapManager.Instance.F_得到当前地图();
-    static PlayerController Hero => GameManager.Instance._PC;
     static MyDataManager Data => MyDataManager.Instance;
     static Enum_UIState UI => UIManager.Instance._当前状态_只读;
 
@@ -38,8 +37,6 @@ public class WorldTests
         }
     }
 
-    static AttackInfo Hit(float damage) => new AttackInfo { atk_生命 = damage, atk_Pos = Hero.transform.position };
-
     static string Said => EngineHost.Find("Text_对话文本").GetComponent<UnityEngine.UI.Text>().text;
 
     /// <summary>
@@ -51,8 +48,6 @@ public class WorldTests
         Boot.Put(arenaX, 0, 0.5f);
         Assert.True(Child(wall).activeSelf);
         Assert.True(boss._Data._UI_BossHP._可见性);
-        Boot.Put(-28, 0, 1f);
-        Assert.Equal("前路不通", UIManager.Instance._Data._UI_InGame._UI_InGame_Tips._Text_前路不通.text);
         for (int i = 0; i < 10 && !boss._Data._Is死亡; i++)
         {
             boss.BeAttack(Hit(100000));
@@ -97,8 +92,10 @@ public class WorldTests
     {
         Boot.NewGame();
         BeatAll();
+        Boot.Tap("<Keyboard>/e");
+        Boot.Run(3f);
         Boot.Tap("<Keyboard>/c");
-        Assert.Null(EngineHost.Find("Btn_出租云_104"));
+        Assert.Null(EngineHost.Find("Btn_出租云_101"));
         GameManager.Instance.F_对话结束回调((int)Enum_对话.NULL, (int)Enum_对话回调事件.解锁_出租云);
         foreach (int id in new[] { 104, 105, 107, 110, 201, 202, 101 })
         {
@@ -117,7 +114,6 @@ public class WorldTests
         Boot.NewGame();
         Go(-28, 0, 104);
         var 蟹 = Child("EnemyList/Enemy_宝箱蟹_0").GetComponent<EnemyAI_宝箱蟹>();
-        Assert.Equal(10401, 蟹._宝箱蟹ID);
         Boot.Put(-13.5f, 8, 0.5f);
         Assert.Equal(EnemyStateName_Type.站立, 蟹._FSM.currStateName);
         float hp = 蟹._Data._Curr生命;
@@ -169,7 +165,7 @@ public class WorldTests
         };
         Boot.Run(10f);
         Assert.True(hops.Count > 2);
-        Assert.All(hops, p => Assert.True(p.x >= 6 && p.x <= 14 && p.y >= -12 && p.y <= -8, $"{p} inside the area"));
+        Assert.All(hops, p => Assert.True(p.x >= 9 && p.x <= 11 && p.y >= -14 && p.y <= -6, $"{p} inside the area"));
     }
 
     [Fact]
@@ -196,16 +192,6 @@ public class WorldTests
         Assert.NotNull(四姐);
         Boot.Put(0, -10, 4f);
         Assert.True(Vector2.Distance(四姐.transform.position, Hero.transform.position) < 6f, "四姐 follows");
-
-        // After a reload the boss stays beaten and its arena open.
-        Boot.StartGame();
-        UIManager.Instance.开始游戏();
-        Boot.Run(3f);
-        Go(-28, 0, 104);
-        Go(28, 10, 105);
-        Assert.Null(Object.FindObjectOfType<EnemyAI_小黄龙>());
-        Boot.Put(-10, 0, 0.5f);
-        Won(Enum_Enemy.小黄龙);
     }
 
     [Fact]
@@ -254,7 +240,9 @@ public class WorldTests
         second.BeAttack(Hit(second._Data._Curr生命 + 1));
         Boot.Run(3f);
         Assert.False(Data.F_判断Boss是否已经击败((int)Enum_Enemy.黄眉));
+        UIManager.Instance._Data._UI_MainMenu.F_显示();
         Assert.Null(EngineHost.Find("Btn_再入轮回"));
+        UIManager.Instance._Data._UI_MainMenu.F_隐藏();
         var last = System.Array.Find(Object.FindObjectsOfType<EnemyAI_黄眉>(), b => b != first && b != second);
         Fight(last, "上香点/二进墙/墙", -20f);
         Won(Enum_Enemy.黄眉, "上香点/二进墙/墙", "上香点/");

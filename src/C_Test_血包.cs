@@ -7,12 +7,22 @@ using UnityEngine;
 public class C_Test_血包 : MonoBehaviour
 {
     public float _回复量 = 0.2f;
+    [Header("没人捡多久后消失（<=0不消失）")]
+    public float _存在时间 = 10f;
 
     private bool _已拾取;
 
     public void F_设置回复量(float val)
     {
         _回复量 = val;
+    }
+
+    private void Start()
+    {
+        if (_存在时间 > 0)
+        {
+            Destroy(gameObject, _存在时间);
+        }
     }
 
     private void OnTriggerEnter2D(Collider2D collision)

@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// A boss arena wall. Open while the hero is outside; when the hero walks into its trigger the
 /// spawner's F_关闭二进墙 seals it (the spawner decides: only once, only for a living boss that locks
-/// doors). The wall may also narrow the camera to the arena.
+/// doors). The wall may also narrow the camera to the arena; opening it gives the camera back the
+/// map's bounds.
 /// </summary>
 public class C_二进墙 : MonoBehaviour
 {
@@ -50,6 +51,7 @@ public class C_二进墙 : MonoBehaviour
 
     public void F_打开二进墙()
     {
+        if (_已关闭) GetComponentInParent<MapController>().F_更新边界();
         _已关闭 = false;
         if (_GO_墙 != null) _GO_墙.SetActive(false);
     }

@@ -38,10 +38,10 @@ public class PlayerState_正常移动 : Player_StateBase
 
     public override void OnUpdate()
     {
-        bool 移动 = F_PlayerMove(_移动速度);
-        // 定身术 and 打坐 play for their time before running or standing takes over.
+        // While 定身术 or 打坐 plays the hero stands; then running or standing takes over.
         AnimatorStateInfo info = _Ani.GetCurrentAnimatorStateInfo(0);
         if ((info.IsName("定身术") || info.IsName("打坐")) && info.normalizedTime < 1f) return;
+        bool 移动 = F_PlayerMove(_移动速度);
         if (移动)
         {
             _Ani.Play("跑步");

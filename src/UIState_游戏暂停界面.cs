@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Pause: time stops, the pause panel shows the save's play time and items. Continue (or ESC)
-/// returns to the game; 返回主页 saves and goes back to the main page behind the mask.
+/// returns to the game; 返回主页 saves, drops the cached maps (the next start builds them afresh) and
+/// goes back to the main page behind the mask.
 /// </summary>
 public class UIState_游戏暂停界面 : UIState_Base
 {
@@ -57,6 +58,7 @@ public class UIState_游戏暂停界面 : UIState_Base
         yield return _Data._UI_遮罩.Cor_显示(0.3f);
         F_关闭面板();
         MyDataManager.Instance.F_保存数据();
+        MapManager.Instance.F_清空地图缓存();
         _返回主页中 = false;
         _Data._Exit结束 = true;
     }

@@ -296,18 +296,41 @@ public class HeroTests
         Assert.True(Vector2.Distance(shrine, Hero.transform.position) < 3f, $"at {Hero.transform.position}");
     }
 
+    /// <summary>
+    /// Meditation points: map 101's at (10, -8), map 104's at (-10, -8).
+    /// </summary>
     [Fact]
-    public void GameManagerCalls_Meditate_FakeWine_Bell()
+    public void MeditationPoint_GrantsALevelOnce_TheHeroSitsStill()
+    {
+        Boot.NewGame();
+        int level = MyDataManager.Instance._玩家等级;
+        Boot.Put(10, -8, 0.5f);
+        Boot.Tap("<Keyboard>/e");
+        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);   // first visit: a level's worth
+        Boot.Key("<Keyboard>/d", true);
+        Boot.Run(0.5f);
+        Boot.Key("<Keyboard>/d", false);
+        Assert.Equal(new Vector2(10, -8), (Vector2)Hero.transform.position);
+        Boot.Tap("<Keyboard>/e");
+        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);   // second: nothing more
+        Boot.Put(-28, 0);
+        Boot.Put(-10, -8, 0.5f);
+        Boot.Tap("<Keyboard>/e");
+        Assert.Equal(level + 2, MyDataManager.Instance._玩家等级);   // map 104's own point
+
+        Boot.StartGame();
+        UIManager.Instance.开始游戏();
+        Boot.Run(3f);
+        Boot.Put(10, -8, 0.5f);
+        Boot.Tap("<Keyboard>/e");
+        Assert.Equal(level + 2, MyDataManager.Instance._玩家等级);   // used before the continue
+    }
+
+    [Fact]
+    public void GameManagerCalls_FakeWine_Bell()
     {
         Boot.NewGame();
         var gm = GameManager.Instance;
-        int level = MyDataManager.Instance._玩家等级;
-        gm.F_打坐(7, new Vector2(2, 1));
-        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);   // first visit: a level's worth
-        gm.F_打坐(7, new Vector2(2, 1));
-        Assert.Equal(level + 1, MyDataManager.Instance._玩家等级);   // second: nothing more
-        Assert.Equal(new Vector2(2, 1), (Vector2)Hero.transform.position);
-
         Data._Curr法力 = 0;
         int drinks = Data._Curr酒;
         gm.F_喝假酒();

@@ -108,6 +108,21 @@ public class MapTests
     }
 
     [Fact]
+    public void HealPack_NotTaken_IsGoneAfterItsTime()
+    {
+        Boot.NewGame();
+        GameManager.Instance.F_对话结束回调((int)Enum_对话.NULL, (int)Enum_对话回调事件.解锁_猪八戒);
+        Hero.transform.position += new Vector3(8, 0, 0);
+        Hero._Data._Curr生命 = 20;
+        Boot.Run(2f);
+        Assert.NotNull(Object.FindObjectOfType<C_Test_血包>()); // dropped by the companion, away from the hero
+        Boot.Put(28, 0);
+        Assert.Equal(102, Map._MapID);
+        Boot.Run(8.5f);
+        Assert.Null(Object.FindObjectOfType<C_Test_血包>());
+    }
+
+    [Fact]
     public void MapManager_KeepsAtMostFiveMaps()
     {
         Boot.NewGame();
@@ -170,6 +185,8 @@ public class MapTests
         Near(drop.x, drop.y, chest.position, 0.01f);
         Assert.False(wall.activeSelf);
         Assert.True(spirit.activeSelf);
+        Boot.Put(-20, 0, 0.5f);
+        Assert.Equal(-20f, CameraController.Instance._Tsf_CameraPos.position.x, 2); // out of the arena
         Boot.Put(-38, 0);
         Assert.Equal(102, Map._MapID);
 

@@ -267,5 +267,8 @@ public class WorldTests
         Assert.Equal(2, Data._Data_SL._周目);
         Assert.Empty(Data._Data_SL._List_Boss已击败);
         Assert.Equal(101, Data._Data_SL._上香地图ID);
+        var 呱 = Child("EnemyList/Enemy_小呱呱_0").GetComponent<EnemyAI_小呱呱>();
+        Assert.Equal(120f, 呱._Data._MaxHP);   // 周目 2: the map is built afresh
+        Assert.Equal(16f, 呱._Data._Atk);
     }
 }

@@ -62,6 +62,8 @@ public static class Boot
 
     public static PlayerController Hero => GameManager.Instance._PC;
 
+    public static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
+
     /// <summary>A hit from where the hero stands, with knockback and stagger.</summary>
     public static AttackInfo Hit(float damage) => new AttackInfo
     {

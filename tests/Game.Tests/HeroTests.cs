@@ -13,7 +13,6 @@ public class HeroTests
 {
     static Player_StateData Data => Hero._Data;
     static Player_StateName_Type State => Hero._FSM.currStateName;
-    static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
 
     /// <summary>
     /// Records every state the hero enters from now on.
@@ -293,9 +292,6 @@ public class HeroTests
         Assert.True(Vector2.Distance(shrine, Hero.transform.position) < 3f, $"at {Hero.transform.position}");
     }
 
-    /// <summary>
-    /// Meditation points: map 101's at (10, -8), map 104's at (-10, -8).
-    /// </summary>
     [Fact]
     public void MeditationPoint_GrantsALevelOnce_TheHeroSitsStill()
     {

@@ -12,10 +12,6 @@ public class MapTests
     /// <summary>The boss of map 103 (its spawner's _BossName).</summary>
     const Enum_Enemy Boss = Enum_Enemy.寅虎;
 
-    static PlayerItemDataInfo Save => MyDataManager.Instance._Data_SL;
-
-    static T Get<T>(string path) => Map.transform.Find(path).GetComponent<T>();
-
     static void Near(float x, float y, Vector3 pos, float tolerance = 0.5f)
     {
         Assert.True(Vector2.Distance(new Vector2(x, y), pos) < tolerance, $"expected ({x}, {y}), got {pos}");
@@ -83,7 +79,7 @@ public class MapTests
         Boot.StartGame();
         UIManager.Instance.开始游戏();
         Boot.Run(3f);
-        var chest = Get<C_宝箱>("宝箱");
+        var chest = Map.transform.Find("宝箱").GetComponent<C_宝箱>();
         Assert.True(chest._GO_开.activeSelf);
         Assert.False(chest._GO_关.activeSelf);
         Assert.Equal(1, Save._道具_102);
@@ -97,7 +93,7 @@ public class MapTests
         Hero.transform.position += new Vector3(8, 0, 0);
         Hero._Data._Curr生命 = 20;
         Boot.Run(2f);
-        Assert.NotNull(Object.FindObjectOfType<C_Test_血包>()); // dropped by the companion, away from the hero
+        Assert.NotNull(Object.FindObjectOfType<C_Test_血包>());
         Boot.Put(28, 0);
         Assert.Equal(102, Map._MapID);
         Boot.Run(8.5f);

@@ -185,7 +185,7 @@ public class WorldTests
         Assert.Equal(Enum_UIState.对话界面, UI);
         Assert.Equal("多谢大圣出手相救。", Said);
         Keys(5);
-        Assert.True(Data._Data_SL._解锁_四姐);
+        Assert.True(Save._解锁_四姐);
         Won(Enum_Enemy.小黄龙);
         Assert.True(Child("EnemyList/Enemy_Boss精魄控制器_0/Model").activeSelf);
         var 四姐 = GameManager.Instance._m_NPCAI_四姐;
@@ -252,9 +252,9 @@ public class WorldTests
         Boot.Run(1.5f);
         Assert.True(Boot.Click("Btn_再入轮回"));
         Boot.Run(3f);
-        Assert.Equal(2, Data._Data_SL._周目);
-        Assert.Empty(Data._Data_SL._List_Boss已击败);
-        Assert.Equal(101, Data._Data_SL._上香地图ID);
+        Assert.Equal(2, Save._周目);
+        Assert.Empty(Save._List_Boss已击败);
+        Assert.Equal(101, Save._上香地图ID);
         var 呱 = Child("EnemyList/Enemy_小呱呱_0").GetComponent<EnemyAI_小呱呱>();
         Assert.Equal(120f, 呱._Data._MaxHP);   // 周目 2: the map is built afresh
         Assert.Equal(16f, 呱._Data._Atk);

@@ -121,7 +121,7 @@ public class CameraController : BELTELIO.BELTELIO_MonoSingleton<CameraController
             var pos = _Tsf_CameraPos.position;
             // Camera depth is kept at -15 in every position write in this class.
             pos.z = -15;
-            pos.y = (_CameraMinY + _CameraMaxY) / 2f - Lunch._镜头偏移.y;
+            pos.y = (_CameraMinY + _CameraMaxY) / 2f;
             _Tsf_CameraPos.position = pos;
         }
 

@@ -98,9 +98,10 @@ public class EnemyState_黄眉_攻击 : EnemyState_Boss
 
     public override void OnExit()
     {
+        // Stops the scheduler and the sub-moves it is waiting on, which all run on _Mono组件.
         if (_Cor_攻击 != null)
         {
-            _Data._Mono组件.StopCoroutine(_Cor_攻击);
+            _Data._Mono组件.StopAllCoroutines();
             _Cor_攻击 = null;
         }
 
@@ -216,19 +217,19 @@ public class EnemyState_黄眉_攻击 : EnemyState_Boss
         for (int i = 0; i < count && i < _Mono_黄眉._Tsf_小落雷_戳锤.Count; i++)
         {
             Vector2 pos = _Mono_黄眉._Tsf_小落雷_戳锤[i].position;
-            F_生成大落雷(pos);
+            F_生成小落雷(pos);
 
             // Only reached when count is at least 3, so the ring appears only in the second-phase
             // call. The short 0.05 s wait replaces the usual 0.33 s.
             if (i == 2)
             {
                 // 第 3 个落雷：伴随生成电圈
-                yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.05f));
+                yield return _Mono.StartCoroutine(Cor_用于子类延迟等待(0.05f));
                 F_生成电圈(pos);
             }
             else
             {
-                yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.33f));
+                yield return _Mono.StartCoroutine(Cor_用于子类延迟等待(0.33f));
             }
         }
     }
@@ -518,13 +519,14 @@ public class EnemyState_黄眉_攻击 : EnemyState_Boss
     {
         if (_Mono_黄眉._是二阶段)
         {
-            // Started without yield, so the strikes keep spawning while the 0.40 s wait below
-            // runs, and after it. Three strikes span about 0.71 s, which outlasts this sub-move.
-            _Data._Mono组件.StartCoroutine(Cor_小落雷_戳锤(3));
+            // Started without yield on the boss itself, so the strikes keep spawning while the
+            // 0.40 s wait below runs, and after it, when OnExit has stopped this state's
+            // coroutines. Three strikes span about 0.71 s, which outlasts this sub-move.
+            _Mono.StartCoroutine(Cor_小落雷_戳锤(3));
         }
         else
         {
-            _Data._Mono组件.StartCoroutine(Cor_小落雷_戳锤(2));
+            _Mono.StartCoroutine(Cor_小落雷_戳锤(2));
         }
         yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.40f));
     }

@@ -88,7 +88,7 @@ public class EnemyState_寅虎_攻击 : EnemyState_Boss
     {
         if (_Cor_攻击 != null)
         {
-            _Data._Mono组件.StopCoroutine(_Cor_攻击);
+            _Data._Mono组件.StopAllCoroutines();
             _Cor_攻击 = null;
         }
 

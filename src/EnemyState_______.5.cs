@@ -36,9 +36,7 @@ public class EnemyState_宝箱蟹_攻击 : EnemyState_宝箱蟹
             _攻击冲击力Timer += Time.deltaTime;
             if (_攻击冲击力Timer > 0.15f)
             {
-                // The flag is never set to true here, so the velocity is set again on every frame
-                // after 0.15 s.
-                _IsOK_攻击冲击力 = false;
+                _IsOK_攻击冲击力 = true;
                 _Rb2D.velocity = new Vector2((_Mono._Dir.x > 0 ? 1 : -1) * 8, 0);
             }
         }

@@ -83,7 +83,7 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 	{
 		if (_Cor_攻击 != null)
 		{
-			_Data._Mono组件.StopCoroutine(_Cor_攻击);
+			_Data._Mono组件.StopAllCoroutines();
 			_Cor_攻击 = null;
 		}
 		_Mono_赤尻马猴._无敌 = false;

@@ -614,10 +614,11 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
         // The x sign is opposite to the facing direction, so the boss hops backward and upward at
         // 8 units/s. The Vector3 is reduced to 2D when assigned.
         _Rb2D.velocity = new Vector3(_攻击方向.x > 0 ? -1 : 1, 1, 1) * 8f;
-        // Not awaited. The three lightning waves, each 0.4 s apart, keep running after this 0.6 s
-        // move ends and can overlap the next state.
-        _Data._Mono组件.StartCoroutine(Cor_三连大落雷());
+        // The three lightning waves, each 0.4 s apart, run beside this 0.6 s move. The move then
+        // waits for them, since OnExit stops every coroutine and would cut off the third wave.
+        Coroutine 三连大落雷 = _Data._Mono组件.StartCoroutine(Cor_三连大落雷());
         yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.6f));
+        yield return 三连大落雷;
     }
 
     #region 龙系列
@@ -900,9 +901,8 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
         yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.25f));
         yield return new WaitForEndOfFrame();
         dir = ((Vector2)_Data._Pos_追击目标位置 - (Vector2)cgo.transform.position).normalized;
-        // Uses whatever damage is on the shared attack hitbox when each needle fires. This state
-        // never sets it, so the value left by an earlier move applies.
-        cgo.F_Init_发射(dir, _Mono组件._C_攻击判断._伤害);
+        // Fires with the needle damage set when the needle was made.
+        cgo.F_Init_发射(dir, cgo._伤害);
     }
 
     private IEnumerator Cor_攻击_电之宝库()

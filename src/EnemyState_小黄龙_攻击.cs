@@ -41,7 +41,7 @@ public class EnemyState_小黄龙_攻击 : EnemyState_Boss
     {
         if (_Cor_攻击 != null)
         {
-            _Mono组件.StopCoroutine(_Cor_攻击);
+            _Mono组件.StopAllCoroutines();
             _Cor_攻击 = null;
         }
         F_冲刺结束();

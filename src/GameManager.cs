@@ -200,7 +200,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     public void F_上香()
     {
         Debug.LogError(string.Format("_Can上香<<{0}", _Can上香));
-        // Requires both flags. The overload below returns only when both are false.
+        // Requires both flags, as the overload below does.
         if (!_CanPlay || !_Can上香)
             return;
 
@@ -210,7 +210,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
 
     public void F_上香(int mapID,bool 需要提示 = true)
     {
-        if (!_CanPlay && !_Can上香)
+        if (!_CanPlay || !_Can上香)
             return;
 
         // Blocks further incense until something else sets _Can上香 back to true.

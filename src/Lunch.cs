@@ -63,8 +63,7 @@ public class Lunch : MonoBehaviour
         {
             Debug.unityLogger.logEnabled = false;
         }
-        Debug.unityLogger.logEnabled = false;
-        Application.targetFrameRate = 120;
+        Application.targetFrameRate = _测试帧率;
         if (开启垂直同步)
         {
             QualitySettings.vSyncCount = 1;

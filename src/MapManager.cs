@@ -44,7 +44,7 @@ public class MapManager : BELTELIO_MonoSingleton<MapManager>
     {
         while( _Queue_Map.Count > 0)
         {
-            Destroy(_Queue_Map.Dequeue().gameObject);
+            Addressables.ReleaseInstance(_Queue_Map.Dequeue().gameObject);
         }   
     }
 
@@ -65,9 +65,13 @@ public class MapManager : BELTELIO_MonoSingleton<MapManager>
         yield return new WaitForEndOfFrame();
 
         //只缓存有限数量地图
+        // The map on screen is never dropped: it goes back to the end of the queue and the next
+        // oldest goes instead.
         while (_Queue_Map.Count > 5)
         {
-            Destroy(_Queue_Map.Dequeue().gameObject);
+            MapController 旧地图 = _Queue_Map.Dequeue();
+            if (旧地图 == _Last_MapC) _Queue_Map.Enqueue(旧地图);
+            else Addressables.ReleaseInstance(旧地图.gameObject);
         }
 
         yield return new WaitForEndOfFrame();

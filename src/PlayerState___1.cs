@@ -94,7 +94,6 @@ public class PlayerState_轻棍1 : Player_StateBase
             else if (_NextState == Player_StateName_Type.精魄)
             {
                 ChangeToState(Player_StateName_Type.精魄);
-                AudioManager.Instance.F_Play_SFX_玩家_精魄();
             }
             else
             {

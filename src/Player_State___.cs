@@ -51,7 +51,7 @@ public class PlayerState_精魄 : Player_StateBase
         _Mono组件._Mono组件_沙二郎._C_攻击判断._阵营 = _Mono._阵营;
         _Mono组件._Mono组件_沙二郎._C_攻击判断._伤害 = _Data._攻击力 * 技能._法力消耗;
         _Mono组件._Mono组件_沙二郎._C_攻击判断._僵直伤害 = 技能._持续时间;
-        _Mono组件._Mono组件_幽魂._C_攻击判断._是强破坏力 = true;
+        _Mono组件._Mono组件_沙二郎._C_攻击判断._是强破坏力 = true;
 
         技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1009);
         _Mono组件._Mono组件_巡山鬼._C_攻击判断._阵营 = _Mono._阵营;

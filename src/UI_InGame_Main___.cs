@@ -129,15 +129,16 @@ public class UI_InGame_Main_修行 : MonoBehaviour
 
         _My修行_精魄选择.F_打开修行面板();
 
-        BELTELIO_EventManager.Instance.Subscribe(EventArgs_Player_等级_Change._EventID, args =>
-        {
-            F_更新玩家数值UI();
-        });
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_Player_等级_Change._EventID, F_等级改变);
 
         foreach (var item in _List_Btn_加点)
         {
             item.OnShow();
         }
+    }
+    void F_等级改变(BELTELIO_EventArgs args)
+    {
+        F_更新玩家数值UI();
     }
     void F_更新玩家数值UI()
     {
@@ -161,6 +162,7 @@ public class UI_InGame_Main_修行 : MonoBehaviour
         MyInputManager.Instance._Key_Down_翻滚 -= F_关闭修行;
         MyInputManager.Instance._Key_Down_ESC -= F_关闭修行;
         MyInputManager.Instance._Key_Down_修行 -= F_关闭修行;
+        BELTELIO_EventManager.Instance.UnSubscribe(EventArgs_Player_等级_Change._EventID, F_等级改变);
         Time.timeScale = 1f;
         GameManager._CanPlay = true;
         MyDataManager.Instance.F_保存数据();

@@ -116,6 +116,13 @@ namespace UnityEngine.AddressableAssets
             return new AsyncOperationHandle<GameObject>(op);
         }
 
+        /// <summary>Destroys an instance that InstantiateAsync made; there is no bundle to unload.</summary>
+        public static bool ReleaseInstance(GameObject instance)
+        {
+            Object.Destroy(instance);
+            return true;
+        }
+
         public static AsyncOperationHandle<SceneInstance> LoadSceneAsync(object key, LoadSceneMode loadMode = LoadSceneMode.Single, bool activateOnLoad = true, int priority = 100)
         {
             HandleOp<SceneInstance> op = new HandleOp<SceneInstance>();

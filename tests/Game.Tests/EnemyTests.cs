@@ -188,4 +188,72 @@ public class EnemyTests
         Assert.False(呱._Data._Is虚幻);
         Assert.Equal(home, (Vector2)呱.transform.position);
     }
+
+    // ---------------- bosses' attack states ----------------
+
+    /// <summary>A boss from its prefab with its meeting dialogue already seen.</summary>
+    static T Boss<T>(string prefab, Enum_对话 meeting = Enum_对话.NULL) where T : EnemyAI_Boss
+    {
+        NewGame();
+        MyDataManager.Instance.F_完成对话((int)meeting);
+        return Boot.Spawn<T>(prefab, 6f);
+    }
+
+    /// <summary>Runs frame by frame while the state holds, and counts the clones of prefab made.</summary>
+    static int Spawned(EnemyAI_Boss boss, Component prefab, EnemyStateName_Type state, float seconds)
+    {
+        var seen = new HashSet<int>();
+        for (float t = 0; t < seconds && boss._FSM.currStateName == state; t += GameHost.Step)
+        {
+            GameHost.Run(GameHost.Step);
+            foreach (var c in Object.FindObjectsOfType<C_攻击判断>())
+            {
+                if (c.name == prefab.name + "(Clone)") seen.Add(c.GetInstanceID());
+            }
+        }
+        return seen.Count;
+    }
+
+    [Fact]
+    public void HuangMei_HammerThrust_SpawnsSmallStrikes_AStaggerStopsTheLunge()
+    {
+        var boss = Boss<EnemyAI_黄眉>("Boss_黄眉");
+        boss._开启固定出招 = true;
+        boss._固定出招序号 = 4;
+        boss.ChangeState(EnemyStateName_Type.攻击);
+        Assert.Equal(0, Spawned(boss, boss._C_大落雷_Prefab, EnemyStateName_Type.攻击, 2f));
+        boss.ChangeState(EnemyStateName_Type.攻击);
+        Assert.True(Spawned(boss, boss._C_小落雷_Prefab, EnemyStateName_Type.攻击, 2f) >= 2);
+
+        boss.ChangeState(EnemyStateName_Type.攻击);
+        Boot.Run(0.45f);
+        Vector2 at = boss.transform.position;
+        boss.ChangeState(EnemyStateName_Type.受击);
+        Boot.Run(0.6f);
+        Assert.True(Vector2.Distance(at, boss.transform.position) < 1f, "no lunge while staggered");
+    }
+
+    [Fact]
+    public void Tiger_StaggeredInItsVanishCombo_StaysHittableAndSeen()
+    {
+        var boss = Boss<EnemyAI_寅虎>("Boss_寅虎");
+        boss._非受击死亡状态_定身中被攻击 = true;
+        boss.ChangeState(EnemyStateName_Type.攻击);
+        Boot.Run(2f);
+        boss.ChangeState(EnemyStateName_Type.受击);
+        Boot.Run(1f);
+        Assert.Equal(6, boss.gameObject.layer);
+        Assert.Equal(1f, boss._Data._Mono组件._SR_影子.color.a);
+    }
+
+    [Fact]
+    public void KangJin_ThreeHitCombo_DropsAllThreeLightningWaves()
+    {
+        var boss = Boss<EnemyAI_亢金星君>("Boss_亢金星君", Enum_对话.亢金星君前置对话);
+        boss._开启固定出招 = true;
+        boss._固定出招序号 = 5;
+        boss.ChangeState(EnemyStateName_Type.攻击);
+        int waves = boss._Tsf_三连1_大落雷.Count + boss._Tsf_三连2_大落雷.Count + boss._Tsf_三连3_大落雷.Count;
+        Assert.Equal(waves, Spawned(boss, boss._C_大落雷_Prefab, EnemyStateName_Type.攻击, 4f));
+    }
 }

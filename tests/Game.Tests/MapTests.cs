@@ -115,6 +115,7 @@ public class MapTests
             if (child.GetComponent<MapController>() != null) count++;
         }
         Assert.Equal(5, count);
+        Assert.Same(Map, MapManager.Instance.F_Get地图(101));   // the map on screen stays
     }
 
     static void GoToArena()

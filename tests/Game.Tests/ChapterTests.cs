@@ -3,7 +3,7 @@ using Xunit;
 using static Boot;
 
 /// <summary>
-/// Issue 11: the chapter title, once per save.
+/// The chapter title, once per save.
 /// </summary>
 public class ChapterTests
 {

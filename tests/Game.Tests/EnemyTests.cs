@@ -4,7 +4,7 @@ using Xunit;
 using static Boot;
 
 /// <summary>
-/// Combat, enemies and companions (issue 8), booted as the start does; enemies are the real
+/// Combat, enemies and companions, booted as the start does; enemies are the real
 /// prefabs instantiated next to the hero. Key: j light attack.
 /// </summary>
 public class EnemyTests

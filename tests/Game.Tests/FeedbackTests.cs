@@ -3,7 +3,7 @@ using Xunit;
 using static Boot;
 
 /// <summary>
-/// What the player sees and hears (issue 12): state tips over the hero, the low-health warning,
+/// What the player sees and hears: state tips over the hero, the low-health warning,
 /// music, animation events (an enemy's attack sound, a boss slam's camera shake).
 /// </summary>
 public class FeedbackTests

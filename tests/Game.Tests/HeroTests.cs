@@ -5,7 +5,7 @@ using Xunit;
 using static Boot;
 
 /// <summary>
-/// The hero (issue 7): moving, the light combo, charge, jump, roll, gourd, spells, death,
+/// The hero: moving, the light combo, charge, jump, roll, gourd, spells, death,
 /// GameManager's calls; and the rules they rest on. Keys as in QUASARELInput: wasd move, j light,
 /// k heavy, space jump, l roll, r drink, 1-4 spells, q spirit.
 /// </summary>

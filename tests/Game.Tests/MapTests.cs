@@ -3,7 +3,7 @@ using Xunit;
 using static Boot;
 
 /// <summary>
-/// Maps and level objects (issue 6): teleport areas, map cache, shrine, chests, boss arena, camera
+/// Maps and level objects: teleport areas, map cache, shrine, chests, boss arena, camera
 /// bounds. Maps: 101 (shrine, chest 10101) - 102 - 103 (boss arena).
 /// </summary>
 public class MapTests

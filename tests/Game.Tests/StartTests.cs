@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The start (issue 4): the boot scene loads the data and the Game scene as the start runs it.
+/// The start: the boot scene loads the data and the Game scene as the start runs it.
 /// </summary>
 public class StartTests
 {

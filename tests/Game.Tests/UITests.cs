@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The UI screens, HUD and input (issue 5), through the real classes booted as the start does.
+/// The UI screens, HUD and input, through the real classes booted as the start does.
 /// </summary>
 public class UITests
 {

@@ -3,7 +3,7 @@ using Xunit;
 using static Boot;
 
 /// <summary>
-/// The maps a player walks and flies to (issue 11), their enemies and their bosses, reached from a
+/// The maps a player walks and flies to, their enemies and their bosses, reached from a
 /// new game. Maps: 101 - 104 (mimic, pillar, hopper in its area) - 105 小黄龙 / 107 赤尻马猴 / 110;
 /// 110 - 201 亢金星君 / 202 黄眉. Teleport areas: left edge (-28, 0), right edge (28, y).
 /// </summary>

@@ -249,8 +249,8 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
     private void F_更新攻击方向()
     {
         _目标位置 = _Data._Pos_追击目标位置;
-        Vector2 _转头目标位置 = _Mono.transform.position;
-        _攻击方向              = (_目标位置 - _转头目标位置).normalized;
+        Vector2 pos = _Mono.transform.position;
+        _攻击方向              = (_目标位置 - pos).normalized;
         // This is flipped the same way as scale, so calling it mid-move can turn the boss in the
         // middle of a dash.
         _Mono.transform.localScale =
@@ -300,11 +300,11 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
 
     private void F_生成电疗针_直接激发(Vector2 startPos)
     {
-        C_弹道_电疗针 gameObject =
+        C_弹道_电疗针 cgo =
             GameObject.Instantiate(_Mono_亢金星君._C_弹道_电疗针_Prefab, startPos, Quaternion.identity);
-        gameObject.F_Init(((Vector2)_Data._Pos_追击目标位置 - startPos).normalized,
+        cgo.F_Init(((Vector2)_Data._Pos_追击目标位置 - startPos).normalized,
             电疗针._伤害系数 * _Data._Atk);
-        gameObject._击退力度 = 电疗针._击退力度;
+        cgo._击退力度 = 电疗针._击退力度;
     }
 
     private C_弹道_电疗针 F_生成电疗针_仅初始状态(Vector2 startPos)
@@ -319,10 +319,10 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
 
     private void F_生成电圈(Vector2 pos)
     {
-        var c = GameObject.Instantiate(_Mono_亢金星君._C_电圈_Prefab, pos, Quaternion.identity);
-        c._伤害 = 电圈._伤害系数 * _Data._Atk;
-        c._击退力度 = 电圈._击退力度;
-        c._是地面伤害 = false;
+        var cgo = GameObject.Instantiate(_Mono_亢金星君._C_电圈_Prefab, pos, Quaternion.identity);
+        cgo._伤害 = 电圈._伤害系数 * _Data._Atk;
+        cgo._击退力度 = 电圈._击退力度;
+        cgo._是地面伤害 = false;
     }
 
     /// <summary>
@@ -340,21 +340,21 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
 
     private IEnumerator Cor_三连大落雷()
     {
-        foreach (var VARIABLE in _Mono_亢金星君._Tsf_三连1_大落雷)
+        foreach (var point in _Mono_亢金星君._Tsf_三连1_大落雷)
         {
-            F_生成大落雷(VARIABLE.position);
+            F_生成大落雷(point.position);
         }
 
         yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.4f));
-        foreach (var VARIABLE in _Mono_亢金星君._Tsf_三连2_大落雷)
+        foreach (var point in _Mono_亢金星君._Tsf_三连2_大落雷)
         {
-            F_生成大落雷(VARIABLE.position);
+            F_生成大落雷(point.position);
         }
 
         yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.4f));
-        foreach (var VARIABLE in _Mono_亢金星君._Tsf_三连3_大落雷)
+        foreach (var point in _Mono_亢金星君._Tsf_三连3_大落雷)
         {
-            F_生成大落雷(VARIABLE.position);
+            F_生成大落雷(point.position);
         }
 
         yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.4f));
@@ -717,15 +717,15 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
             target.y = _Mono.transform.position.y;
         }
 
-        Vector2 lastpos = _Mono_亢金星君.Tsf_雷枪.position;
-        var length = (lastpos - target);
-        var len = length.magnitude;
-        var dir = length / len;
+        Vector2 startPos = _Mono_亢金星君.Tsf_雷枪.position;
+        var offset = (startPos - target);
+        var len = offset.magnitude;
+        var dir = offset / len;
 
         var 雷枪 = GameObject.Instantiate(_Mono_亢金星君._C_亢金_雷枪, target, Quaternion.identity);
         // The spear's damage values are taken from the needle and field entries. This move has no
         // entry of its own.
-        雷枪.F_Init_生成(lastpos, dir, len);
+        雷枪.F_Init_生成(startPos, dir, len);
         雷枪.F_设置伤害(
             _Mono._Data._Atk * 电疗针._伤害系数, 电疗针._伤害系数,
             _Mono._Data._Atk * 电场._伤害系数, 电场._伤害系数);
@@ -782,20 +782,20 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
         // Positions are copied before any strike spawns, so all four corner strikes and the rings
         // that follow use the same spots.
         List<Vector2> poss = new List<Vector2>();
-        foreach (var VARIABLE in _Mono_亢金星君._Tsf_四角)
+        foreach (var point in _Mono_亢金星君._Tsf_四角)
         {
-            poss.Add(VARIABLE.position);
+            poss.Add(point.position);
         }
 
-        foreach (var VARIABLE in poss)
+        foreach (var pos in poss)
         {
-            F_生成大落雷(VARIABLE);
+            F_生成大落雷(pos);
         }
 
         yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.2f));
-        foreach (var VARIABLE in poss)
+        foreach (var pos in poss)
         {
-            F_生成电圈(VARIABLE);
+            F_生成电圈(pos);
         }
     }
 
@@ -832,20 +832,20 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
                 Vector2 target = _Data._Pos_追击目标位置;
                 // The integer overload of Random.Range excludes its upper bound, so the scale is 6
                 // to 30. insideUnitCircle can still give a point close to the target.
-                var rdm = Random.insideUnitCircle * Random.Range(6, 31);
-                rdm.y *= 0.45f;
+                var offset = Random.insideUnitCircle * Random.Range(6, 31);
+                offset.y *= 0.45f;
                 // Two independent 50% flips of x together are still a single 50% flip.
                 if (Random.value < 0.5f)
                 {
-                    rdm.x *= -1;
+                    offset.x *= -1;
                 }
 
                 if (Random.value < 0.5f)
                 {
-                    rdm.x *= -1;
+                    offset.x *= -1;
                 }
 
-                var endPos = target + rdm;
+                var endPos = target + offset;
                 F_生成大落雷(endPos);
             }
 

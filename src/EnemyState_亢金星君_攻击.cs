@@ -409,10 +409,9 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
         var 电疗针数量 = 4;
         for (int i = 0; i < 电疗针数量; i++)
         {
-            var xuhao = i;
             // Indexes 0 to 3 of the spawn point list, so that list needs at least 4 entries. The
             // 2nd needle variant needs 3 entries and the phase-3 variant needs 5.
-            var startPos = (Vector2)_Mono_亢金星君._List_电疗针生成位置[xuhao].position;
+            var startPos = (Vector2)_Mono_亢金星君._List_电疗针生成位置[i].position;
             F_生成电疗针_直接激发(startPos);
             yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.25f));
         }
@@ -429,8 +428,7 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
         var 电疗针数量 = 3;
         for (int i = 0; i < 电疗针数量; i++)
         {
-            var xuhao = i;
-            var startPos = (Vector2)_Mono_亢金星君._List_电疗针2生成位置[xuhao].position;
+            var startPos = (Vector2)_Mono_亢金星君._List_电疗针2生成位置[i].position;
             F_生成电疗针_直接激发(startPos);
         }
 
@@ -864,8 +862,7 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
         var 电疗针数量 = 5;
         for (int i = 0; i < 电疗针数量; i++)
         {
-            var xuhao = i;
-            var startPos = (Vector2)_Mono_亢金星君._List_电疗针转阶段生成位置[xuhao].position;
+            var startPos = (Vector2)_Mono_亢金星君._List_电疗针转阶段生成位置[i].position;
             C_弹道_电疗针 cgo = F_生成电疗针_仅初始状态(startPos);
             // The first three needles fire after 0.35 s and the last two after 0.95 s. Each aims,
             // waits 0.25 s and a frame, then aims again at the target's current position.
@@ -921,9 +918,8 @@ public class EnemyState_亢金星君_攻击 : EnemyState_Boss
         Vector2 dir          = ((Vector2)_Data._Pos_追击目标位置 - pos_电之宝库).normalized;
         for (int i = 0; i < 80; i++)
         {
-            var temp = Random.insideUnitCircle;
             Vector2 spawnPos =
-                pos_电之宝库 + temp * size;
+                pos_电之宝库 + Random.insideUnitCircle * size;
             var cgo = GameObject.Instantiate(_Mono_亢金星君._C_弹道_电疗针_Prefab, spawnPos,
                 Quaternion.identity);
             cgo.F_Init_直接转向_直接发射(dir, _Mono组件._C_攻击判断._伤害);

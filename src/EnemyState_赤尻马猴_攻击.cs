@@ -106,9 +106,9 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 		// them; once fired, they are left to run on their own.
 		if (!_成功激发所有剑气)
 		{
-			foreach (C_弹道_赤尻马猴_黑边血色剑气 item in _List_All_延时剑气)
+			foreach (C_弹道_赤尻马猴_黑边血色剑气 延时剑气 in _List_All_延时剑气)
 			{
-				item.F_销毁();
+				延时剑气.F_销毁();
 			}
 		}
 		_List_All_延时剑气.Clear();
@@ -134,10 +134,10 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 	private void F_更新攻击方向()
 	{
 		_目标位置 = _Data._Pos_追击目标位置;
-		Vector2 vector = _Mono.transform.position;
-		_攻击方向 = (_目标位置 - vector).normalized;
-		float num = Mathf.Abs(_Mono.transform.localScale.x);
-		_Mono.transform.localScale = new Vector3((_攻击方向.x > 0f) ? num : (0f - num), num, num);
+		Vector2 pos = _Mono.transform.position;
+		_攻击方向 = (_目标位置 - pos).normalized;
+		float scale = Mathf.Abs(_Mono.transform.localScale.x);
+		_Mono.transform.localScale = new Vector3((_攻击方向.x > 0f) ? scale : (0f - scale), scale, scale);
 	}
 
 	private IEnumerator F_攻击()
@@ -497,9 +497,9 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 	private void F_激发所有剑气()
 	{
 		_成功激发所有剑气 = true;
-		foreach (C_弹道_赤尻马猴_黑边血色剑气 item in _List_All_延时剑气)
+		foreach (C_弹道_赤尻马猴_黑边血色剑气 延时剑气 in _List_All_延时剑气)
 		{
-			item.F_激发();
+			延时剑气.F_激发();
 		}
 	}
 
@@ -537,14 +537,14 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 		_Mono组件._C_攻击判断._击退力度 = 后跳蹬._击退力度;
 		F_更新攻击方向();
 		yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.1f));
-		Vector2 dir_1 = _攻击方向;
+		Vector2 prevDir = _攻击方向;
 		for (int i = 0; i < 6; i++)
 		{
 			F_更新攻击方向();
 			// Each step blends only 12% toward the new aim, so the kick curves gently. Speed drops
 			// by 1.8 each step: 24, 22.2, … 15.
-			_Rb2D.velocity = Vector2.Lerp(dir_1, _攻击方向, 0.12f) * (24f - (float)i * 1.8f);
-			dir_1 = _攻击方向;
+			_Rb2D.velocity = Vector2.Lerp(prevDir, _攻击方向, 0.12f) * (24f - i * 1.8f);
+			prevDir = _攻击方向;
 			yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.12f));
 		}
 		yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.35f));
@@ -554,7 +554,7 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 	{
 		_Mono组件._C_攻击判断._伤害 = _Mono._Data._Atk * 大风车._伤害系数;
 		_Mono组件._C_攻击判断._击退力度 = 大风车._击退力度;
-		Vector2 dir_1 = _攻击方向;
+		Vector2 prevDir = _攻击方向;
 		for (int i = 0; i < 5; i++)
 		{
 			F_更新攻击方向();
@@ -565,15 +565,15 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 				F_生成_剑气攻击_即时激发(Random.insideUnitCircle);
 			}
 			// Speed falls from 26 to 18.8 across the five steps.
-			_Rb2D.velocity = Vector2.Lerp(dir_1, _攻击方向, 0.12f) * (26f - (float)i * 1.8f);
-			dir_1 = _攻击方向;
+			_Rb2D.velocity = Vector2.Lerp(prevDir, _攻击方向, 0.12f) * (26f - i * 1.8f);
+			prevDir = _攻击方向;
 			yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.08f));
 		}
 	}
 
 	private IEnumerator Cor_攻击_大风车_函数分段_2(bool isPro = false)
 	{
-		Vector2 dir_1 = _攻击方向;
+		Vector2 prevDir = _攻击方向;
 		for (int i = 0; i < 5; i++)
 		{
 			F_更新攻击方向();
@@ -581,8 +581,8 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 			{
 				F_生成_剑气攻击_即时激发(Random.insideUnitCircle);
 			}
-			_Rb2D.velocity = Vector2.Lerp(dir_1, _攻击方向, 0.12f) * (26f - (float)i * 1.8f);
-			dir_1 = _攻击方向;
+			_Rb2D.velocity = Vector2.Lerp(prevDir, _攻击方向, 0.12f) * (26f - i * 1.8f);
+			prevDir = _攻击方向;
 			yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.08f));
 		}
 		yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.1f));
@@ -590,12 +590,12 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 
 	private void F_生成_幻影攻击()
 	{
-		Vector2 vector = _Mono_赤尻马猴._Tsf_幻影攻击.position;
-		C_弹道_弓箭 c_弹道_弓箭 = Object.Instantiate(_Mono_赤尻马猴._弹道_弓箭_幻影攻击, vector, Quaternion.identity);
+		Vector2 pos = _Mono_赤尻马猴._Tsf_幻影攻击.position;
+		C_弹道_弓箭 c_弹道_弓箭 = Object.Instantiate(_Mono_赤尻马猴._弹道_弓箭_幻影攻击, pos, Quaternion.identity);
 		// The model's y scale takes the boss's signed x scale so the shadow projectile mirrors
 		// with the boss's facing.
 		c_弹道_弓箭._Tsf_Model.localScale = new Vector3(1f, _Mono.transform.localScale.x, 1f);
-		Vector2 dir = (_目标位置 - vector).normalized;
+		Vector2 dir = (_目标位置 - pos).normalized;
 		c_弹道_弓箭.F_Init(dir, _Mono._Data._Atk * 空中三连._伤害系数);
 	}
 
@@ -619,23 +619,23 @@ public class EnemyState_赤尻马猴_攻击 : EnemyState_Boss
 		// reappearance.
 		_Mono组件._SR_Model.SetAlpha(0f);
 		_Mono组件._SR_Model.DOFade(1f, 0.4f);
-		Vector2 vector = _Mono组件.transform.position;
-		Vector2 vector2 = _Data._Pos_追击目标位置;
+		Vector2 pos = _Mono组件.transform.position;
+		Vector2 targetPos = _Data._Pos_追击目标位置;
 		// The boss teleports to the side of the target it was already on, 3 to 6 units away. If
 		// the raycast against layer mask 2048 hits something within that distance, the hit point
 		// is used instead, so the boss lands no farther than the obstacle.
-		Vector2 vector3 = ((vector.x > vector2.x) ? Vector2.left : Vector2.right);
+		Vector2 dir = ((pos.x > targetPos.x) ? Vector2.left : Vector2.right);
 		float distance = Random.Range(3f, 6f);
 		// The ray starts at the target, not the boss, so it measures the landing space beside the
 		// target.
-		RaycastHit2D raycastHit2D = Physics2D.Raycast(vector2, vector3, distance, 2048);
-		if ((bool)raycastHit2D)
+		RaycastHit2D raycastHit2D = Physics2D.Raycast(targetPos, dir, distance, 2048);
+		if (raycastHit2D)
 		{
 			_Mono组件.transform.position = raycastHit2D.point;
 		}
 		else
 		{
-			_Mono组件.transform.position = vector2 + vector3 * distance;
+			_Mono组件.transform.position = targetPos + dir * distance;
 		}
 		F_更新攻击方向();
 		yield return _Data._Mono组件.StartCoroutine(Cor_用于子类延迟等待(0.25f));

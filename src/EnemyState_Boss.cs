@@ -293,15 +293,15 @@ public class EnemyState_Boss_死亡 : EnemyState_Boss
         _Mono_Boss.F_Action_Boss死亡_消失后();
 
 
-        var t1 = new WaitForSeconds(0.1f);
+        var blinkWait = new WaitForSeconds(0.1f);
         for (int i = 0; i < 5; i++)
         {
             _Mono组件._SR_Model.SetAlpha(0);
             _Mono组件._SR_影子.SetAlpha(0);
-            yield return t1;
+            yield return blinkWait;
             _Mono组件._SR_Model.SetAlpha(1);
             _Mono组件._SR_影子.SetAlpha(1);
-            yield return t1;
+            yield return blinkWait;
 
         }
 
@@ -326,8 +326,8 @@ public class EnemyState_Boss_站立 : EnemyState_Boss
     /// <summary>
     /// Init overwrites these defaults from the data.
     /// </summary>
-    private float _1 = 0.7575777f;
-    private float _2 = 1.8114514f;
+    private float _最短站立时间 = 0.7575777f;
+    private float _最长站立时间 = 1.8114514f;
 
 
     public override EnemyState_Boss Init(Enemy_StateData_Boss data)
@@ -339,8 +339,8 @@ public class EnemyState_Boss_站立 : EnemyState_Boss
 
     public void F_计算攻击欲望()
     {
-        _1 = _Data._站立时间_x;
-        _2 = _Data._站立时间_y;
+        _最短站立时间 = _Data._站立时间_x;
+        _最长站立时间 = _Data._站立时间_y;
     }
 
     public override void OnEnter()
@@ -348,7 +348,7 @@ public class EnemyState_Boss_站立 : EnemyState_Boss
         _Ani.Play("站立");
         _Rb2D.velocity = Vector2.zero;
         // The float Random.Range includes both ends. Each re-entry rolls a new wait.
-        _Timer = Random.Range(_1, _2);
+        _Timer = Random.Range(_最短站立时间, _最长站立时间);
     }
 
     public override void OnUpdate()
@@ -412,12 +412,12 @@ public class EnemyState_Boss_追击 : EnemyState_Boss
     {
         // Each 0.2 s check re-enters this state, and every entry counts toward attacking.
         _累计追击判定次数 += 1;
-        var pos基 = (Vector2)_Mono.transform.position;
-        var pos父 = (Vector2)_Data._Pos_追击目标位置;
+        var pos自身 = (Vector2)_Mono.transform.position;
+        var pos追击目标 = (Vector2)_Data._Pos_追击目标位置;
         _Timer = _间隔;
-        _Mono.transform.localScale = new Vector3(pos父.x > pos基.x ? 1 : -1, 1, 1);
+        _Mono.transform.localScale = new Vector3(pos追击目标.x > pos自身.x ? 1 : -1, 1, 1);
         // Within 6 units the boss stands still but still counts toward attacking.
-        if (Vector2.Distance(pos基, pos父) < 6f)
+        if (Vector2.Distance(pos自身, pos追击目标) < 6f)
         {
             _Ani.Play("站立");
             _MoveDirSpeed = Vector2.zero;
@@ -426,9 +426,9 @@ public class EnemyState_Boss_追击 : EnemyState_Boss
         _Ani.Play("移动");
         // The aim point is 3–5 units from the target on the boss's own side, with ±0.5 jitter on
         // y.
-        var x = pos父.x < pos基.x ? 1 : -1;
-        var pos目标 = pos父 + new Vector2(x * Random.Range(3f, 5f), Random.Range(-0.5f, 0.5f));
-        _MoveDirSpeed = (pos目标 - pos基).normalized * _MoveSpeed;
+        var x = pos追击目标.x < pos自身.x ? 1 : -1;
+        var pos目标 = pos追击目标 + new Vector2(x * Random.Range(3f, 5f), Random.Range(-0.5f, 0.5f));
+        _MoveDirSpeed = (pos目标 - pos自身).normalized * _MoveSpeed;
         _Mono组件._Tsf_移动目标.transform.position = pos目标;
     }
 

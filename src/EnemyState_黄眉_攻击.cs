@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 using DG.Tweening;
 using BELTELIO;
 using UnityEngine;
@@ -44,11 +45,11 @@ public class EnemyState_黄眉_攻击 : EnemyState_Boss
     // 出招序号
     private int _攻击序号 = 1;
     // 出招序号表（随机抽取用）
-    private System.Collections.Generic.List<int> _出招序号表 = new System.Collections.Generic.List<int> { 1, 2, 3, 4, 5, 51, 7, 8, 9 };
+    private List<int> _出招序号表 = new List<int> { 1, 2, 3, 4, 5, 51, 7, 8, 9 };
     /// <summary>
     /// Second-phase pool: the same as the first, plus 6.
     /// </summary>
-    private System.Collections.Generic.List<int> _出招序号表_2 = new System.Collections.Generic.List<int> { 1, 2, 3, 4, 5, 51, 6, 7, 8, 9 };
+    private List<int> _出招序号表_2 = new List<int> { 1, 2, 3, 4, 5, 51, 6, 7, 8, 9 };
 
     // ── 初始化 ─────────────────────────────────────────────
     public override EnemyState_Boss Init(Enemy_StateData_Boss data)

@@ -33,7 +33,7 @@ public class Enemy_Boss精魄控制器 : MonoBehaviour, IEnemy
     public void F_显示()
     {
         // A beaten boss raises the show event with an empty reset callback.
-        if (BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance.F_判断Boss是否已经击败((int)_BossName))
+        if (MyDataManager.Instance.F_判断Boss是否已经击败((int)_BossName))
         {
             _Mono组件._Event_Evemy显示.Invoke(F_重置);
         }
@@ -49,7 +49,7 @@ public class Enemy_Boss精魄控制器 : MonoBehaviour, IEnemy
     /// </summary>
     public void F_空降显示(Vector2 pos)
     {
-        if (BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance.F_判断Boss是否已经击败((int)_BossName))
+        if (MyDataManager.Instance.F_判断Boss是否已经击败((int)_BossName))
         {
             this.transform.position = pos;
             _Mono组件._Event_Evemy死亡.Invoke();

@@ -26,7 +26,7 @@ public class EnemyAI_宝箱蟹 : EnemyAI_Base<EnemyAI_宝箱蟹, EnemyState_宝�
     /// </summary>
     public override void F_显示()
     {
-        bool a = BELTELIO_MonoSingleton<MyDataManager>.Instance.F_判断宝箱已开启_新(_宝箱蟹ID);
+        bool a = MyDataManager.Instance.F_判断宝箱已开启_新(_宝箱蟹ID);
         if (a) { return; }
         base.F_显示();
     }
@@ -44,7 +44,7 @@ public class EnemyAI_宝箱蟹 : EnemyAI_Base<EnemyAI_宝箱蟹, EnemyState_宝�
         // original value.
         _Data._Mono组件._Rb2D.drag = 5;
         _已经进入初始化 = true;
-        _ItemUI_交互键 = BELTELIO_MonoSingleton<UIManager>.Instance.F_Get_ItemUI_交互();
+        _ItemUI_交互键 = UIManager.Instance.F_Get_ItemUI_交互();
         _ItemUI_交互键._可见性 = false;
         _ItemUI_交互键.F_SetPos(_Data._Mono组件._Tsf_HP.position);
         _ItemUI_交互键.F_SetText("打开");
@@ -86,7 +86,7 @@ public class EnemyAI_宝箱蟹 : EnemyAI_Base<EnemyAI_宝箱蟹, EnemyState_宝�
 
     public void F_朝向玩家()
     {
-        var a = (Vector2)BELTELIO_MonoSingleton<GameManager>.Instance._PC.transform.position - (Vector2)transform.position;
+        var a = (Vector2)GameManager.Instance._PC.transform.position - (Vector2)transform.position;
         _Dir = a.normalized;
     }
 

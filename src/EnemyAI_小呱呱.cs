@@ -30,7 +30,7 @@ public class EnemyAI_小呱呱 : EnemyAI_Base<EnemyAI_小呱呱, EnemyState_小�
     /// </summary>
     public void F_Ani_Play_AudioC_小呱呱攻击()
     {
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_小呱呱攻击();
+        AudioManager.Instance.F_Play_SFX_小呱呱攻击();
 
     }
 

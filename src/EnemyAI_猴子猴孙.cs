@@ -125,7 +125,7 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
         _攻击CDTimer = _动作Timer + _Data._攻击间隔;
         _Mono组件._C_攻击判断.gameObject.SetActive(false);
         _Mono组件._C_攻击判断.gameObject.SetActive(true);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_轻攻击();
+        AudioManager.Instance.F_Play_SFX_玩家_轻攻击();
     }
 
     float F_动画时长(string name)

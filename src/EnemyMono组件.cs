@@ -146,7 +146,7 @@ public class EnemyMono组件 : MonoBehaviour
     }
     public void F_Ani_生成拍地板特效(float size)
     {
-        var go1 = UnityEngine.GameObject.Instantiate(_拍地板特效Prefab, this.transform.position, Quaternion.identity);
+        var go1 = Instantiate(_拍地板特效Prefab, transform.position, Quaternion.identity);
         // The two-argument Vector3 sets z to 0.
         go1.transform.localScale = new Vector3(size, size);
     }

@@ -10,7 +10,7 @@ public class EnemyState_宝箱蟹_散步 : EnemyState_宝箱蟹
     {
         _Ani.Play("移动");
         _Mono.F_反方向移动();
-        _Timer = UnityEngine.Random.Range(2f, 4f);
+        _Timer = Random.Range(2f, 4f);
         _Data._Mono.transform.localScale = new Vector3(_Mono._Dir.x < 0 ? 1 : -1, 1, 1);
     }
 
@@ -25,8 +25,8 @@ public class EnemyState_宝箱蟹_散步 : EnemyState_宝箱蟹
         if (_Timer < 0)
         {
             // Mostly reverses direction, with an extra turn of 25 to 45 degrees to either side.
-            _Mono._Dir = -_Mono._Dir.Rotate(UnityEngine.Random.Range(25, 45) * (UnityEngine.Random.value < 0.5f ? 1 : -1));
-            _Timer = UnityEngine.Random.Range(1.5f, 3.5f);
+            _Mono._Dir = -_Mono._Dir.Rotate(Random.Range(25, 45) * (Random.value < 0.5f ? 1 : -1));
+            _Timer = Random.Range(1.5f, 3.5f);
         }
         _Data._Mono组件._Rb2D.velocity = _Mono._Dir * _Mono._移动速度;
     }
@@ -37,7 +37,7 @@ public class EnemyState_宝箱蟹_散步 : EnemyState_宝箱蟹
         // Reflects off the contact normal, then adds up to 25 degrees of randomness so it does not
         // bounce back and forth on a line.
         _Mono._Dir = Vector2.Reflect(_Mono._Dir, a);
-        _Mono._Dir = _Mono._Dir.Rotate(UnityEngine.Random.Range(-25, 25));
+        _Mono._Dir = _Mono._Dir.Rotate(Random.Range(-25, 25));
         _Data._Mono.transform.localScale = new Vector3(_Mono._Dir.x < 0 ? 1 : -1, 1, 1);
     }
 

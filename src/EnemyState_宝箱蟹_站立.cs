@@ -23,7 +23,7 @@ public class EnemyState_宝箱蟹_站立 : EnemyState_宝箱蟹
             _Mono._ItemUI_交互键._可见性 = true;
             // Subscribes on each player entry; the exit and leave handlers unsubscribe so no
             // handler is left behind.
-            BELTELIO_MonoSingleton<MyInputManager>.Instance._Key_Down_交互 += F_开箱;
+            MyInputManager.Instance._Key_Down_交互 += F_开箱;
         }
     }
     public override void OnTriggerExit2D(Collider2D collision)
@@ -31,7 +31,7 @@ public class EnemyState_宝箱蟹_站立 : EnemyState_宝箱蟹
         if (collision.gameObject.layer == 3)//玩家层
         {
             _Mono._ItemUI_交互键._可见性 = false;
-            BELTELIO_MonoSingleton<MyInputManager>.Instance._Key_Down_交互 -= F_开箱;
+            MyInputManager.Instance._Key_Down_交互 -= F_开箱;
         }
     }
 
@@ -39,7 +39,7 @@ public class EnemyState_宝箱蟹_站立 : EnemyState_宝箱蟹
     {
         // Goes back to layer 6 and a dynamic body once it is no longer a chest.
         _Mono组件.gameObject.layer = 6;
-        BELTELIO_MonoSingleton<MyInputManager>.Instance._Key_Down_交互 -= F_开箱;
+        MyInputManager.Instance._Key_Down_交互 -= F_开箱;
         _Data._Mono组件._Rb2D.bodyType = RigidbodyType2D.Dynamic;
         _Mono._ItemUI_交互键._可见性 = false;
     }

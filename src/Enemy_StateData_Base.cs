@@ -114,9 +114,9 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
     {
         // Health and attack scale with the replay bonus; stagger, experience and timing values are
         // read as stored.
-        DataInfo_Enemy基础数值 info = BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_基础数值((int)_Mono组件._EnemyID);
-        _MaxHP = info._生命值 * BELTELIO_MonoSingleton<MyDataManager>.Instance._周目加成;
-        _Atk = info._攻击力 * BELTELIO_MonoSingleton<MyDataManager>.Instance._周目加成;
+        DataInfo_Enemy基础数值 info = MyDataManager.Instance._SOData_Enemy.F_基础数值((int)_Mono组件._EnemyID);
+        _MaxHP = info._生命值 * MyDataManager.Instance._周目加成;
+        _Atk = info._攻击力 * MyDataManager.Instance._周目加成;
         _僵直数值上限 = info._僵直上限;
         _僵直数值增长 = info._僵直增幅;
         _Max僵直数值 = info._僵直数值;
@@ -167,7 +167,7 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
     /// </summary>
     public virtual void F_获取血条UI()
     {
-        _UI_HP = BELTELIO_MonoSingleton<UIManager>.Instance.F_Get_ItemUI_EnemyHP();
+        _UI_HP = UIManager.Instance.F_Get_ItemUI_EnemyHP();
         _UI_HP.F_SetVal(1, 1);
     }
     /// <summary>

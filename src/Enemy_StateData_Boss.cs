@@ -40,7 +40,7 @@ public class Enemy_StateData_Boss : Enemy_StateData_Base<EnemyAI_Boss, EnemyStat
             else
             {
                 // Out of sight, the boss chases the player's current position directly.
-                return BELTELIO_MonoSingleton<GameManager>.Instance._PC.transform.position;
+                return GameManager.Instance._PC.transform.position;
             }
         }
     }

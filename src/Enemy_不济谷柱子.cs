@@ -23,7 +23,7 @@ public class Enemy_不济谷柱子 : MonoBehaviour, IBeAttack, IEnemy
     public bool _Is死亡;
     public Vector2 _BeAttack_Pos { get; set; }
     public float _BeAttack_击退力度 { get; set; }
-    DG.Tweening.Tween _Tween_震动;
+    Tween _Tween_震动;
     float _Max生命 = 200;
     float _Curr生命;
 
@@ -31,7 +31,7 @@ public class Enemy_不济谷柱子 : MonoBehaviour, IBeAttack, IEnemy
     {
         // Maximum health is read from enemy table entry 10203 when the object wakes, replacing the
         // default of 200.
-        _Max生命 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_基础数值(10203)._生命值;
+        _Max生命 = MyDataManager.Instance._SOData_Enemy.F_基础数值(10203)._生命值;
         _Curr生命 = _Max生命;
         _Is死亡 = false;
         // The model's start position is stored so every shake starts from the same place.
@@ -45,7 +45,7 @@ public class Enemy_不济谷柱子 : MonoBehaviour, IBeAttack, IEnemy
     public void BeAttack(AttackInfo attackInfo)
     {
         // The sound plays on every hit, including hits after the pillar has broken.
-        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_打碎罐子();
+        AudioManager.Instance.F_Play_SFX_打碎罐子();
         Debug.LogError($">>>>>>>>{_Is死亡}>>{_Curr生命}");
         if (_Is死亡)
         {
@@ -76,7 +76,7 @@ public class Enemy_不济谷柱子 : MonoBehaviour, IBeAttack, IEnemy
         }
         Debug.LogError("震动");
         _Tsf_Model.position = _StartPos_Model;
-        _Tween_震动 = _Tsf_Model.DOShakePosition(0.5f, 0.2f, 10, 90, false, randomnessMode: DG.Tweening.ShakeRandomnessMode.Full);
+        _Tween_震动 = _Tsf_Model.DOShakePosition(0.5f, 0.2f, 10, 90, false, randomnessMode: ShakeRandomnessMode.Full);
     }
 
     public void F_隐藏()

@@ -36,15 +36,15 @@ public class Enemy_罐子1 : MonoBehaviour, IBeAttack, IEnemy
     IEnumerator Cor_破碎()
     {
         _Ani.Play("破碎");
-        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_打碎罐子();
+        AudioManager.Instance.F_Play_SFX_打碎罐子();
         _Is死亡 = true;
         yield return new WaitForSeconds(0.1f);
         if (Random.value < 0.4f)
         {
             _GO_灵蕴.SetActive(true);
 
-            BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_收集灵韵();
-            BELTELIO.BELTELIO_MonoSingleton<GameManager>.Instance.F_获得经验(5);
+            AudioManager.Instance.F_Play_SFX_收集灵韵();
+            GameManager.Instance.F_获得经验(5);
         }
         // The broken jar stays visible for 3 seconds before it is switched off.
         yield return new WaitForSeconds(3);

@@ -28,7 +28,7 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
     public GameObject _GO_烟雾特效Prefab;
 
     protected bool _已经进入初始化;
-    public BELTELIO.BELTELIO_FSM<EnemyStateName_Type, NPCState_猪八戒> _FSM;
+    public BELTELIO_FSM<EnemyStateName_Type, NPCState_猪八戒> _FSM;
 
     public int _连续移动撞墙次数
     {
@@ -89,7 +89,7 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
     /// Tints the sprite red for 0.15s. The handle is cleared at the end so the next hit knows it
     /// has no coroutine to stop.
     /// </summary>
-    public System.Collections.IEnumerator Cor_受击变色()
+    public IEnumerator Cor_受击变色()
     {
         if (!_受伤闪红)
             yield break;
@@ -139,7 +139,7 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
         _Is虚幻 = false;
 
 
-        _FSM = new BELTELIO.BELTELIO_FSM<EnemyStateName_Type, NPCState_猪八戒>();
+        _FSM = new BELTELIO_FSM<EnemyStateName_Type, NPCState_猪八戒>();
 
         _TO_死亡 = false;
 
@@ -164,7 +164,7 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
         BELTELIO_EventManager.Instance.UnSubscribe(EventArgs_特殊场景._EventID, F_特殊场景);
     }
 
-    public void F_EventArgs_Player重生(BELTELIO.BELTELIO_EventArgs args)
+    public void F_EventArgs_Player重生(BELTELIO_EventArgs args)
     {
         F_强制清空追击();
         _TO_死亡 = false;
@@ -172,7 +172,7 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
         _回血术Timer = -1;
     }
 
-    public void F_切换场景_PlayerTo正常移动(BELTELIO.BELTELIO_EventArgs args)
+    public void F_切换场景_PlayerTo正常移动(BELTELIO_EventArgs args)
     {
         F_强制清空追击();
         // Places the companion at a random point 0.75 to 1.5 units from the player, with the
@@ -183,14 +183,14 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
         ChangeState(EnemyStateName_Type.站立);
     }
 
-    public void F_特殊场景(BELTELIO.BELTELIO_EventArgs args)
+    public void F_特殊场景(BELTELIO_EventArgs args)
     {
         var _args = args as EventArgs_特殊场景;
 
         F_强制清空追击();
 
         // The timer delays the action by 5 frames. It is tied to this GameObject.
-        BELTELIO.BELTELIO_TimerManager.Instance.AddTimer(this.gameObject, 5, () =>
+        BELTELIO_TimerManager.Instance.AddTimer(this.gameObject, 5, () =>
         {
             // Entering a special scene sets the flag that blocks F_To正常移动 until a later exit event
             // clears it.
@@ -213,7 +213,7 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
                     Instantiate(_烟雾_Prefab, _Tsf_烟雾.position, Quaternion.identity);
                 }
             }
-        }, 0, BELTELIO.BELTELIO_UpdateTimeMode.帧计算, 1);
+        }, 0, BELTELIO_UpdateTimeMode.帧计算, 1);
     }
 
     public void F_To正常移动()

@@ -28,7 +28,7 @@ public class NPCState_猪八戒_追击 : NPCState_猪八戒
         {
             // Each time the timer expires there is a 40% chance to attack, which skips the move
             // and wall checks for that tick.
-            if (UnityEngine.Random.value < 0.4f)
+            if (Random.value < 0.4f)
             {
                 _Mono_猪八戒.ChangeState(EnemyStateName_Type.攻击);
                 return;

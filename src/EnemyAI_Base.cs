@@ -35,8 +35,7 @@ public abstract class EnemyAI_Base<
 
                 Type type = typeof(TStateData);
                 var 构造器 = type.GetConstructor(new Type[] { typeof(TAI) });
-                object 结果 = 构造器?.Invoke(new object[] { this });
-                _mData = 结果 as TStateData;
+                _mData = 构造器?.Invoke(new object[] { this }) as TStateData;
                 
                 if (_mData == null)
                 {

@@ -26,8 +26,7 @@ public class EnemyAI_宝箱蟹 : EnemyAI_Base<EnemyAI_宝箱蟹, EnemyState_宝�
     /// </summary>
     public override void F_显示()
     {
-        bool a = MyDataManager.Instance.F_判断宝箱已开启_新(_宝箱蟹ID);
-        if (a) { return; }
+        if (MyDataManager.Instance.F_判断宝箱已开启_新(_宝箱蟹ID)) { return; }
         base.F_显示();
     }
     public override void Init()
@@ -39,7 +38,7 @@ public class EnemyAI_宝箱蟹 : EnemyAI_Base<EnemyAI_宝箱蟹, EnemyState_宝�
             return;
         }
 
-        var a = _Data;
+        _ = _Data;
         // Drag is set after base data read it, so the stored start drag keeps the Rigidbody2D's
         // original value.
         _Data._Mono组件._Rb2D.drag = 5;
@@ -86,8 +85,7 @@ public class EnemyAI_宝箱蟹 : EnemyAI_Base<EnemyAI_宝箱蟹, EnemyState_宝�
 
     public void F_朝向玩家()
     {
-        var a = (Vector2)GameManager.Instance._PC.transform.position - (Vector2)transform.position;
-        _Dir = a.normalized;
+        _Dir = ((Vector2)GameManager.Instance._PC.transform.position - (Vector2)transform.position).normalized;
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ public class EnemyAI_小呱呱 : EnemyAI_Base<EnemyAI_小呱呱, EnemyState_小�
             return;
         }
         _已经进入初始化 = true;
-        var a = _Data;
+        _ = _Data;
         _FSM.AddState(EnemyStateName_Type.站立, new EnemyState_小呱呱_站立().Init(_Data));
         _FSM.AddState(EnemyStateName_Type.散步, new EnemyState_小呱呱_散步().Init(_Data));
         _FSM.AddState(EnemyStateName_Type.追击, new EnemyState_小呱呱_追击().Init(_Data));

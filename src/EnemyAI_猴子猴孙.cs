@@ -117,8 +117,7 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
     /// </summary>
     void F_攻击(Vector2 目标)
     {
-        float x = 目标.x - transform.position.x;
-        PlayerController.F_转向(transform, ref _Data._朝向右边, x);
+        PlayerController.F_转向(transform, ref _Data._朝向右边, 目标.x - transform.position.x);
         _Mono组件._Rb2D.velocity = new Vector2((_Data._朝向右边 ? 1 : -1) * 4f, 0);
         _Mono组件._Ani.Play("攻击", 0, 0);
         _动作Timer = F_动画时长("攻击");

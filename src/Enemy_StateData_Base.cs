@@ -85,7 +85,7 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
     public Enemy_StateData_Base(TAI mono)
     {
         _Mono = mono;
-        var a = _Mono组件 == null;
+        _ = _Mono组件;
         _StartDrag = _Mono组件._Rb2D.drag;
         F_初始化();
     }

@@ -177,9 +177,9 @@ public class NPCAI_猪八戒 : MonoBehaviour, IBeAttack
         F_强制清空追击();
         // Places the companion at a random point 0.75 to 1.5 units from the player, with the
         // vertical spread halved. For example, (1, 1) becomes (1, 0.5).
-        Vector2 pedPos = Random.Range(_跟随位置偏移.x, _跟随位置偏移.y) * Random.insideUnitCircle;
-        pedPos.y *= 0.5f;
-        transform.position = (Vector2)(GameManager.Instance._PC.transform.position) + pedPos;
+        Vector2 offset = Random.Range(_跟随位置偏移.x, _跟随位置偏移.y) * Random.insideUnitCircle;
+        offset.y *= 0.5f;
+        transform.position = (Vector2)(GameManager.Instance._PC.transform.position) + offset;
         ChangeState(EnemyStateName_Type.站立);
     }
 

@@ -42,11 +42,11 @@ public class NPCState_猪八戒_攻击 : NPCState_猪八戒
             return false;
         }
 
-        Vector2 monst = _Mono_猪八戒.transform.position;
+        Vector2 pos = _Mono_猪八戒.transform.position;
         Vector2 target = _Mono_猪八戒._Pos_追击目标位置;
         // Facing is set directly here rather than through F_玩家转向, so the companion faces the
         // target even when dir.x is 0.
-        dir = (target - monst).normalized;
+        dir = (target - pos).normalized;
         _Mono_猪八戒._朝向右边 = dir.x > 0;
         _Mono_猪八戒.transform.localScale = new Vector3(_Mono_猪八戒._朝向右边 ? 1 : -1, 1, 1);
 

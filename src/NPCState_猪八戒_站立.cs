@@ -58,19 +58,19 @@ public class NPCState_猪八戒_站立 : NPCState_猪八戒
                 return;
 
             _Timer = Random.Range(0.5f, 1f);
-            Vector2 monst = _Mono_猪八戒.transform.position;
-            Vector2 pc = GameManager.Instance._PC.transform.position;
+            Vector2 pos = _Mono_猪八戒.transform.position;
+            Vector2 playerPos = GameManager.Instance._PC.transform.position;
 
-            Vector2 dir2Pc = (pc - monst).normalized;
-            float dis = Vector2.Distance(monst, pc);
+            Vector2 dir2Pc = (playerPos - pos).normalized;
+            float dis = Vector2.Distance(pos, playerPos);
             if (dis > _跟随距离)
             {
-                Vector2 pedPos = dir2Pc * Random.Range(1f, 3f);
-                pedPos = pedPos.Rotate(Random.Range(-80f, 80f));
+                Vector2 offset = dir2Pc * Random.Range(1f, 3f);
+                offset = offset.Rotate(Random.Range(-80f, 80f));
 
-                // This equals pedPos.normalized, so the companion heads toward the player rotated
+                // This equals offset.normalized, so the companion heads toward the player rotated
                 // by up to ±80°, not toward an offset point.
-                _Mono_猪八戒._Dir = ((pc + pedPos) - pc).normalized;
+                _Mono_猪八戒._Dir = ((playerPos + offset) - playerPos).normalized;
             }
             else
             {
@@ -79,7 +79,7 @@ public class NPCState_猪八戒_站立 : NPCState_猪八戒
 
             // A wall on layer 11 between the companion and the player counts toward the five-hit
             // teleport. A clear line resets the count.
-            if (Physics2D.Raycast(monst, dir2Pc, dis, 1 << 11))
+            if (Physics2D.Raycast(pos, dir2Pc, dis, 1 << 11))
                 _Mono_猪八戒._连续移动撞墙次数++;
             else
                 _Mono_猪八戒._连续移动撞墙次数 = 0;

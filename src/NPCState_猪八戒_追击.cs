@@ -35,19 +35,19 @@ public class NPCState_猪八戒_追击 : NPCState_猪八戒
             }
 
             _Timer = Random.Range(0.4f, 0.7f);
-            Vector2 monst = _Mono_猪八戒.transform.position;
+            Vector2 pos = _Mono_猪八戒.transform.position;
             Vector2 target = _Mono_猪八戒._Pos_追击目标位置;
 
-            Vector2 dir2Pc = (target - monst).normalized;
-            float dis = Vector2.Distance(monst, target);
+            Vector2 dir2Target = (target - pos).normalized;
+            float dis = Vector2.Distance(pos, target);
             if (dis > _跟随距离)
             {
-                Vector2 pedPos = dir2Pc * Random.Range(_Mono_猪八戒._跟随位置偏移.x, _Mono_猪八戒._跟随位置偏移.y);
-                pedPos = pedPos.Rotate(Random.Range(-60f, 60));
+                Vector2 offset = dir2Target * Random.Range(_Mono_猪八戒._跟随位置偏移.x, _Mono_猪八戒._跟随位置偏移.y);
+                offset = offset.Rotate(Random.Range(-60f, 60));
 
-                // This is pedPos.normalized, so movement follows the target direction rotated by
+                // This is offset.normalized, so movement follows the target direction rotated by
                 // up to ±60°.
-                _Mono_猪八戒._Dir = ((target + pedPos) - target).normalized;
+                _Mono_猪八戒._Dir = ((target + offset) - target).normalized;
             }
             else
             {
@@ -56,7 +56,7 @@ public class NPCState_猪八戒_追击 : NPCState_猪八戒
 
             // The check runs toward the enemy target, not the player, but it still feeds the same
             // teleport counter.
-            if (Physics2D.Raycast(monst, dir2Pc, dis, 1 << 11))
+            if (Physics2D.Raycast(pos, dir2Target, dis, 1 << 11))
                 _Mono_猪八戒._连续移动撞墙次数++;
             else
                 _Mono_猪八戒._连续移动撞墙次数 = 0;

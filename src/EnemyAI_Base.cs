@@ -103,12 +103,12 @@ public abstract class EnemyAI_Base<
     /// </summary>
     public bool F_判断撞墙次数是否增加(Vector2 startPos,Vector2 targetPos, out Vector2 dir)
     {
-        Vector2 vector = targetPos - startPos;
-        float distance = vector.magnitude;
+        Vector2 toTarget = targetPos - startPos;
+        float distance = toTarget.magnitude;
 
         // If the two positions are equal, distance is zero and dir becomes NaN; the early return
         // below then applies.
-        dir = vector / distance;
+        dir = toTarget / distance;
 
         //假设目标位置再路径点上,则不算撞墙                      //计算方向和碰撞, 目标位置与敌人当前位置距离小于 6.6
         if (distance < 6.6f)

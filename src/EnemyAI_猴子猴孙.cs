@@ -91,10 +91,10 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
         }
         else
         {
-            Vector2 pc = _Player.transform.position;
-            if (Vector2.Distance(pc, transform.position) > _Data._跟随距离)
+            Vector2 playerPos = _Player.transform.position;
+            if (Vector2.Distance(playerPos, transform.position) > _Data._跟随距离)
             {
-                F_移动(pc);
+                F_移动(playerPos);
             }
             else
             {
@@ -127,11 +127,11 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
         AudioManager.Instance.F_Play_SFX_玩家_轻攻击();
     }
 
-    float F_动画时长(string name)
+    float F_动画时长(string clipName)
     {
         foreach (AnimationClip clip in _Mono组件._Ani.runtimeAnimatorController.animationClips)
         {
-            if (clip.name == name) return clip.length;
+            if (clip.name == clipName) return clip.length;
         }
         return 0.4f;
     }

@@ -50,8 +50,8 @@ public class EnemyMono组件 : MonoBehaviour
     public void F_发射弹道(C_弹道 prefab, Vector2 startPos, Vector2 endPos, float atk, IBeAttack 排除对象)
     {
         AudioManager.Instance.F_Play_SFX_弓狼射箭();
-        var arrow = Instantiate(prefab, startPos, Quaternion.identity);
-        arrow.F_Init((endPos - startPos).normalized, atk, 排除对象);
+        var projectile = Instantiate(prefab, startPos, Quaternion.identity);
+        projectile.F_Init((endPos - startPos).normalized, atk, 排除对象);
     }
 
     public Coroutine _Cor_死亡;
@@ -75,10 +75,10 @@ public class EnemyMono组件 : MonoBehaviour
             // our x, the normalized vector is zero and the body doesn't move.
             _Rb2D.velocity = 18 * new Vector2(transform.position.x - beAttack_Pos.x, 0).normalized; ;
 
-            var llx = Mathf.Abs(transform.localScale.x);
+            var scale = Mathf.Abs(transform.localScale.x);
             // Keeps the magnitude of the x scale and makes it positive when the hit came from the
             // right. y and z take the same magnitude, so any non-uniform scale is lost.
-            transform.localScale = new Vector3(beAttack_Pos.x > transform.position.x ? llx : -llx, llx, llx);
+            transform.localScale = new Vector3(beAttack_Pos.x > transform.position.x ? scale : -scale, scale, scale);
             yield return new WaitForSeconds(0.5f);
             // The collider stays on during the 0.5 s hop and goes off only when the body lands.
             _Co2D_自身碰撞器.enabled = false;
@@ -87,15 +87,15 @@ public class EnemyMono组件 : MonoBehaviour
             yield return new WaitForSeconds(1f);
             // Five off/on cycles of 0.1 s make a 1 s flicker that ends visible. The same wait
             // object is reused each time.
-            var t1 = new WaitForSeconds(0.1f);
+            var wait = new WaitForSeconds(0.1f);
             for (int i = 0; i < 5; i++)
             {
                 _SR_Model.SetAlpha(0);
                 _SR_影子.SetAlpha(0);
-                yield return t1;
+                yield return wait;
                 _SR_Model.SetAlpha(1);
                 _SR_影子.SetAlpha(1);
-                yield return t1;
+                yield return wait;
             }
             // The handle is cleared before the object is deactivated, so a later F_死亡 never stops
             // a finished routine.
@@ -111,20 +111,20 @@ public class EnemyMono组件 : MonoBehaviour
             AudioManager.Instance.F_Play_SFX_小妖死亡();
             _Rb2D.velocity = Vector2.zero;
             _Ani.Play("受击");
-            var ll = Mathf.Abs(transform.localScale.x);
-            transform.localScale = new Vector3(beAttack_Pos.x > transform.position.x ? ll : -ll, ll, ll);
+            var scale = Mathf.Abs(transform.localScale.x);
+            transform.localScale = new Vector3(beAttack_Pos.x > transform.position.x ? scale : -scale, scale, scale);
             yield return new WaitForSeconds(0.35f);
             _Ani.Play("倒地");
             yield return new WaitForSeconds(0.85f);
-            var t1 = new WaitForSeconds(0.1f);
+            var wait = new WaitForSeconds(0.1f);
             for (int i = 0; i < 5; i++)
             {
                 _SR_Model.SetAlpha(0);
                 _SR_影子.SetAlpha(0);
-                yield return t1;
+                yield return wait;
                 _SR_Model.SetAlpha(1);
                 _SR_影子.SetAlpha(1);
-                yield return t1;
+                yield return wait;
 
             }
             _Cor_死亡 = null;
@@ -146,9 +146,9 @@ public class EnemyMono组件 : MonoBehaviour
     }
     public void F_Ani_生成拍地板特效(float size)
     {
-        var go1 = Instantiate(_拍地板特效Prefab, transform.position, Quaternion.identity);
+        var go = Instantiate(_拍地板特效Prefab, transform.position, Quaternion.identity);
         // The two-argument Vector3 sets z to 0.
-        go1.transform.localScale = new Vector3(size, size);
+        go.transform.localScale = new Vector3(size, size);
     }
     public void F_Ani_屏幕震动(float 持续时间)
     {

@@ -34,16 +34,16 @@ public class EnemyState_Base<TAI, TState, TStateData> : BELTELIO_State<TState, T
         _Mono.ChangeState(stateName);
     }
     /// <summary>
-    /// Waits time1 seconds but does not count down while the enemy is 被定. With time1 at zero or
+    /// Waits time seconds but does not count down while the enemy is 被定. With time at zero or
     /// below it ends without yielding.
     /// </summary>
-    public IEnumerator Cor_用于子类延迟等待(float time1)
+    public IEnumerator Cor_用于子类延迟等待(float time)
     {
-        while (time1 > 0)
+        while (time > 0)
         {
             if (!_Mono._Is被定)
             {
-                time1 -= Time.deltaTime;
+                time -= Time.deltaTime;
             }
             yield return null;
         }

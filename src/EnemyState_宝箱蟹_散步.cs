@@ -33,10 +33,10 @@ public class EnemyState_宝箱蟹_散步 : EnemyState_宝箱蟹
 
     public override void OnCollisionEnter2D(Collision2D collision)
     {
-        var a = collision.contacts[0].normal;
+        var normal = collision.contacts[0].normal;
         // Reflects off the contact normal, then adds up to 25 degrees of randomness so it does not
         // bounce back and forth on a line.
-        _Mono._Dir = Vector2.Reflect(_Mono._Dir, a);
+        _Mono._Dir = Vector2.Reflect(_Mono._Dir, normal);
         _Mono._Dir = _Mono._Dir.Rotate(Random.Range(-25, 25));
         _Data._Mono.transform.localScale = new Vector3(_Mono._Dir.x < 0 ? 1 : -1, 1, 1);
     }

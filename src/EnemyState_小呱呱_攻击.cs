@@ -13,9 +13,9 @@ public class EnemyState_小呱呱_攻击 : EnemyState_小呱呱
     {
         _Mono组件._C_攻击判断._伤害 = _Data._Atk;
         Vector2 oriPos = _Mono.transform.position;
-        Vector2 dir = _Data._Pos_追击目标位置;
+        Vector2 targetPos = _Data._Pos_追击目标位置;
 
-        is朝向右边 = dir.x > oriPos.x;
+        is朝向右边 = targetPos.x > oriPos.x;
         // Stops an earlier lunge so only one coroutine drives velocity.
         if (_Cor_动作中向前力 != null) { _Mono.StopCoroutine(_Cor_动作中向前力); }
         _Cor_动作中向前力 = _Mono.StartCoroutine(Cor_动作中向前力());

@@ -156,9 +156,9 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
         }
 
         // Only mirrors the new state into a display field; the previous state is ignored.
-        _Mono._FSM.OnStateChange += (EnemyStateName_Type a, EnemyStateName_Type b) =>
+        _Mono._FSM.OnStateChange += (EnemyStateName_Type from, EnemyStateName_Type to) =>
         {
-            _Mono.当前状态_仅显示 = b;
+            _Mono.当前状态_仅显示 = to;
         };
     }
 
@@ -173,13 +173,13 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
     /// <summary>
     /// Returns quietly while no health bar has been fetched.
     /// </summary>
-    public virtual void F_设置UI血量(float currHP, float maxHP,bool _可见性 = true)
+    public virtual void F_设置UI血量(float currHP, float maxHP,bool 可见性 = true)
     {
         if (_UI_HP == null)
         {
             return;
         }
-        _UI_HP._可见性 = _可见性;
+        _UI_HP._可见性 = 可见性;
         _UI_HP.F_SetVal(currHP, maxHP);
     }
     public virtual void F_设置UI位置(Vector2 pos)

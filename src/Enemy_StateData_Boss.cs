@@ -56,15 +56,15 @@ public class Enemy_StateData_Boss : Enemy_StateData_Base<EnemyAI_Boss, EnemyStat
         _UI_BossHP.F_设置名字(_Mono组件._EnemyID.ToString());
     }
 
-    public override void F_设置UI血量(float currHP, float maxHP, bool _可见性 = true)
+    public override void F_设置UI血量(float currHP, float maxHP, bool 可见性 = true)
     {
         // Does nothing without a bar. Hiding the bar skips the value update.
         if (_UI_BossHP == null)
         {
             return;
         }
-        _UI_BossHP._可见性 = _可见性;
-        if (_可见性)
+        _UI_BossHP._可见性 = 可见性;
+        if (可见性)
         {
             _UI_BossHP.F_SetVal(currHP, maxHP);
         }

@@ -91,10 +91,10 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
         }
         else
         {
-            Vector2 pc = _Player.transform.position;
-            if (Vector2.Distance(pc, transform.position) > _Data._跟随距离)
+            Vector2 playerPos = _Player.transform.position;
+            if (Vector2.Distance(playerPos, transform.position) > _Data._跟随距离)
             {
-                F_移动(pc);
+                F_移动(playerPos);
             }
             else
             {
@@ -117,22 +117,21 @@ public class EnemyAI_猴子猴孙 : MonoBehaviour, IBeAttack
     /// </summary>
     void F_攻击(Vector2 目标)
     {
-        float x = 目标.x - transform.position.x;
-        PlayerController.F_转向(transform, ref _Data._朝向右边, x);
+        PlayerController.F_转向(transform, ref _Data._朝向右边, 目标.x - transform.position.x);
         _Mono组件._Rb2D.velocity = new Vector2((_Data._朝向右边 ? 1 : -1) * 4f, 0);
         _Mono组件._Ani.Play("攻击", 0, 0);
         _动作Timer = F_动画时长("攻击");
         _攻击CDTimer = _动作Timer + _Data._攻击间隔;
         _Mono组件._C_攻击判断.gameObject.SetActive(false);
         _Mono组件._C_攻击判断.gameObject.SetActive(true);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_轻攻击();
+        AudioManager.Instance.F_Play_SFX_玩家_轻攻击();
     }
 
-    float F_动画时长(string name)
+    float F_动画时长(string clipName)
     {
         foreach (AnimationClip clip in _Mono组件._Ani.runtimeAnimatorController.animationClips)
         {
-            if (clip.name == name) return clip.length;
+            if (clip.name == clipName) return clip.length;
         }
         return 0.4f;
     }

@@ -85,7 +85,7 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
     public Enemy_StateData_Base(TAI mono)
     {
         _Mono = mono;
-        var a = _Mono组件 == null;
+        _ = _Mono组件;
         _StartDrag = _Mono组件._Rb2D.drag;
         F_初始化();
     }
@@ -114,9 +114,9 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
     {
         // Health and attack scale with the replay bonus; stagger, experience and timing values are
         // read as stored.
-        DataInfo_Enemy基础数值 info = BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_基础数值((int)_Mono组件._EnemyID);
-        _MaxHP = info._生命值 * BELTELIO_MonoSingleton<MyDataManager>.Instance._周目加成;
-        _Atk = info._攻击力 * BELTELIO_MonoSingleton<MyDataManager>.Instance._周目加成;
+        DataInfo_Enemy基础数值 info = MyDataManager.Instance._SOData_Enemy.F_基础数值((int)_Mono组件._EnemyID);
+        _MaxHP = info._生命值 * MyDataManager.Instance._周目加成;
+        _Atk = info._攻击力 * MyDataManager.Instance._周目加成;
         _僵直数值上限 = info._僵直上限;
         _僵直数值增长 = info._僵直增幅;
         _Max僵直数值 = info._僵直数值;
@@ -156,9 +156,9 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
         }
 
         // Only mirrors the new state into a display field; the previous state is ignored.
-        _Mono._FSM.OnStateChange += (EnemyStateName_Type a, EnemyStateName_Type b) =>
+        _Mono._FSM.OnStateChange += (EnemyStateName_Type from, EnemyStateName_Type to) =>
         {
-            _Mono.当前状态_仅显示 = b;
+            _Mono.当前状态_仅显示 = to;
         };
     }
 
@@ -167,19 +167,19 @@ public class Enemy_StateData_Base<TAI, TState, TStateData> : IStateData
     /// </summary>
     public virtual void F_获取血条UI()
     {
-        _UI_HP = BELTELIO_MonoSingleton<UIManager>.Instance.F_Get_ItemUI_EnemyHP();
+        _UI_HP = UIManager.Instance.F_Get_ItemUI_EnemyHP();
         _UI_HP.F_SetVal(1, 1);
     }
     /// <summary>
     /// Returns quietly while no health bar has been fetched.
     /// </summary>
-    public virtual void F_设置UI血量(float currHP, float maxHP,bool _可见性 = true)
+    public virtual void F_设置UI血量(float currHP, float maxHP,bool 可见性 = true)
     {
         if (_UI_HP == null)
         {
             return;
         }
-        _UI_HP._可见性 = _可见性;
+        _UI_HP._可见性 = 可见性;
         _UI_HP.F_SetVal(currHP, maxHP);
     }
     public virtual void F_设置UI位置(Vector2 pos)

@@ -69,9 +69,9 @@ public class PlayerController : MonoBehaviour, IBeAttack
         _FSM.AddState(Player_StateName_Type.死亡, new PlayerState_死亡().Init(_Data));
 
         _Mono组件._Player_蓄力特效.F_Init(_Data);
-        _Input = BELTELIO_MonoSingleton<MyInputManager>.Instance;
+        _Input = MyInputManager.Instance;
         F_监听输入(true);
-        _EventManager = BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance;
+        _EventManager = BELTELIO_EventManager.Instance;
         _EventManager.Subscribe(EventArgs_Player重生._EventID, F_EventArgs_Player重生);
         _EventManager.Subscribe(EventArgs_开始游戏._EventID, F_EventArgs_开始游戏);
 
@@ -333,7 +333,7 @@ public class PlayerController : MonoBehaviour, IBeAttack
     public void F_完美闪避()
     {
         _Data._触发完美闪避 = false;
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_完美闪避();
+        AudioManager.Instance.F_Play_SFX_玩家_完美闪避();
         if (_Mono组件._GO_完美闪避残影Prefab != null)
         {
             Instantiate(_Mono组件._GO_完美闪避残影Prefab, transform.position, Quaternion.identity).transform.localScale = transform.localScale;

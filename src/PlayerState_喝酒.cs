@@ -12,7 +12,7 @@ public class PlayerState_喝酒 : Player_StateBase
         _Ani.Play("喝酒");
         _Data._Curr酒--;
         _Data._Curr生命 += _Data._Max生命 * _Data._葫芦_恢复;
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_喝酒();
+        AudioManager.Instance.F_Play_SFX_玩家_喝酒();
         _Timer = _Data._Dict_AniName_time["喝酒"];
         _NextState = Player_StateName_Type.正常移动;
     }

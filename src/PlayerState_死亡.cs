@@ -16,7 +16,7 @@ public class PlayerState_死亡 : Player_StateBase
         _Data._可以受击 = false;
         _Data._Curr豆子 = 0;
         _Data._Curr蓄力 = 0;
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_死亡();
+        AudioManager.Instance.F_Play_SFX_玩家_死亡();
         _Timer = _Data._Dict_AniName_time["死亡"] + 1.5f;
         _已请求重生 = false;
     }
@@ -32,7 +32,7 @@ public class PlayerState_死亡 : Player_StateBase
         if (_Timer <= 0 && !_已请求重生)
         {
             _已请求重生 = true;
-            BELTELIO_MonoSingleton<GameManager>.Instance.F_重生();
+            GameManager.Instance.F_重生();
         }
     }
 

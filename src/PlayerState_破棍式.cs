@@ -21,7 +21,7 @@ public class PlayerState_破棍式 : Player_StateBase
         _Data._重攻击衔接切手技 = false;
         _Mono组件._C_攻击判断._击退力度 = 14f;
         F_创建攻击命中回调(true);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_识破();
+        AudioManager.Instance.F_Play_SFX_玩家_识破();
         _Timer = _Data._Dict_AniName_time["破棍式"];
         _NextState = Player_StateName_Type.正常移动;
         // After the thrust the combo goes on from its second hit.

@@ -18,7 +18,7 @@ public class PlayerState_破隐一击 : Player_StateBase
         _Rb2D.velocity = new Vector2((_Data._朝向右边 ? 1 : -1) * 15, 0);
         _Mono组件._C_攻击判断._击退力度 = 15f;
         F_创建攻击命中回调(true);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_破隐一击();
+        AudioManager.Instance.F_Play_SFX_破隐一击();
         _Timer = _Data._Dict_AniName_time["破隐一击"];
         _NextState = Player_StateName_Type.正常移动;
     }

@@ -13,7 +13,7 @@ public class PlayerState_翻滚 : Player_StateBase
     {
         _Data_Player_招式系数 = MyDataManager.F_Get_Player_招式系数(1012);
 
-        _翻滚速度 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.翻滚速度;
+        _翻滚速度 = MyDataManager.Instance._SOData_Player.翻滚速度;
     }
     float _EnterDrag;
     float _完美闪避触发时间timer;
@@ -36,7 +36,7 @@ public class PlayerState_翻滚 : Player_StateBase
         _Data._触发完美闪避 = true;
         _Data._可以受击 = false;
         _完美闪避触发时间timer = _完美闪避触发时间;
-        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_跳跃_翻滚();
+        AudioManager.Instance.F_Play_SFX_玩家_跳跃_翻滚();
         _Timer = 0.315f;
         _NextState = Player_StateName_Type.正常移动;
         // Stamina is spent without checking it here.

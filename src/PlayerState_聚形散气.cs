@@ -25,9 +25,9 @@ public class PlayerState_聚形散气 : Player_StateBase
         _Data_Player_招式系数_跳跃 = MyDataManager.F_Get_Player_招式系数(1013);
         _Data_Player_招式系数_蓄力 = MyDataManager.F_Get_Player_招式系数(1011);
 
-        _翻滚速度 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.翻滚速度;
+        _翻滚速度 = MyDataManager.Instance._SOData_Player.翻滚速度;
 
-        _FSM_聚形散气 = new BELTELIO.BELTELIO_FSM<PlayerState_聚形散气_State, PlayerState_聚形散气_Base>();
+        _FSM_聚形散气 = new BELTELIO_FSM<PlayerState_聚形散气_State, PlayerState_聚形散气_Base>();
         _FSM_聚形散气.AddState(PlayerState_聚形散气_State.正常移动, new PlayerState_聚形散气_正常移动().F_Init(this));
         _FSM_聚形散气.AddState(PlayerState_聚形散气_State.喝酒, new PlayerState_聚形散气_喝酒().F_Init(this));
         _FSM_聚形散气.AddState(PlayerState_聚形散气_State.翻滚, new PlayerState_聚形散气_翻滚().F_Init(this));
@@ -44,7 +44,7 @@ public class PlayerState_聚形散气 : Player_StateBase
     public override void OnEnter()
     {
         // Duration is the skill's 持续时间 plus level buff 1702.
-        _Timer = _Data_Player_技能._持续时间 + BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance.F_Get_PlayerLevel_BuffVal(1702);
+        _Timer = _Data_Player_技能._持续时间 + MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(1702);
         // Cleared so that input and updates during the wind-up reach no sub-state, and the first
         // ChangeState has no stale sub-state to exit.
         _FSM_聚形散气.currState = null;
@@ -72,7 +72,7 @@ public class PlayerState_聚形散气 : Player_StateBase
         _Data._Is聚形散气 = true;
         _Timer_前摇 = 0.3f;
 
-        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_完美闪避();
+        AudioManager.Instance.F_Play_SFX_玩家_完美闪避();
     }
     EnemyAI_猴子猴孙_聚形散气 _猴子猴孙_聚形散气;
     private void F_结束影身效果()
@@ -179,7 +179,7 @@ public class PlayerState_聚形散气 : Player_StateBase
 /// <summary>
 /// Base for sub-states. F_Init must run before use, since every member reads the outer state.
 /// </summary>
-public class PlayerState_聚形散气_Base : BELTELIO.IState
+public class PlayerState_聚形散气_Base : IState
 {
     protected PlayerState_聚形散气 _PlayerState_聚形散气;
     public PlayerState_聚形散气_Base F_Init(PlayerState_聚形散气 playerState_聚形散气)
@@ -210,7 +210,7 @@ public class PlayerState_聚形散气_喝酒 : PlayerState_聚形散气_Base
         // Heals a fraction of max life; for example, 100 × 0.3 = 30. No cap is applied here.
         _PlayerState_聚形散气._Data._Curr生命 += _PlayerState_聚形散气._Data._Max生命 * _PlayerState_聚形散气._Data._葫芦_恢复;
 
-        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_喝酒();
+        AudioManager.Instance.F_Play_SFX_玩家_喝酒();
         _Timer = 0.55f;
     }
     public override void OnUpdate()

@@ -67,10 +67,10 @@ public class PlayerState_广智救我 : Player_StateBase
         // The time gauge's maximum is the skill duration plus a level buff, in seconds, since
         // OnUpdate drains it by Time.deltaTime.
         _mMax神力 = _Data_Player_技能._持续时间 +
-                    BELTELIO_MonoSingleton<MyDataManager>.Instance.F_Get_PlayerLevel_BuffVal(1601);
+                    MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(1601);
         int index = Mathf.RoundToInt(
-            BELTELIO_MonoSingleton<MyDataManager>.Instance.F_Get_PlayerLevel_BuffVal(106));
-        List<DataInfo_广智等级> list = BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_PlayerOther._List_广智等级;
+            MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(106));
+        List<DataInfo_广智等级> list = MyDataManager.Instance._SOData_PlayerOther._List_广智等级;
         // Clamps the level index into the table, so a buff value below 0 or past the last row uses
         // the first or last row rather than throwing.
         DataInfo_广智等级 dataInfo_广智等级 = list[Mathf.Clamp(index, 0, list.Count - 1)];
@@ -82,7 +82,7 @@ public class PlayerState_广智救我 : Player_StateBase
     public override void OnEnter()
     {
         F_获取广智数值();
-        BELTELIO_MonoSingleton<UIManager>.Instance._Data._UI_InGame._InGame_Main.F_化形_广智(true);
+        UIManager.Instance._Data._UI_InGame._InGame_Main.F_化形_广智(true);
         // Saves the body's drag so OnExit can restore it, since the sub-states may change drag
         // while in this form.
         _EnterDrag = _Rb2D.drag;
@@ -96,8 +96,8 @@ public class PlayerState_广智救我 : Player_StateBase
         // Sets the transform skill's cooldown to 1 while the form is active; the real cooldown is
         // only set in OnExit.
         _Data.F_设置技能CD(_Data._化形TimerID, 1f);
-        Vector2 vector2 = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, (Vector3)(vector2 + new Vector2(0f, 1.15f)),
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0f, 1.15f),
             Quaternion.identity);
         // Hides the hero's model and shows the ally object in its place; OnExit reverses both.
         _Mono组件._SR_Model.SetAlpha(0f);
@@ -107,8 +107,8 @@ public class PlayerState_广智救我 : Player_StateBase
         EventArgs_Player_化形_生命_Change.Trigger(_mCurr生命, 1f, _mMax生命);
         EventArgs_Player_化形_神力_Change.Trigger(_mCurr神力, 1f, _mMax神力);
         EventArgs_Player_化形_蓄力_Change.Trigger(_mCurr蓄力, 1f, _mMax蓄力);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_变身广智();
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_BGM_广智BGM();
+        AudioManager.Instance.F_Play_SFX_玩家_变身广智();
+        AudioManager.Instance.F_Play_BGM_广智BGM();
         _轻攻击序号 = 1;
         // The sub-state machine is entered last, after the gauges and the combo index are reset.
         F_广智_ChangeState(TypeName_广智.正常移动);
@@ -117,18 +117,18 @@ public class PlayerState_广智救我 : Player_StateBase
 
     public override void OnExit()
     {
-        BELTELIO_MonoSingleton<UIManager>.Instance._Data._UI_InGame._InGame_Main.F_化形_广智(false);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_BGM_黑神话_悟空();
+        UIManager.Instance._Data._UI_InGame._InGame_Main.F_化形_广智(false);
+        AudioManager.Instance.F_Play_BGM_黑神话_悟空();
         // Cooldown is the skill's base cooldown minus a level buff, with a floor of 1; for
         // example, 30 minus 35 gives 1.
-        float num = _Data_Player_技能._冷却时间 -
-                    BELTELIO_MonoSingleton<MyDataManager>.Instance.F_Get_PlayerLevel_BuffVal(1602);
-        if (num < 1f)
+        float cooldown = _Data_Player_技能._冷却时间 -
+                    MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(1602);
+        if (cooldown < 1f)
         {
-            num = 1f;
+            cooldown = 1f;
         }
 
-        _Data.F_设置技能CD(_Data._化形TimerID, num);
+        _Data.F_设置技能CD(_Data._化形TimerID, cooldown);
         _Rb2D.drag = _EnterDrag;
         _Mono组件._SR_Model.SetAlpha(1f);
         _Mono组件._Mono组件_广智.gameObject.SetActive(false);
@@ -138,8 +138,8 @@ public class PlayerState_广智救我 : Player_StateBase
         // When the form is left by force, no smoke effect is spawned.
         if (!_Data._强制退出化形)
         {
-            Vector2 vector2 = _Mono组件.transform.position;
-            Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, (Vector3)(vector2 + new Vector2(0f, 1.15f)),
+            Vector2 pos = _Mono组件.transform.position;
+            Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0f, 1.15f),
                 Quaternion.identity);
         }
     }

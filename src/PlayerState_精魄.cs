@@ -1,3 +1,4 @@
+using System.Collections;
 using DG.Tweening;
 using BELTELIO;
 using UnityEngine;
@@ -31,34 +32,34 @@ public class PlayerState_精魄 : Player_StateBase
 
         DataInfo_Player技能 技能;
 
-        技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1005);
+        技能 = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(1005);
         _Mono组件._Mono组件_幽魂._C_攻击判断._阵营 = _Mono._阵营;
         _Mono组件._Mono组件_幽魂._C_攻击判断._伤害 = _Data._攻击力 * 技能._法力消耗;
         _Mono组件._Mono组件_幽魂._C_攻击判断._僵直伤害 = 技能._持续时间;
         _Mono组件._Mono组件_幽魂._C_攻击判断._是强破坏力 = true;
 
-        技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1006);
+        技能 = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(1006);
         _Mono组件._C_攻击判断_小呱呱爆炸Prefab._阵营 = _Mono._阵营;
         _Mono组件._C_攻击判断_小呱呱爆炸Prefab._伤害 = _Data._攻击力 * 技能._法力消耗;
         _Mono组件._C_攻击判断_小呱呱爆炸Prefab._僵直伤害 = 技能._持续时间;
 
-        技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1007);
+        技能 = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(1007);
         _Mono组件._C_弹道_弓箭_精魄鼠弩手Prefab._阵营 = _Mono._阵营;
         _Mono组件._C_弹道_弓箭_精魄鼠弩手Prefab._伤害 = _Data._攻击力 * 技能._法力消耗;
         _Mono组件._C_弹道_弓箭_精魄鼠弩手Prefab._僵直伤害 = 技能._持续时间;
 
-        技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1008);
+        技能 = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(1008);
         _Mono组件._Mono组件_沙二郎._C_攻击判断._阵营 = _Mono._阵营;
         _Mono组件._Mono组件_沙二郎._C_攻击判断._伤害 = _Data._攻击力 * 技能._法力消耗;
         _Mono组件._Mono组件_沙二郎._C_攻击判断._僵直伤害 = 技能._持续时间;
         _Mono组件._Mono组件_沙二郎._C_攻击判断._是强破坏力 = true;
 
-        技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1009);
+        技能 = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(1009);
         _Mono组件._Mono组件_巡山鬼._C_攻击判断._阵营 = _Mono._阵营;
         _Mono组件._Mono组件_巡山鬼._C_攻击判断._伤害 = _Data._攻击力 * 技能._法力消耗;
         _Mono组件._Mono组件_巡山鬼._C_攻击判断._僵直伤害 = 技能._持续时间;
 
-        技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1010);
+        技能 = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(1010);
         _Mono组件._Mono组件_不能._C_攻击判断._阵营 = _Mono._阵营;
         _Mono组件._Mono组件_不能._C_攻击判断._僵直伤害 = 技能._持续时间;
         // 不能's damage is not written here. It is kept as a base value, and Cor_不能 multiplies it by
@@ -67,18 +68,18 @@ public class PlayerState_精魄 : Player_StateBase
 
         // These per-move multipliers come from the enemy move table, so 不能 hits with the same
         // ratios as the enemy moves.
-        _不能招式_攻击架势 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(9011)._伤害系数;
-        _不能招式_普通拳 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(9001)._伤害系数;
-        _不能招式_跳砸 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(9010)._伤害系数;
-        _不能招式_掌波 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(9004)._伤害系数;
+        _不能招式_攻击架势 = MyDataManager.Instance._SOData_Enemy.F_招式数值(9011)._伤害系数;
+        _不能招式_普通拳 = MyDataManager.Instance._SOData_Enemy.F_招式数值(9001)._伤害系数;
+        _不能招式_跳砸 = MyDataManager.Instance._SOData_Enemy.F_招式数值(9010)._伤害系数;
+        _不能招式_掌波 = MyDataManager.Instance._SOData_Enemy.F_招式数值(9004)._伤害系数;
 
-        技能 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(1011);
+        技能 = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(1011);
         _Mono组件._Mono组件_二姐._C_攻击判断._阵营 = _Mono._阵营;
         _Mono组件._Mono组件_二姐._C_攻击判断._伤害 = _Data._攻击力 * 技能._法力消耗;
         _Mono组件._Mono组件_二姐._C_攻击判断._僵直伤害 = 技能._持续时间;
         _Tsf_精魄_二姐_手 = _Mono组件._Mono组件_二姐.transform.Find("Tsf_手");
-        毒液其他参数 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(13008);
-        毒液其他参数2 = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy.F_招式数值(13009);
+        毒液其他参数 = MyDataManager.Instance._SOData_Enemy.F_招式数值(13008);
+        毒液其他参数2 = MyDataManager.Instance._SOData_Enemy.F_招式数值(13009);
         // A missing hand is only logged. F_生成一个毒液 reads its position later.
         if (_Tsf_精魄_二姐_手 == null)
         {
@@ -88,7 +89,7 @@ public class PlayerState_精魄 : Player_StateBase
     }
     public override void OnEnter()
     {
-        int id = BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._当前使用精魄;
+        int id = MyDataManager.Instance._Data_SL._当前使用精魄;
         _Data_Player_技能 = MyDataManager.F_Get_Player_技能(id);
 
         // The cooldown starts on entry, so a summon that is cut short still uses it up.
@@ -157,18 +158,18 @@ public class PlayerState_精魄 : Player_StateBase
         _Rb2D.drag = 5;
         _Rb2D.mass = 5;
     }
-    protected System.Collections.IEnumerator Cor_幽魂_磕头()
+    protected IEnumerator Cor_幽魂_磕头()
     {
         // Mass 999 keeps the body from being pushed while the creature plays.
         _Rb2D.mass = 999;
-        Vector2 v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         _Mono组件._SR_Model.SetAlpha(0);
         _Mono组件._Mono组件_幽魂.gameObject.SetActive(true);
         _Mono组件._Mono组件_幽魂._Ani.Play("磕头", 0, 0);
         yield return new WaitForSeconds(1.15f);
-        v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
 
         yield return null;
         // Cleared before ChangeState so that OnExit does not call StopCoroutine on this running
@@ -178,20 +179,20 @@ public class PlayerState_精魄 : Player_StateBase
     }
     protected void F_生成一个毒液()
     {
-        var v = Object.Instantiate(_Mono组件._精魄二姐_毒液_Prefab, _Tsf_精魄_二姐_手.position, Quaternion.identity);
+        var 毒液 = Object.Instantiate(_Mono组件._精魄二姐_毒液_Prefab, _Tsf_精魄_二姐_手.position, Quaternion.identity);
         // Aims 12.5 units ahead on the facing side.
-        Vector2 dir = _Mono组件.transform.position + new Vector3((_Data._朝向右边 ? 1 : -1) * 12.5f, 0);
-        var dd = Random.insideUnitCircle * 5f;
+        Vector2 targetPos = _Mono组件.transform.position + new Vector3((_Data._朝向右边 ? 1 : -1) * 12.5f, 0);
+        var offset = Random.insideUnitCircle * 5f;
         // Halving y gives an elliptical spread of 5 by 2.5 around the target.
-        dd.y = dd.y * 0.5f;
+        offset.y = offset.y * 0.5f;
         // The last value before 1 is random between two fields of move 13008.
-        v.F_Init(dir + dd, _Mono组件._Mono组件_二姐._C_攻击判断._伤害, _Mono组件._Mono组件_二姐._C_攻击判断._僵直伤害, Random.Range(毒液其他参数._伤害系数, 毒液其他参数._击退力度), 1);
+        毒液.F_Init(targetPos + offset, _Mono组件._Mono组件_二姐._C_攻击判断._伤害, _Mono组件._Mono组件_二姐._C_攻击判断._僵直伤害, Random.Range(毒液其他参数._伤害系数, 毒液其他参数._击退力度), 1);
     }
-    protected System.Collections.IEnumerator Cor_二姐_吐毒()
+    protected IEnumerator Cor_二姐_吐毒()
     {
         _Rb2D.mass = 999;
-        Vector2 v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         _Mono组件._SR_Model.SetAlpha(0);
         _Mono组件._Mono组件_二姐.gameObject.SetActive(true);
         _Mono组件._Mono组件_二姐._Ani.Play("攻击_吐毒", 0, 0);
@@ -203,14 +204,14 @@ public class PlayerState_精魄 : Player_StateBase
             F_生成一个毒液();
             yield return new WaitForSeconds(0.08f);
         }
-        v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
 
         yield return null;
         _Cor_精魄 = null;
         ChangeState(Player_StateName_Type.正常移动);
     }
-    protected System.Collections.IEnumerator Cor_小呱呱_自爆()
+    protected IEnumerator Cor_小呱呱_自爆()
     {
         _Ani.Play("精魄_小呱呱");
         yield return new WaitForSeconds(0.33f);
@@ -222,56 +223,56 @@ public class PlayerState_精魄 : Player_StateBase
             yield return new WaitForSeconds(0.06f);
         }
         yield return new WaitForSeconds(0.18f);
-        Vector2 v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._C_攻击判断_小呱呱爆炸Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._C_攻击判断_小呱呱爆炸Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         yield return null;
         _Cor_精魄 = null;
         ChangeState(Player_StateName_Type.正常移动);
     }
-    protected System.Collections.IEnumerator Cor_鼠弩手()
+    protected IEnumerator Cor_鼠弩手()
     {
         _Ani.Play("精魄_鼠弩手");
-        Vector2 v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         yield return new WaitForSeconds(0.75f);
         for (int i = 0; i < 6; i++)
         {
             F_发射弓箭();
             yield return new WaitForSeconds(0.1f);
         }
-        v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         yield return null;
         _Cor_精魄 = null;
         ChangeState(Player_StateName_Type.正常移动);
     }
     private void F_发射弓箭()
     {
-        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_弓狼射箭();
-        var v = Object.Instantiate(_Mono组件._C_弹道_弓箭_精魄鼠弩手Prefab, _Mono.transform.position, Quaternion.identity);
-        v.F_Init(_Data._朝向右边 ? Vector2.right : -Vector2.right);
+        AudioManager.Instance.F_Play_SFX_弓狼射箭();
+        var 弓箭 = Object.Instantiate(_Mono组件._C_弹道_弓箭_精魄鼠弩手Prefab, _Mono.transform.position, Quaternion.identity);
+        弓箭.F_Init(_Data._朝向右边 ? Vector2.right : -Vector2.right);
     }
-    protected System.Collections.IEnumerator Cor_巡山鬼()
+    protected IEnumerator Cor_巡山鬼()
     {
-        Vector2 v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         _Mono组件._SR_Model.SetAlpha(0);
         _Mono组件._Mono组件_巡山鬼.gameObject.SetActive(true);
         _Mono组件._Mono组件_巡山鬼._Ani.Play("攻击_3", 0, 0);
         yield return new WaitForSeconds(1.42f);
 
-        v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         yield return null;
         _Cor_精魄 = null;
         ChangeState(Player_StateName_Type.正常移动);
     }
-    protected System.Collections.IEnumerator Cor_沙二郎()
+    protected IEnumerator Cor_沙二郎()
     {
         _Rb2D.drag = 1.8f;
         _Rb2D.mass = 999;
-        Vector2 v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         _Mono组件._SR_Model.SetAlpha(0);
         _Mono组件._Mono组件_沙二郎.gameObject.SetActive(true);
         _Mono组件._Mono组件_沙二郎._Ani.Play("冲撞_0", 0, 0);
@@ -288,17 +289,17 @@ public class PlayerState_精魄 : Player_StateBase
         // stopped.
         _Rb2D.drag = 5;
         _Rb2D.mass = 5;
-        v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         yield return null;
         _Cor_精魄 = null;
         ChangeState(Player_StateName_Type.正常移动);
     }
-    protected System.Collections.IEnumerator Cor_不能()
+    protected IEnumerator Cor_不能()
     {
         _Rb2D.mass = 999;
-        Vector2 v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        Vector2 pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         _Mono组件._SR_Model.SetAlpha(0);
         _Mono组件._Mono组件_不能.gameObject.SetActive(true);
         // The move is chosen from the current combo marker. Afterwards the marker is set again
@@ -339,8 +340,8 @@ public class PlayerState_精魄 : Player_StateBase
             _Mono组件._Mono组件_不能._Ani.Play("攻击架势", 0, 0);
             yield return new WaitForSeconds(0.9f);
         }
-        v = _Mono组件.transform.position;
-        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, v + new Vector2(0, 1.15f), Quaternion.identity);
+        pos = _Mono组件.transform.position;
+        Object.Instantiate(_Mono组件._GO_烟雾特效Prefab, pos + new Vector2(0, 1.15f), Quaternion.identity);
         yield return null;
         _Cor_精魄 = null;
         ChangeState(Player_StateName_Type.正常移动);

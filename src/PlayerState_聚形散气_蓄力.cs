@@ -52,7 +52,7 @@ public class PlayerState_聚形散气_蓄力 : PlayerState_聚形散气_Base
         _PlayerState_聚形散气._Data._能保留豆子 = false;
         // The handler added here must be removed in OnExit, or every later bean change plays the
         // sound again.
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.Subscribe(EventArgs_Player_豆子_Change._EventID,F_豆子变化时);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_Player_豆子_Change._EventID,F_豆子变化时);
     }
 
     public void F_豆子变化时(BELTELIO_EventArgs args)
@@ -60,13 +60,13 @@ public class PlayerState_聚形散气_蓄力 : PlayerState_聚形散气_Base
         // Only a nonzero bean value plays the sound, so resetting beans to zero stays silent.
         if (((EventArgs_Player_豆子_Change)args)._当前Val != 0)
         {
-            BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_蓄力加豆子时();
+            AudioManager.Instance.F_Play_SFX_玩家_蓄力加豆子时();
         }
     }
 
     public override void OnExit()
     {
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.UnSubscribe(EventArgs_Player_豆子_Change._EventID, F_豆子变化时);
+        BELTELIO_EventManager.Instance.UnSubscribe(EventArgs_Player_豆子_Change._EventID, F_豆子变化时);
         _PlayerState_聚形散气._Mono组件._Player_蓄力特效.gameObject.SetActive(false);
         
         // Unless the beans are kept, they all move into _释放豆子 and the bean count and charge go
@@ -105,7 +105,7 @@ public class PlayerState_聚形散气_蓄力 : PlayerState_聚形散气_Base
         }
 
         // Charge stops growing once there are exactly 3 beans.
-        if (_PlayerState_聚形散气._Data._Curr豆子 != 3)
+        if (_PlayerState_聚形散气._Data._Curr豆子 != _PlayerState_聚形散气._Data._Max豆子)
         {
             _PlayerState_聚形散气._Data._Curr蓄力 += (_Data_Player_招式系数._棍势值 + _PlayerState_聚形散气._Data._蓄力额外速度) * Time.deltaTime;
         }

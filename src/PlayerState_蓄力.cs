@@ -44,20 +44,20 @@ public class PlayerState_蓄力 : Player_StateBase
         // during this charge.
         _Data._能保留豆子 = false;
         // The handler must be removed in OnExit, or it is added again on every entry.
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.Subscribe(EventArgs_Player_豆子_Change._EventID,F_豆子变化时);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_Player_豆子_Change._EventID,F_豆子变化时);
     }
 
     public void F_豆子变化时(BELTELIO_EventArgs args)
     {
         if (((EventArgs_Player_豆子_Change)args)._当前Val != 0)
         {
-            BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_蓄力加豆子时();
+            AudioManager.Instance.F_Play_SFX_玩家_蓄力加豆子时();
         }
     }
 
     public override void OnExit()
     {
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.UnSubscribe(EventArgs_Player_豆子_Change._EventID, F_豆子变化时);
+        BELTELIO_EventManager.Instance.UnSubscribe(EventArgs_Player_豆子_Change._EventID, F_豆子变化时);
         _Mono组件._Player_蓄力特效.gameObject.SetActive(false);
 
         // Beans are moved to _释放豆子 and the count and charge are zeroed, unless the beans are kept.
@@ -95,7 +95,7 @@ public class PlayerState_蓄力 : Player_StateBase
         }
 
         // Charge builds only while the bean count is not 3.
-        if (_Data._Curr豆子 != 3)
+        if (_Data._Curr豆子 != _Data._Max豆子)
         {
             _Data._Curr蓄力 += (_Data_Player_招式系数._棍势值 + _Data._蓄力额外速度) * Time.deltaTime;
         }

@@ -17,7 +17,7 @@ public class PlayerState_释放蓄力 : Player_StateBase
 
     public override void OnEnter()
     {
-        _豆子 = Mathf.Clamp(_Data._释放豆子, 0, 3);
+        _豆子 = Mathf.Clamp(_Data._释放豆子, 0, _Data._Max豆子);
         _Data._释放豆子 = 0;
         float 倍率 = 1f + 0.5f * _豆子;
         _Data_Player_招式系数 = new DataInfo_Player招式
@@ -36,7 +36,7 @@ public class PlayerState_释放蓄力 : Player_StateBase
         _Data._释放蓄力状态 = true;
         _Mono组件._C_攻击判断._击退力度 = _Data_Player_招式系数._击退力度;
         F_创建攻击命中回调(_豆子 > 0);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_重攻击();
+        AudioManager.Instance.F_Play_SFX_玩家_重攻击();
         _Timer = _Data._Dict_AniName_time[动画];
         _NextState = Player_StateName_Type.正常移动;
     }

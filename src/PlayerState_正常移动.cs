@@ -41,8 +41,7 @@ public class PlayerState_正常移动 : Player_StateBase
         // While 定身术 or 打坐 plays the hero stands; then running or standing takes over.
         AnimatorStateInfo info = _Ani.GetCurrentAnimatorStateInfo(0);
         if ((info.IsName("定身术") || info.IsName("打坐")) && info.normalizedTime < 1f) return;
-        bool 移动 = F_PlayerMove(_移动速度);
-        if (移动)
+        if (F_PlayerMove(_移动速度))
         {
             _Ani.Play("跑步");
         }
@@ -112,7 +111,7 @@ public class PlayerState_正常移动 : Player_StateBase
     /// </summary>
     public override void F_定身术()
     {
-        if (!F_技能可用(BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._解锁_定身术, _Data._定身术TimerID, _技能_定身术))
+        if (!F_技能可用(MyDataManager.Instance._Data_SL._解锁_定身术, _Data._定身术TimerID, _技能_定身术))
         {
             return;
         }
@@ -120,7 +119,7 @@ public class PlayerState_正常移动 : Player_StateBase
         _Data.F_设置技能CD(_Data._定身术TimerID, _技能_定身术._冷却时间);
         _Rb2D.velocity = Vector2.zero;
         _Ani.Play("定身术");
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_定身术();
+        AudioManager.Instance.F_Play_SFX_玩家_定身术();
         foreach (Collider2D item in Physics2D.OverlapCircleAll(_Mono.transform.position, _定身术范围))
         {
             I定身术 target = item.GetComponentInParent<I定身术>();
@@ -133,7 +132,7 @@ public class PlayerState_正常移动 : Player_StateBase
 
     public override void F_隐身()
     {
-        if (F_技能可用(BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._解锁_聚形散气, _Data._聚形散气TimerID, _技能_聚形散气))
+        if (F_技能可用(MyDataManager.Instance._Data_SL._解锁_聚形散气, _Data._聚形散气TimerID, _技能_聚形散气))
         {
             ChangeToState(Player_StateName_Type.聚形散气);
         }
@@ -141,7 +140,7 @@ public class PlayerState_正常移动 : Player_StateBase
 
     public override void F_猴子猴孙()
     {
-        if (F_技能可用(BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._解锁_身外身法, _Data._身外身法TimerID, _技能_身外身法))
+        if (F_技能可用(MyDataManager.Instance._Data_SL._解锁_身外身法, _Data._身外身法TimerID, _技能_身外身法))
         {
             ChangeToState(Player_StateName_Type.身外身法);
         }
@@ -149,7 +148,7 @@ public class PlayerState_正常移动 : Player_StateBase
 
     public override void F_化形()
     {
-        if (F_技能可用(BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._解锁_化形_广智, _Data._化形TimerID, _技能_化形))
+        if (F_技能可用(MyDataManager.Instance._Data_SL._解锁_化形_广智, _Data._化形TimerID, _技能_化形))
         {
             // The form itself spends no mana, so it is paid here.
             _Data._Curr法力 -= _技能_化形._法力消耗;
@@ -162,7 +161,7 @@ public class PlayerState_正常移动 : Player_StateBase
         if (_Data._IsOk_精魄)
         {
             ChangeToState(Player_StateName_Type.精魄);
-            BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_精魄();
+            AudioManager.Instance.F_Play_SFX_玩家_精魄();
         }
         else
         {
@@ -177,7 +176,7 @@ public class PlayerState_正常移动 : Player_StateBase
             return true;
         }
         EventArgs_Player状态提示.Trigger("气力不足!", _Mono组件._TipsUI);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_力竭();
+        AudioManager.Instance.F_Play_SFX_玩家_力竭();
         return false;
     }
 

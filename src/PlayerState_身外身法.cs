@@ -72,8 +72,8 @@ public class PlayerState_身外身法 : Player_StateBase
             {
                 // Uses the absolute value so a left-facing clone is always flipped, whatever the
                 // player's current scale sign.
-                float x = Mathf.Abs(_Mono.transform.localScale.x);
-                顶替.transform.localScale = new Vector3(-x, x, x);
+                float scale = Mathf.Abs(_Mono.transform.localScale.x);
+                顶替.transform.localScale = new Vector3(-scale, scale, scale);
                 顶替._Data._朝向右边 = false;
             }
             顶替.F_绑定玩家(_Mono, _Data_Player_技能._持续时间 + MyDataManager.Instance.F_Get_PlayerLevel_BuffVal(1501),

@@ -89,15 +89,15 @@ public class Player_StateBase : BELTELIO_State<Player_StateBase, Player_StateDat
         F_创建攻击命中回调(_Data_Player_招式系数, 是强破坏力);
     }
 
-    public virtual void F_创建攻击命中回调(DataInfo_Player招式 Data_Player招式_系数, bool 是强破坏力 = false)
+    public virtual void F_创建攻击命中回调(DataInfo_Player招式 招式系数, bool 是强破坏力 = false)
     {
-        _Mono组件._C_攻击判断._伤害 = _Data._攻击力 * Data_Player招式_系数._伤害系数;
-        _Data._Curr气力 -= Data_Player招式_系数._气力消耗;
+        _Mono组件._C_攻击判断._伤害 = _Data._攻击力 * 招式系数._伤害系数;
+        _Data._Curr气力 -= 招式系数._气力消耗;
         // Adds the hit handler every time it is called, so the handler runs once for each time
         // this has been called unless it is removed elsewhere.
         _Mono组件._C_攻击判断._攻击命中回调 +=
             F_攻击命中回调;
-        _Mono组件._C_攻击判断._僵直伤害 = Data_Player招式_系数._僵直伤害;
+        _Mono组件._C_攻击判断._僵直伤害 = 招式系数._僵直伤害;
         _Mono组件._C_攻击判断._是强破坏力 = 是强破坏力;
     }
 

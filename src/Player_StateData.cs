@@ -127,9 +127,9 @@ public class Player_StateData : IStateData
         get { return _mCurr豆子; }
         set
         {
-            int v = Mathf.Clamp(value, 0, _Max豆子);
-            if (v == _mCurr豆子) return;
-            _mCurr豆子 = v;
+            int 豆子 = Mathf.Clamp(value, 0, _Max豆子);
+            if (豆子 == _mCurr豆子) return;
+            _mCurr豆子 = 豆子;
             EventArgs_Player_豆子_Change.Trigger(_mCurr豆子);
         }
     }
@@ -173,7 +173,7 @@ public class Player_StateData : IStateData
     public void F_设置技能CD(int timerID, float cd)
     {
         _技能CD[timerID] = cd;
-        UIManager ui = BELTELIO_MonoSingleton<UIManager>.Instance;
+        UIManager ui = UIManager.Instance;
         if (timerID == _定身术TimerID) ui.F_UI_定身术CD(cd);
         else if (timerID == _聚形散气TimerID) ui.F_UI_聚形散气CD(cd);
         else if (timerID == _化形TimerID) ui.F_UI_化形CD(cd);
@@ -193,7 +193,7 @@ public class Player_StateData : IStateData
     {
         get
         {
-            PlayerItemDataInfo sl = BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL;
+            PlayerItemDataInfo sl = MyDataManager.Instance._Data_SL;
             return sl._Dict_精魄解锁状态.TryGetValue(sl._当前使用精魄, out bool 解锁) && 解锁
                 && F_技能冷却结束(_精魄TimerID);
         }
@@ -203,7 +203,7 @@ public class Player_StateData : IStateData
     {
         get
         {
-            return BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._解锁_化形_广智
+            return MyDataManager.Instance._Data_SL._解锁_化形_广智
                 && F_技能冷却结束(_化形TimerID);
         }
     }
@@ -228,7 +228,7 @@ public class Player_StateData : IStateData
     /// </summary>
     public void F_计算属性()
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         int 等级 = data._玩家等级;
         DataInfo_Player等级 row = data._SOData_Player.F_Get_Player_等级数值(等级);
         var 永久 = data._Data_SL._Player_BuffInfo_永久;
@@ -263,7 +263,7 @@ public class Player_StateData : IStateData
     public void F_增加经验(float val)
     {
         _Curr经验 += val;
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         bool 升级 = false;
         while (_mMax下一级所需经验 > 0 && _Curr经验 >= _mMax下一级所需经验)
         {
@@ -280,7 +280,7 @@ public class Player_StateData : IStateData
             _mCurr气力 = _Max气力;
             data.F_保存数据();
             _Mono.F_刷新精魄伤害();
-            BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_等级();
+            AudioManager.Instance.F_Play_SFX_玩家_等级();
             EventArgs_Player_等级_Change.Trigger();
         }
     }

@@ -6,12 +6,12 @@ public class Player_蓄力特效 : MonoBehaviour
 {
     public List<GameObject> _List_蓄力阶段特效;
 
-    public void F_Init(Player_StateData pc)
+    public void F_Init(Player_StateData data)
     {
-        BELTELIO.BELTELIO_MonoSingleton<BELTELIO.BELTELIO_EventManager>.Instance.Subscribe(EventArgs_Player_豆子_Change._EventID, F_豆子变化切换特效);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_Player_豆子_Change._EventID, F_豆子变化切换特效);
     }
 
-    public void F_豆子变化切换特效(BELTELIO.BELTELIO_EventArgs args)
+    public void F_豆子变化切换特效(BELTELIO_EventArgs args)
     {
         var arg = (EventArgs_Player_豆子_Change)args;
 

@@ -28,7 +28,7 @@ public class AudioManager : BELTELIO_MonoSingleton<AudioManager>
         _AudioS_BGM.ignoreListenerPause = true;
         _AudioS_UISFX.ignoreListenerPause = true;
 
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
 
         foreach (KeyValuePair<string, SO_Item_Audio> AudioInfo in data._SOData_Audio._Dict_Audio)
         {

@@ -7,7 +7,7 @@ using DG.Tweening;
 /// Follows the player inside the current map bounds and handles shake and zoom tweens on the main
 /// camera.
 /// </summary>
-public class CameraController : BELTELIO.BELTELIO_MonoSingleton<CameraController>
+public class CameraController : BELTELIO_MonoSingleton<CameraController>
 {
 
     public Transform _Tsf_Player;
@@ -38,7 +38,7 @@ public class CameraController : BELTELIO.BELTELIO_MonoSingleton<CameraController
         //记录摄像机
         _Camera = Camera.main;
 
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.Subscribe(EventArgs_切换地图_开始._EventID, (args) =>
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_切换地图_开始._EventID, (args) =>
         {
             // Stops any running shake or zoom tween before the size is reset, so a late tween
             // cannot change the size on the new map.

@@ -83,7 +83,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
 
         // The same handler is also called directly with null args from the companion unlocks. It
         // does not read its argument.
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.Subscribe(EventArgs_开始游戏._EventID, F_开始游戏Args);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_开始游戏._EventID, F_开始游戏Args);
     }
 
 
@@ -91,9 +91,9 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     /// Brings the companion objects in line with the save: spawns them if unlocked and missing,
     /// destroys them if locked. Running it twice spawns nothing extra.
     /// </summary>
-    private void F_开始游戏Args(BELTELIO.BELTELIO_EventArgs args)
+    private void F_开始游戏Args(BELTELIO_EventArgs args)
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
 
         if (data._Data_SL._解锁_猪八戒)
         {
@@ -146,7 +146,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
             return;
 
         if (_开启时间积累)
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._该存档游玩时间 += Time.deltaTime;
+            MyDataManager.Instance._Data_SL._该存档游玩时间 += Time.deltaTime;
 
         // Counts down to just below zero, then saves and re-arms at 5. Saves happen roughly every
         // 5 seconds of playable time.
@@ -157,7 +157,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         else
         {
             _SaveTimeTimer = 5;
-            BELTELIO_MonoSingleton<MyDataManager>.Instance.F_保存数据();
+            MyDataManager.Instance.F_保存数据();
         }
     }
 
@@ -194,7 +194,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     public void F_敲钟(int 铜钟ID)
     {
         Debug.LogError("敲钟");
-        BELTELIO_MonoSingleton<MyDataManager>.Instance.F_敲钟(铜钟ID);
+        MyDataManager.Instance.F_敲钟(铜钟ID);
     }
 
     public void F_上香()
@@ -204,7 +204,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         if (!_CanPlay || !_Can上香)
             return;
 
-        MapController curmap = BELTELIO_MonoSingleton<MapManager>.Instance.F_得到当前地图();
+        MapController curmap = MapManager.Instance.F_得到当前地图();
         F_上香(curmap._MapID);
     }
 
@@ -216,23 +216,23 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         // Blocks further incense until something else sets _Can上香 back to true.
         _Can上香 = false;
 
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
 
         data.F_上香(mapID);
         //得到地图显示名称和ID名称
-        BELTELIO_MonoSingleton<MapManager>.Instance.F_传入地图ID获得大小地图名字(mapID, out string bigmapName, out string smallmapName);
+        MapManager.Instance.F_传入地图ID获得大小地图名字(mapID, out string bigmapName, out string smallmapName);
 
         // The save-side update comes before this event and the respawn, so listeners see the new
         // state.
         EventArgs_上香.Trigger(bigmapName, smallmapName,需要提示);
-        BELTELIO_MonoSingleton<AudioManager>.Instance.F_Play_SFX_玩家_上香();
+        AudioManager.Instance.F_Play_SFX_玩家_上香();
         F_重生();
 
     }
 
     public void F_重生()
     {
-        BELTELIO_MonoSingleton<UIManager>.Instance.F_重生();
+        UIManager.Instance.F_重生();
 
         EventArgs_Player重生.Trigger();
     }
@@ -247,7 +247,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     public void F_开箱(int 物品ID)
     {
         // Unknown IDs log an error and grant nothing, with no save.
-        DataInfo_Porp prop = BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Prop.F_Porp_ID_Get_Info(物品ID);
+        DataInfo_Porp prop = MyDataManager.Instance._SOData_Prop.F_Porp_ID_Get_Info(物品ID);
 
         if (prop == null)
         {
@@ -268,13 +268,13 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
             return;
         }
         else if(prop._效果ID == 102)
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._Player_BuffInfo_永久._攻击力 += prop._效果Val;
+            MyDataManager.Instance._Data_SL._Player_BuffInfo_永久._攻击力 += prop._效果Val;
         else if(prop._效果ID == 103)
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._Player_BuffInfo_永久._生命值 += prop._效果Val;
+            MyDataManager.Instance._Data_SL._Player_BuffInfo_永久._生命值 += prop._效果Val;
         else if(prop._效果ID == 104)
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._Player_BuffInfo_永久._法力值 += prop._效果Val;
+            MyDataManager.Instance._Data_SL._Player_BuffInfo_永久._法力值 += prop._效果Val;
         else if(prop._效果ID == 105)
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._Player_BuffInfo_永久._气力值 += prop._效果Val;
+            MyDataManager.Instance._Data_SL._Player_BuffInfo_永久._气力值 += prop._效果Val;
         // The bonus counts at once: attack and maxima are taken again from the save.
         _PC.F_加点后调用();
 
@@ -282,33 +282,33 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
 
         if (物品ID == 1001)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._获得醒酒石 = true;
+            MyDataManager.Instance._Data_SL._获得醒酒石 = true;
         }
         else if (物品ID == 1002)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._获得金片 = true;
+            MyDataManager.Instance._Data_SL._获得金片 = true;
         }
         else if (物品ID == 1003)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._获得石之厉 = true;
+            MyDataManager.Instance._Data_SL._获得石之厉 = true;
         }
         else if (物品ID == 102)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._道具_102 ++;
+            MyDataManager.Instance._Data_SL._道具_102 ++;
         }
         else if (物品ID == 103)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._道具_103++;
+            MyDataManager.Instance._Data_SL._道具_103++;
         }
         else if (物品ID == 104)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._道具_104++;
+            MyDataManager.Instance._Data_SL._道具_104++;
         }
         else if (物品ID == 105)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._道具_105++;
+            MyDataManager.Instance._Data_SL._道具_105++;
         }
-        BELTELIO_MonoSingleton<MyDataManager>.Instance.F_保存数据();
+        MyDataManager.Instance.F_保存数据();
     }
 
     public void F_喝假酒()
@@ -329,7 +329,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         if (!_CanPlay)
             return;
 
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
 
         // True only on the first visit to a point. That visit grants exactly one full next-level
         // experience amount.
@@ -392,13 +392,13 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         }
 
         // Runs for every outcome, including unknown or empty ones.
-        BELTELIO_MonoSingleton<MyDataManager>.Instance.F_完成对话(对话类型ID);
+        MyDataManager.Instance.F_完成对话(对话类型ID);
     }
 
     //解锁
     public void F_解锁_定身术()
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         data._Data_SL._解锁_定身术 = true;
         // Sets the new skill's cooldown to 1 when it is unlocked.
         _PC._Data.F_设置技能CD(_PC._Data._定身术TimerID, 1);
@@ -406,21 +406,21 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
 
     public void F_解锁_聚形散气()
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         data._Data_SL._解锁_聚形散气 = true;
         _PC._Data.F_设置技能CD(_PC._Data._聚形散气TimerID, 1);
     }
 
     public void F_解锁_化形_广智()
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         data._Data_SL._解锁_化形_广智 = true;
         _PC._Data.F_设置技能CD(_PC._Data._化形TimerID, 1);
     }
 
     public void F_解锁_身外身法()
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         data._Data_SL._解锁_身外身法 = true;
         _PC._Data.F_设置技能CD(_PC._Data._身外身法TimerID, 1);
     }
@@ -436,18 +436,18 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     /// <param name="技能ID"></param>
     public void F_解锁_精魄技能(int 技能ID)
     {
-        if (!BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_存在该ID技能(技能ID))
+        if (!MyDataManager.Instance._SOData_Player.F_存在该ID技能(技能ID))
         {
             Debug.LogError(string.Format("不存在技能ID>>{0}", 技能ID));
 
             return;
         }
 
-        MyDictionary<int, bool> _Dict_精魄解锁状态 = BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._Dict_精魄解锁状态;
+        MyDictionary<int, bool> _Dict_精魄解锁状态 = MyDataManager.Instance._Data_SL._Dict_精魄解锁状态;
         // The first spirit ever unlocked becomes the equipped one. Later unlocks do not change it.
         if (_Dict_精魄解锁状态.Count <= 0)
         {
-            BELTELIO_MonoSingleton<MyDataManager>.Instance._Data_SL._当前使用精魄 = 技能ID;
+            MyDataManager.Instance._Data_SL._当前使用精魄 = 技能ID;
         }
 
         if (_Dict_精魄解锁状态.ContainsKey(技能ID))
@@ -460,7 +460,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
             _Dict_精魄解锁状态.Add(技能ID, true);
         }
         //弹出提示.
-        DataInfo_Player技能 data = BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player.F_Get_Player_技能(技能ID);
+        DataInfo_Player技能 data = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(技能ID);
         // Assumes the data lookup returns an entry, because the ID existence check above has
         // already passed.
         EventArgs_Tips_获得精魄.Trigger(data._技能图标, data._技能Name);
@@ -471,7 +471,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
 
     public void F_解锁_出租云()
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         data._Data_SL._解锁_出租云 = true;
 
         // This is the save's own list, not a copy, so the adds below change the saved state.
@@ -486,16 +486,16 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         newaa.TryAdd(202);
 
         // The null-conditional skips the button if the UI does not have it.
-        BELTELIO_MonoSingleton<UIManager>.Instance._Data._UI_InGame._InGame_Main._MyBtn_电话?.gameObject.SetActive(true);
+        UIManager.Instance._Data._UI_InGame._InGame_Main._MyBtn_电话?.gameObject.SetActive(true);
 
     }
 
     public void F_解锁_AK()
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
         data._Data_SL._解锁_AK = true;
 
-        BELTELIO_MonoSingleton<UIManager>.Instance._Data._UI_InGame._InGame_Main._MyBtn_AK?.gameObject.SetActive(true);
+        UIManager.Instance._Data._UI_InGame._InGame_Main._MyBtn_AK?.gameObject.SetActive(true);
     }
 
     /// <summary>
@@ -504,7 +504,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     /// </summary>
     public void F_解锁_猪八戒(Vector2? pos  = null)
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
 
         if (data._Data_SL._解锁_猪八戒)
         {
@@ -538,7 +538,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     }
     public void F_解锁_四姐(Vector2? pos = null)
     {
-        MyDataManager data = BELTELIO_MonoSingleton<MyDataManager>.Instance;
+        MyDataManager data = MyDataManager.Instance;
 
         if (data._Data_SL._解锁_四姐)
         {

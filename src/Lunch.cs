@@ -105,7 +105,7 @@ public class Lunch : MonoBehaviour
         // tween on to higher values.
         _Slider_进度.DOValue(0.3f, 2f);
         //加载数据
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance.Init();
+        MyDataManager.Instance.Init();
 
         yield return new WaitForEndOfFrame();
         // The asset keys are full Addressables paths. Renaming or moving an asset means changing
@@ -118,7 +118,7 @@ public class Lunch : MonoBehaviour
         }
         // The short pause after each load keeps every status line on screen for at least 0.1 s.
         yield return new WaitForSeconds(0.1f);
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Player = handle_SOData_Player.Result;
+        MyDataManager.Instance._SOData_Player = handle_SOData_Player.Result;
 
         AsyncOperationHandle<SOData_PlayerLevel> handle_SOData_PlayerLevel = Addressables.LoadAssetAsync<SOData_PlayerLevel>("Assets/_05_Data/Resources_moved/SOData/SOData_PlayerLevel.asset");
         while (!handle_SOData_PlayerLevel.IsDone)
@@ -127,7 +127,7 @@ public class Lunch : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
         yield return new WaitForSeconds(0.1f);
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_PlayerLevel = handle_SOData_PlayerLevel.Result;
+        MyDataManager.Instance._SOData_PlayerLevel = handle_SOData_PlayerLevel.Result;
 
         AsyncOperationHandle<SOData_PlayerOther> handle_SOData_PlayerOther = Addressables.LoadAssetAsync<SOData_PlayerOther>("Assets/_05_Data/Resources_moved/SOData/SOData_PlayerOther.asset");
         while (!handle_SOData_PlayerOther.IsDone)
@@ -136,7 +136,7 @@ public class Lunch : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
         yield return new WaitForSeconds(0.1f);
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_PlayerOther = handle_SOData_PlayerOther.Result;
+        MyDataManager.Instance._SOData_PlayerOther = handle_SOData_PlayerOther.Result;
 
         AsyncOperationHandle<SOData_Enemy> handle_SOData_Enemy = Addressables.LoadAssetAsync<SOData_Enemy>("Assets/_05_Data/Resources_moved/SOData/SOData_Enemy.asset");
         while (!handle_SOData_Enemy.IsDone)
@@ -149,7 +149,7 @@ public class Lunch : MonoBehaviour
         _Slider_进度.DOKill();
         _Slider_进度.DOValue(0.4f, 0.2f);
         yield return new WaitForSeconds(0.1f);
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Enemy = handle_SOData_Enemy.Result;
+        MyDataManager.Instance._SOData_Enemy = handle_SOData_Enemy.Result;
 
         AsyncOperationHandle<SOData_对话> handle_SOData_对话 = Addressables.LoadAssetAsync<SOData_对话>("Assets/_05_Data/Resources_moved/SOData/SOData_对话.asset");
         while (!handle_SOData_对话.IsDone)
@@ -159,7 +159,7 @@ public class Lunch : MonoBehaviour
         }
         _Slider_进度.DOValue(0.5f, 0.2f);
         yield return new WaitForSeconds(0.1f);
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_对话 = handle_SOData_对话.Result;
+        MyDataManager.Instance._SOData_对话 = handle_SOData_对话.Result;
 
         AsyncOperationHandle<SOData_Map> handle_SOData_Map = Addressables.LoadAssetAsync<SOData_Map>("Assets/_05_Data/Resources_moved/SOData/SOData_Map.asset");
         while (!handle_SOData_Map.IsDone)
@@ -169,7 +169,7 @@ public class Lunch : MonoBehaviour
         }
         _Slider_进度.DOValue(0.6f, 0.2f);
         yield return new WaitForSeconds(0.1f);
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Map = handle_SOData_Map.Result;
+        MyDataManager.Instance._SOData_Map = handle_SOData_Map.Result;
 
         AsyncOperationHandle<SOData_Prop> handle_SOData_Prop = Addressables.LoadAssetAsync<SOData_Prop>("Assets/_05_Data/Resources_moved/SOData/SOData_Porp.asset");
         while (!handle_SOData_Prop.IsDone)
@@ -179,7 +179,7 @@ public class Lunch : MonoBehaviour
         }
         _Slider_进度.DOValue(0.75f, 0.2f);
         yield return new WaitForSeconds(0.1f);
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Prop = handle_SOData_Prop.Result;
+        MyDataManager.Instance._SOData_Prop = handle_SOData_Prop.Result;
 
         AsyncOperationHandle<SOData_Audio> handle_SOData_Audio = Addressables.LoadAssetAsync<SOData_Audio>("Assets/_05_Data/Resources_moved/SOData/SOData_Audio.asset");
         while (!handle_SOData_Audio.IsDone)
@@ -190,12 +190,12 @@ public class Lunch : MonoBehaviour
         _Slider_进度.DOValue(0.9f, 0.2f);
         yield return new WaitForSeconds(0.1f);
         // AudioManager is started only after its audio data has been assigned.
-        BELTELIO.BELTELIO_MonoSingleton<MyDataManager>.Instance._SOData_Audio = handle_SOData_Audio.Result;
-        BELTELIO.BELTELIO_MonoSingleton<AudioManager>.Instance.F_OnAwake();
+        MyDataManager.Instance._SOData_Audio = handle_SOData_Audio.Result;
+        AudioManager.Instance.F_OnAwake();
 
         yield return new WaitForEndOfFrame();
         //初始化控制器
-        BELTELIO.BELTELIO_MonoSingleton<MyInputManager>.Instance.Init();
+        MyInputManager.Instance.Init();
 
         yield return new WaitForEndOfFrame();
         // activateOnLoad is false, so the scene loads but only becomes active through

@@ -93,8 +93,8 @@ public class MyDataManager : BELTELIO_MonoSingleton<MyDataManager>
 
     private void Start()
     {
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.Subscribe(EventArgs_开始游戏._EventID, F_开始游戏_计算玩家加点);
-        BELTELIO_MonoSingleton<BELTELIO_EventManager>.Instance.Subscribe(EventArgs_Player_等级_Change._EventID, F_玩家升级);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_开始游戏._EventID, F_开始游戏_计算玩家加点);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_Player_等级_Change._EventID, F_玩家升级);
     }
     /// <summary>
     /// Rebuilds the buff totals from scratch. Each button adds the buffs at indices 0 through

@@ -216,9 +216,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         // Blocks further incense until something else sets _Can上香 back to true.
         _Can上香 = false;
 
-        MyDataManager data = MyDataManager.Instance;
-
-        data.F_上香(mapID);
+        MyDataManager.Instance.F_上香(mapID);
         //得到地图显示名称和ID名称
         MapManager.Instance.F_传入地图ID获得大小地图名字(mapID, out string bigmapName, out string smallmapName);
 
@@ -329,11 +327,9 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         if (!_CanPlay)
             return;
 
-        MyDataManager data = MyDataManager.Instance;
-
         // True only on the first visit to a point. That visit grants exactly one full next-level
         // experience amount.
-        if (data.F_判断并保存该打坐点(打坐点ID))
+        if (MyDataManager.Instance.F_判断并保存该打坐点(打坐点ID))
         {
             _PC._Data.F_增加经验(_PC._Data._mMax下一级所需经验);
         }
@@ -347,46 +343,46 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     {
         // The integer is cast unchecked. A value with no matching enum member falls through every
         // branch and only marks the dialogue done.
-        Enum_对话回调事件 downID = (Enum_对话回调事件)对话回调事件ID;
+        Enum_对话回调事件 回调事件 = (Enum_对话回调事件)对话回调事件ID;
 
-        Debug.LogError(string.Format("对话类型>>{0}----对话回调事件>>{1}", (Enum_对话)对话类型ID, downID));
+        Debug.LogError(string.Format("对话类型>>{0}----对话回调事件>>{1}", (Enum_对话)对话类型ID, 回调事件));
 
-        if (downID == Enum_对话回调事件.解锁_定身术)
+        if (回调事件 == Enum_对话回调事件.解锁_定身术)
         {
             F_解锁_定身术();
         }
-        else if (downID == Enum_对话回调事件.解锁_聚形散气)
+        else if (回调事件 == Enum_对话回调事件.解锁_聚形散气)
         {
             F_解锁_聚形散气();
         }
-        else if (downID == Enum_对话回调事件.解锁_化形_广智)
+        else if (回调事件 == Enum_对话回调事件.解锁_化形_广智)
         {
             F_解锁_化形_广智();
         }
-        else if (downID == Enum_对话回调事件.解锁_身外身法)
+        else if (回调事件 == Enum_对话回调事件.解锁_身外身法)
         {
             F_解锁_身外身法();
         }
-        else if (downID == Enum_对话回调事件.解锁_精魄_幽魂)
+        else if (回调事件 == Enum_对话回调事件.解锁_精魄_幽魂)
         {
             F_解锁_精魄_幽魂();
         }
-        else if (downID == Enum_对话回调事件.解锁_出租云)
+        else if (回调事件 == Enum_对话回调事件.解锁_出租云)
         {
             F_解锁_出租云();
         }
-        else if (downID == Enum_对话回调事件.解锁_AK)
+        else if (回调事件 == Enum_对话回调事件.解锁_AK)
         {
             F_解锁_AK();
         }
-        else if (downID == Enum_对话回调事件.解锁_削弱黄风大圣)
+        else if (回调事件 == Enum_对话回调事件.解锁_削弱黄风大圣)
         {
         }
-        else if (downID == Enum_对话回调事件.解锁_猪八戒)
+        else if (回调事件 == Enum_对话回调事件.解锁_猪八戒)
         {
             F_解锁_猪八戒();
         }
-        else if (downID == Enum_对话回调事件.解锁_四姐)
+        else if (回调事件 == Enum_对话回调事件.解锁_四姐)
         {
             F_解锁_四姐();
         }
@@ -398,30 +394,26 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
     //解锁
     public void F_解锁_定身术()
     {
-        MyDataManager data = MyDataManager.Instance;
-        data._Data_SL._解锁_定身术 = true;
+        MyDataManager.Instance._Data_SL._解锁_定身术 = true;
         // Sets the new skill's cooldown to 1 when it is unlocked.
         _PC._Data.F_设置技能CD(_PC._Data._定身术TimerID, 1);
     }
 
     public void F_解锁_聚形散气()
     {
-        MyDataManager data = MyDataManager.Instance;
-        data._Data_SL._解锁_聚形散气 = true;
+        MyDataManager.Instance._Data_SL._解锁_聚形散气 = true;
         _PC._Data.F_设置技能CD(_PC._Data._聚形散气TimerID, 1);
     }
 
     public void F_解锁_化形_广智()
     {
-        MyDataManager data = MyDataManager.Instance;
-        data._Data_SL._解锁_化形_广智 = true;
+        MyDataManager.Instance._Data_SL._解锁_化形_广智 = true;
         _PC._Data.F_设置技能CD(_PC._Data._化形TimerID, 1);
     }
 
     public void F_解锁_身外身法()
     {
-        MyDataManager data = MyDataManager.Instance;
-        data._Data_SL._解锁_身外身法 = true;
+        MyDataManager.Instance._Data_SL._解锁_身外身法 = true;
         _PC._Data.F_设置技能CD(_PC._Data._身外身法TimerID, 1);
     }
 
@@ -443,21 +435,21 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
             return;
         }
 
-        MyDictionary<int, bool> _Dict_精魄解锁状态 = MyDataManager.Instance._Data_SL._Dict_精魄解锁状态;
+        MyDictionary<int, bool> 精魄解锁状态 = MyDataManager.Instance._Data_SL._Dict_精魄解锁状态;
         // The first spirit ever unlocked becomes the equipped one. Later unlocks do not change it.
-        if (_Dict_精魄解锁状态.Count <= 0)
+        if (精魄解锁状态.Count <= 0)
         {
             MyDataManager.Instance._Data_SL._当前使用精魄 = 技能ID;
         }
 
-        if (_Dict_精魄解锁状态.ContainsKey(技能ID))
+        if (精魄解锁状态.ContainsKey(技能ID))
         {
-            _Dict_精魄解锁状态[技能ID] = true;
+            精魄解锁状态[技能ID] = true;
         }
         else
         {
 
-            _Dict_精魄解锁状态.Add(技能ID, true);
+            精魄解锁状态.Add(技能ID, true);
         }
         //弹出提示.
         DataInfo_Player技能 data = MyDataManager.Instance._SOData_Player.F_Get_Player_技能(技能ID);
@@ -475,15 +467,15 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
         data._Data_SL._解锁_出租云 = true;
 
         // This is the save's own list, not a copy, so the adds below change the saved state.
-        List<int> newaa = data._Data_SL._List_所有上香的地图ID;
+        List<int> 所有上香的地图ID = data._Data_SL._List_所有上香的地图ID;
         //机场出租云，出租云1级，出租云2级，出租云3级，梦境传送点，火焰山洞口，地瓜洞
-        newaa.TryAdd(101);
-        newaa.TryAdd(104);
-        newaa.TryAdd(105);
-        newaa.TryAdd(107);
-        newaa.TryAdd(110);
-        newaa.TryAdd(201);
-        newaa.TryAdd(202);
+        所有上香的地图ID.TryAdd(101);
+        所有上香的地图ID.TryAdd(104);
+        所有上香的地图ID.TryAdd(105);
+        所有上香的地图ID.TryAdd(107);
+        所有上香的地图ID.TryAdd(110);
+        所有上香的地图ID.TryAdd(201);
+        所有上香的地图ID.TryAdd(202);
 
         // The null-conditional skips the button if the UI does not have it.
         UIManager.Instance._Data._UI_InGame._InGame_Main._MyBtn_电话?.gameObject.SetActive(true);
@@ -492,8 +484,7 @@ public class GameManager : BELTELIO_MonoSingleton<GameManager>
 
     public void F_解锁_AK()
     {
-        MyDataManager data = MyDataManager.Instance;
-        data._Data_SL._解锁_AK = true;
+        MyDataManager.Instance._Data_SL._解锁_AK = true;
 
         UIManager.Instance._Data._UI_InGame._InGame_Main._MyBtn_AK?.gameObject.SetActive(true);
     }

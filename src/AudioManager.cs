@@ -28,9 +28,7 @@ public class AudioManager : BELTELIO_MonoSingleton<AudioManager>
         _AudioS_BGM.ignoreListenerPause = true;
         _AudioS_UISFX.ignoreListenerPause = true;
 
-        MyDataManager data = MyDataManager.Instance;
-
-        foreach (KeyValuePair<string, SO_Item_Audio> AudioInfo in data._SOData_Audio._Dict_Audio)
+        foreach (KeyValuePair<string, SO_Item_Audio> AudioInfo in MyDataManager.Instance._SOData_Audio._Dict_Audio)
         {
             // Add throws on a repeated name, so every audio key in the data asset has to be
             // unique.
@@ -279,10 +277,10 @@ public class AudioManager : BELTELIO_MonoSingleton<AudioManager>
         {
             // The clone is parented to this manager. It copies the settings of _AudioS_SFX, such
             // as volume and mixer output.
-            AudioSource newa = Instantiate(_AudioS_SFX, transform);
-            newa.clip = audioC;
-            newa.Play();
-            return newa;
+            AudioSource audioS = Instantiate(_AudioS_SFX, transform);
+            audioS.clip = audioC;
+            audioS.Play();
+            return audioS;
         }
         else
         {

@@ -55,16 +55,16 @@ public class MapController : MonoBehaviour
         // C_传送区域, so reordering children changes the IDs.
         foreach (Transform item in _List_Tsf_传送点)
         {
-            if (item.TryGetComponent<C_传送区域>(out var temp))
+            if (item.TryGetComponent<C_传送区域>(out var 传送区域))
             {
-                _List_传送区域.Add(temp);
+                _List_传送区域.Add(传送区域);
             }
         }
         foreach (Transform item in _List_Tsf_Enemys)
         {
-            if (item.TryGetComponent<IEnemy>(out var temp))
+            if (item.TryGetComponent<IEnemy>(out var enemy))
             {
-                _List_Enemy.Add(temp);
+                _List_Enemy.Add(enemy);
             }
         }
 
@@ -99,7 +99,7 @@ public class MapController : MonoBehaviour
     /// Activates the map before initialising the GameSceneController. A chapter hint fires only
     /// when _章节ID has been set to 0 or more.
     /// </summary>
-    public MapController F_显示(bool _Is重置)
+    public MapController F_显示(bool Is重置)
     {
         gameObject.SetActive(true);
         _GSC.F_初始化();
@@ -112,7 +112,7 @@ public class MapController : MonoBehaviour
 
         foreach (var item in _List_Enemy)
         {
-            if (_Is重置)
+            if (Is重置)
             {
                 item.F_显示();
             }

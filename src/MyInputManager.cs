@@ -236,18 +236,18 @@ public class MyInputManager : BELTELIO_MonoSingleton<MyInputManager>
     void Update()
     {
         //键盘操作
-        Vector2 vector2 = _QUASARELInput.QUASARELPaly.移动.ReadValue<Vector2>();
+        Vector2 move = _QUASARELInput.QUASARELPaly.移动.ReadValue<Vector2>();
         // Keyboard or gamepad and joystick values are added without a clamp, so using both at once
         // can give up to 2 on an axis.
         if (_摇杆)
         {
-            Horizontal = vector2.x + _摇杆.Horizontal;
-            Vertical = vector2.y + _摇杆.Vertical;
+            Horizontal = move.x + _摇杆.Horizontal;
+            Vertical = move.y + _摇杆.Vertical;
         }
         else
         {
-            Horizontal = vector2.x;
-            Vertical = vector2.y;
+            Horizontal = move.x;
+            Vertical = move.y;
         }
     }
 

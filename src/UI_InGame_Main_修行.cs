@@ -86,8 +86,8 @@ public class UI_InGame_Main_修行 : MonoBehaviour
     {
         if (MyDataManager.Instance.F_判断该BtnID是否满级(_BtnID))
         {
-            var item_1 = MyDataManager.Instance.F_Get_PlayerLevel_Buff_预选(_BtnID);
-            F_文字提示(item_1._升级描述, false, item_1._每一级消耗点数.ToString());
+            var buff = MyDataManager.Instance.F_Get_PlayerLevel_Buff_预选(_BtnID);
+            F_文字提示(buff._升级描述, false, buff._每一级消耗点数.ToString());
         }
         else
         {
@@ -111,21 +111,21 @@ public class UI_InGame_Main_修行 : MonoBehaviour
         MyInputManager.Instance._Key_Down_修行 += F_关闭修行;
         UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_Btn_关闭修行.gameObject);
 
-        var item_2 = MyDataManager.Instance._Data_SL;
-        _GO_定身术.gameObject.SetActive(item_2._解锁_定身术);
-        _GO_聚形散气.gameObject.SetActive(item_2._解锁_聚形散气);
-        _GO_化形.gameObject.SetActive(item_2._解锁_化形_广智);
-        _GO_身外身法.gameObject.SetActive(item_2._解锁_身外身法);
+        var sl = MyDataManager.Instance._Data_SL;
+        _GO_定身术.gameObject.SetActive(sl._解锁_定身术);
+        _GO_聚形散气.gameObject.SetActive(sl._解锁_聚形散气);
+        _GO_化形.gameObject.SetActive(sl._解锁_化形_广智);
+        _GO_身外身法.gameObject.SetActive(sl._解锁_身外身法);
 
-        _Btn_定身术.interactable = item_2._解锁_定身术;
-        _Btn_聚形散气.interactable = item_2._解锁_聚形散气;
-        _Btn_化形.interactable = item_2._解锁_化形_广智;
-        _Btn_身外身法.interactable = item_2._解锁_身外身法;
+        _Btn_定身术.interactable = sl._解锁_定身术;
+        _Btn_聚形散气.interactable = sl._解锁_聚形散气;
+        _Btn_化形.interactable = sl._解锁_化形_广智;
+        _Btn_身外身法.interactable = sl._解锁_身外身法;
 
-        _My加点ItemInfo_定身术._CanOnClick = item_2._解锁_定身术;
-        _My加点ItemInfo_聚形散气._CanOnClick = item_2._解锁_聚形散气;
-        _My加点ItemInfo_化形._CanOnClick = item_2._解锁_化形_广智;
-        _My加点ItemInfo_身外身法._CanOnClick = item_2._解锁_身外身法;
+        _My加点ItemInfo_定身术._CanOnClick = sl._解锁_定身术;
+        _My加点ItemInfo_聚形散气._CanOnClick = sl._解锁_聚形散气;
+        _My加点ItemInfo_化形._CanOnClick = sl._解锁_化形_广智;
+        _My加点ItemInfo_身外身法._CanOnClick = sl._解锁_身外身法;
 
         _My修行_精魄选择.F_打开修行面板();
 
@@ -142,11 +142,11 @@ public class UI_InGame_Main_修行 : MonoBehaviour
     }
     void F_更新玩家数值UI()
     {
-        var item_0 = GameManager.Instance._PC._Data;
-        _Text_攻击.text = ((int)item_0._攻击力).ToString();
-        _Text_生命.text = ((int)item_0._Max生命).ToString();
-        _Text_法力.text = ((int)item_0._Max法力).ToString();
-        _Text_气力.text = ((int)item_0._Max气力).ToString();
+        var data = GameManager.Instance._PC._Data;
+        _Text_攻击.text = ((int)data._攻击力).ToString();
+        _Text_生命.text = ((int)data._Max生命).ToString();
+        _Text_法力.text = ((int)data._Max法力).ToString();
+        _Text_气力.text = ((int)data._Max气力).ToString();
     }
 
     public void F_测试更新数值显示()
@@ -177,8 +177,8 @@ public class UI_InGame_Main_修行 : MonoBehaviour
     }
     public void F_修行点_Change(BELTELIO_EventArgs args)
     {
-        var item_0 = (EventArgs_Player_修行点_Change)args;
-        _Text_修行点数.text = item_0._当前Val.ToString();
+        var arg = (EventArgs_Player_修行点_Change)args;
+        _Text_修行点数.text = arg._当前Val.ToString();
     }
 
     public void F_弹窗提示(string text, int _BtnID)

@@ -31,9 +31,9 @@ public class UI_InGame_Main_状态提示 : MonoBehaviour
         }}
     public bool _mIs过低;
 
-    float time_1 = 0.5f;
+    float _闪烁间隔 = 0.5f;
     float timer=0;
-    float val_1;
+    float _目标Alpha;
     private void Awake()
     {
         _MainCamera = Camera.main;
@@ -59,22 +59,22 @@ public class UI_InGame_Main_状态提示 : MonoBehaviour
             timer -= Time.deltaTime;
             if (timer <= 0)
             {
-                timer= time_1;
-                val_1 = _CG.alpha < 0.5f ? Random.Range(0.7f, 1f) : Random.Range(0f, 0.3f);
+                timer= _闪烁间隔;
+                _目标Alpha = _CG.alpha < 0.5f ? Random.Range(0.7f, 1f) : Random.Range(0f, 0.3f);
             }
-            _CG.alpha = Mathf.Lerp(_CG.alpha, val_1,5f*Time.deltaTime);
+            _CG.alpha = Mathf.Lerp(_CG.alpha, _目标Alpha,5f*Time.deltaTime);
         }
     }
     Sequence sequence;
     public void F_显示玩家状态提示(BELTELIO_EventArgs args)
     {
-        var arglets = (EventArgs_Player状态提示)args;
-        string _Tips = arglets._Tips;
-        _Tsf_PlayerUI = arglets._Tsf_PlayerUI;
+        var arg = (EventArgs_Player状态提示)args;
+        string tips = arg._Tips;
+        _Tsf_PlayerUI = arg._Tsf_PlayerUI;
         sequence?.Kill();
         _Rect_Tips.DOKill();
         _Rect_Tips.localScale = Vector3.one * 0.3f;
-        _Text_Tips.text = _Tips;
+        _Text_Tips.text = tips;
         sequence = DOTween.Sequence();
         sequence.Append(_Rect_Tips.DOScale(1f,0.2f));
         sequence.AppendInterval(0.75f);
@@ -83,7 +83,7 @@ public class UI_InGame_Main_状态提示 : MonoBehaviour
 
     public void F_显示玩家状态提示_生命过低(BELTELIO_EventArgs args)
     {
-        var arglets = (EventArgs_Player状态提示_生命过低)args;
-        _Is过低 = arglets._Is过低;
+        var arg = (EventArgs_Player状态提示_生命过低)args;
+        _Is过低 = arg._Is过低;
     }
 }

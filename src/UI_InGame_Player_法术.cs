@@ -16,9 +16,9 @@ public class UI_InGame_Player_法术 : MonoBehaviour, IPointerDownHandler, IPoin
     void Start()
     {
         _MainCamera = Camera.main;
-        var item_0 = MyInputManager.Instance._QUASARELInput.QUASARELPaly;
-        item_0.右扳机.started += _ => OnPointerDown(null);
-        item_0.右扳机.canceled += _ => OnPointerUp(null);
+        var actions = MyInputManager.Instance._QUASARELInput.QUASARELPaly;
+        actions.右扳机.started += _ => OnPointerDown(null);
+        actions.右扳机.canceled += _ => OnPointerUp(null);
 
         if (Lunch._关闭多余UI)
         {
@@ -40,16 +40,16 @@ public class UI_InGame_Player_法术 : MonoBehaviour, IPointerDownHandler, IPoin
         _Ani.SetTrigger("关闭");
         if (eventData==null)
             return;
-        Vector2 qidian = _RTsf.position;
-        Vector2 td = eventData.position;
-        Vector2 tdz = td - qidian;
-        float juli = Vector2.Distance(qidian, td);
-        if (juli < 230 && juli > 30)
+        Vector2 start = _RTsf.position;
+        Vector2 end = eventData.position;
+        Vector2 offset = end - start;
+        float distance = Vector2.Distance(start, end);
+        if (distance < 230 && distance > 30)
         {
 
-            if (Mathf.Abs(tdz.x) > Mathf.Abs(tdz.y))
+            if (Mathf.Abs(offset.x) > Mathf.Abs(offset.y))
             {
-                if (tdz.x > 0)
+                if (offset.x > 0)
                 {
                     MyInputManager.Instance.F_Key_Down_化形();
                 }
@@ -60,7 +60,7 @@ public class UI_InGame_Player_法术 : MonoBehaviour, IPointerDownHandler, IPoin
             }
             else
             {
-                if (tdz.y>0)
+                if (offset.y>0)
                 {
                     MyInputManager.Instance.F_Key_Down_隐身();
                 }

@@ -40,9 +40,9 @@ public class UI_InGame_Tips : UIBase
         _Img_获得精魄.sprite = arg._Sprite;
         _Text_获得精魄.text = arg._Str;
         _CG_获得精魄.alpha = 0;
-        var item_0 = DOTween.Sequence().SetUpdate(true);
-        item_0.Append(_CG_获得精魄.DOFade(1, 0.5f));
-        item_0.AppendInterval(2f);
-        item_0.Append(_CG_获得精魄.DOFade(0, 0.5f));
+        var seq = DOTween.Sequence().SetUpdate(true);
+        seq.Append(_CG_获得精魄.DOFade(1, 0.5f));
+        seq.AppendInterval(2f);
+        seq.Append(_CG_获得精魄.DOFade(0, 0.5f));
     }
 }

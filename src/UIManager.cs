@@ -254,9 +254,9 @@ public class UIManager : BELTELIO_MonoSingleton<UIManager>
         _Data._UI_InGame._UI_InGame_Tips.F_隐藏Tips_前路不通();
     }
 
-    public void F_显示得胜(Enum_Enemy name, Action action)
+    public void F_显示得胜(Enum_Enemy boss, Action action)
     {
-        _Data._UI_InGame._UI_InGame_得胜.F_显示得胜(name, action);
+        _Data._UI_InGame._UI_InGame_得胜.F_显示得胜(boss, action);
     }
 
     //字段

@@ -11,12 +11,11 @@ public class UI_InGame_Pause: UIBase
 
     public void F_显示当前存档时间(float time)
     {
-        float floatMints = time / 60;
-        int IntMints = (int)floatMints;
+        int minutes = (int)(time / 60);
 
-        float seconds = time - IntMints * 60;
+        float seconds = time - minutes * 60;
 
-        _Text_游戏时长.text = $"当前存档游玩时间\n{IntMints}分{seconds.ToString("00.00")}秒";
+        _Text_游戏时长.text = $"当前存档游玩时间\n{minutes}分{seconds.ToString("00.00")}秒";
         if (MyDataManager.Instance._Data_SL._周目 <= 1)
         {
             _Text_游戏周目.text = "";

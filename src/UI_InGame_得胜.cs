@@ -16,17 +16,16 @@ public class UI_InGame_得胜 : UIBase
         _CG.alpha = 0;
         _CG.blocksRaycasts = false;
     }
-    public void F_显示得胜(Enum_Enemy name, Action action)
+    public void F_显示得胜(Enum_Enemy boss, Action action)
     {
-        _Text_Name.text = $"{name.ToString().Split('_')[0]}";
+        _Text_Name.text = $"{boss.ToString().Split('_')[0]}";
         _Text_用时.gameObject.SetActive(true);
         float time = MyDataManager.Instance._Data_SL._该存档游玩时间;
-        float floatMints = time / 60;
-        int IntMints = (int)floatMints;
+        int minutes = (int)(time / 60);
 
-        float seconds = time - IntMints * 60;
+        float seconds = time - minutes * 60;
 
-        _Text_用时.text = $"用时:{IntMints}分{seconds.ToString("00.00")}秒";
+        _Text_用时.text = $"用时:{minutes}分{seconds.ToString("00.00")}秒";
 
         if (MyDataManager.Instance._Data_SL._周目 <= 1)
         {

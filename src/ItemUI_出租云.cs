@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -62,7 +63,7 @@ public class ItemUI_出租云 : MonoBehaviour
         GameManager._CanPlay = false;
         Time.timeScale = 0f;
         MyInputManager.Instance._Key_Down_ESC += F_关闭;
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_List_Btn.Count > 0 ? _List_Btn[0].gameObject : _Btn_关闭.gameObject);
+        EventSystem.current.SetSelectedGameObject(_List_Btn.Count > 0 ? _List_Btn[0].gameObject : _Btn_关闭.gameObject);
     }
 
     public void F_关闭()
@@ -71,7 +72,7 @@ public class ItemUI_出租云 : MonoBehaviour
         _打开中 = false;
         _GO_面板.SetActive(false);
         MyInputManager.Instance._Key_Down_ESC -= F_关闭;
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
+        EventSystem.current.SetSelectedGameObject(null);
         GameManager._CanPlay = true;
         Time.timeScale = 1f;
     }

@@ -1,5 +1,6 @@
 using System.Collections;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 /// <summary>
 /// Pause: time stops, the pause panel shows the save's play time and items. Continue (or ESC)
@@ -24,14 +25,14 @@ public class UIState_游戏暂停界面 : UIState_Base
         _Pause._可见性 = true;
         _Pause.F_显示当前存档时间(MyDataManager.Instance._Data_SL._该存档游玩时间);
         _Pause._InGame_Pause_物品栏.F_刷新物品栏();
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_Pause._Btn_继续游戏.gameObject);
+        EventSystem.current.SetSelectedGameObject(_Pause._Btn_继续游戏.gameObject);
         MyInputManager.Instance._Key_Down_ESC += _Mono.F_InGame_继续游戏;
     }
 
     public override void OnExit()
     {
         MyInputManager.Instance._Key_Down_ESC -= _Mono.F_InGame_继续游戏;
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
+        EventSystem.current.SetSelectedGameObject(null);
         if (_返回主页中)
         {
             _Mono.StartCoroutine(Cor_返回主页());

@@ -2,6 +2,7 @@ using DG.Tweening;
 using BELTELIO;
 using System.Collections.Generic;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 
@@ -75,7 +76,7 @@ public class UI_InGame_Main_修行 : MonoBehaviour
                 F_文本提示(_CurrBtnID);
                 _CurrBtnID = -1;
             }
-            UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_打开弹窗前的GO);
+            EventSystem.current.SetSelectedGameObject(_打开弹窗前的GO);
         });
         RTsf_文字提示.localScale = Vector3.zero;
         F_CG_设置可见(_CG_弹窗, false);
@@ -109,7 +110,7 @@ public class UI_InGame_Main_修行 : MonoBehaviour
         MyInputManager.Instance._Key_Down_ESC += F_关闭修行;
         MyInputManager.Instance._Key_Down_翻滚 += F_关闭修行;
         MyInputManager.Instance._Key_Down_修行 += F_关闭修行;
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_Btn_关闭修行.gameObject);
+        EventSystem.current.SetSelectedGameObject(_Btn_关闭修行.gameObject);
 
         var sl = MyDataManager.Instance._Data_SL;
         _GO_定身术.gameObject.SetActive(sl._解锁_定身术);
@@ -170,7 +171,7 @@ public class UI_InGame_Main_修行 : MonoBehaviour
         MyDataManager.Instance.F_开始游戏_计算玩家加点();
         GameManager.Instance._PC.F_计算加点加成();
         F_CG_设置可见(_CG_修行页面, false);
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(null);
+        EventSystem.current.SetSelectedGameObject(null);
         GameManager.Instance._PC.F_加点后调用();
         F_CG_设置可见(_CG_弹窗, false);
         _CurrBtnID = -1;
@@ -186,8 +187,8 @@ public class UI_InGame_Main_修行 : MonoBehaviour
         _CurrBtnID = _BtnID;
         F_CG_设置可见(_CG_弹窗, true);
         _Text_弹窗提示.text = text;
-        _打开弹窗前的GO = UnityEngine.EventSystems.EventSystem.current.currentSelectedGameObject;
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_Btn_关闭弹窗.gameObject);
+        _打开弹窗前的GO = EventSystem.current.currentSelectedGameObject;
+        EventSystem.current.SetSelectedGameObject(_Btn_关闭弹窗.gameObject);
     }
     void F_清空完本Tip()
     {

@@ -1,3 +1,4 @@
+using BELTELIO;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -19,7 +20,7 @@ public class UI_InGame_Tips : UIBase
         _CG_前路不通.blocksRaycasts = false;
         _CG_前路不通.alpha = 0;
         _CG_获得精魄.alpha= 0;
-        BELTELIO.BELTELIO_EventManager.Instance.Subscribe(EventArgs_Tips_获得精魄._EventID, F_显示Tips_获得精魄);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_Tips_获得精魄._EventID, F_显示Tips_获得精魄);
     }
 
     public void F_显示Tips_前路不通(string str)
@@ -33,7 +34,7 @@ public class UI_InGame_Tips : UIBase
         _CG_前路不通.DOFade(0, 0.5f).SetUpdate(true);
     }
 
-    public void F_显示Tips_获得精魄(BELTELIO.BELTELIO_EventArgs args)
+    public void F_显示Tips_获得精魄(BELTELIO_EventArgs args)
     {
         EventArgs_Tips_获得精魄 arg = (EventArgs_Tips_获得精魄)args;
         _可见性 = true;

@@ -1,4 +1,6 @@
+using System;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
@@ -22,7 +24,7 @@ public class UI_MainMenu : MonoBehaviour
         _Btn_再入轮回.onClick.AddListener(() => F_选择(UIManager.Instance.F_再入轮回));
     }
 
-    void F_选择(System.Action action)
+    void F_选择(Action action)
     {
         if (_已选择) return;
         _已选择 = true;
@@ -43,7 +45,7 @@ public class UI_MainMenu : MonoBehaviour
         bool 可再入轮回 = data.F_判断Boss是否已经击败((int)Lunch._Enemy_再入轮回Boss);
         _Btn_再入轮回.gameObject.SetActive(可再入轮回);
         _Text_周目.text = data._Data_SL._周目 <= 1 ? "" : $"{data._Data_SL._周目}周目";
-        UnityEngine.EventSystems.EventSystem.current.SetSelectedGameObject(_Btn_继续.interactable ? _Btn_继续.gameObject : _Btn_新的轮回.gameObject);
+        EventSystem.current.SetSelectedGameObject(_Btn_继续.interactable ? _Btn_继续.gameObject : _Btn_新的轮回.gameObject);
     }
 
     public void F_隐藏()

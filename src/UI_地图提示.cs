@@ -1,3 +1,4 @@
+using BELTELIO;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
@@ -21,13 +22,13 @@ public class UI_地图提示 : MonoBehaviour
         _CG.alpha = 0;
         _CG.blocksRaycasts = false;
         _CG_章节.alpha = 0;
-        BELTELIO.BELTELIO_EventManager.Instance.Subscribe(EventArgs_章节提示._EventID, F_显示章节名字);
+        BELTELIO_EventManager.Instance.Subscribe(EventArgs_章节提示._EventID, F_显示章节名字);
     }
 
     /// <summary>
     /// Shows the chapter's title the first time this save enters the chapter.
     /// </summary>
-    public void F_显示章节名字(BELTELIO.BELTELIO_EventArgs args)
+    public void F_显示章节名字(BELTELIO_EventArgs args)
     {
         int 章节ID = ((EventArgs_章节提示)args)._章节ID;
         if (!MyDataManager.Instance.F_判断并保存该章节提示(章节ID)) return;

@@ -379,8 +379,8 @@ public class EnemyState_Boss_追击 : EnemyState_Boss
 
     protected int _累计追击判定次数;
     protected int _判断X次后出手;
-    protected int _1 = 5;
-    protected int _2 = 10;
+    protected int _最少判断次数 = 5;
+    protected int _最多判断次数 = 10;
 
     public EnemyState_Boss_追击()
     {
@@ -402,10 +402,10 @@ public class EnemyState_Boss_追击 : EnemyState_Boss
     {
         // Converts seconds into counts of 0.2 s checks. x=1 and y=2 give 6 and 11, and the int
         // Random.Range excludes 11, so the result is 6..10.
-        _1 = (int)(_Data._追击时间_x / _间隔) + 1;
-        _2 = (int)(_Data._追击时间_y / _间隔) + 1;
+        _最少判断次数 = (int)(_Data._追击时间_x / _间隔) + 1;
+        _最多判断次数 = (int)(_Data._追击时间_y / _间隔) + 1;
         _累计追击判定次数 = 0;
-        _判断X次后出手 = Random.Range(_1, _2);
+        _判断X次后出手 = Random.Range(_最少判断次数, _最多判断次数);
     }
 
     public override void OnEnter()
@@ -463,7 +463,7 @@ public class EnemyState_Boss_追击 : EnemyState_Boss
         if (_累计追击判定次数 > _判断X次后出手)
         {
             _累计追击判定次数 = 0;
-            _判断X次后出手 = Random.Range(_1, _2);
+            _判断X次后出手 = Random.Range(_最少判断次数, _最多判断次数);
             return true;
         }
         return false;

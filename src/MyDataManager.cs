@@ -175,7 +175,7 @@ public class MyDataManager : BELTELIO_MonoSingleton<MyDataManager>
     /// Returns true while the button is below its maximum, which means more points can still be
     /// added.
     /// </summary>
-    public bool F_判断该BtnID是否满级(int btnID)
+    public bool F_判断该BtnID未满级(int btnID)
     {
         int point = F_Get_BtnID_加点点数(btnID);
         int maxpoint = F_Get_BtnID_最大点数(btnID);
@@ -196,7 +196,7 @@ public class MyDataManager : BELTELIO_MonoSingleton<MyDataManager>
     public bool F_添加BtnID点数(int btnID, out bool is修行点足够)
     {
         is修行点足够 = true;
-        if (F_判断该BtnID是否满级(btnID))
+        if (F_判断该BtnID未满级(btnID))
         {
             int 消耗点数 = F_得到下一级所需消耗点数(btnID);
             Debug.LogError($"消耗点数<<{消耗点数}");

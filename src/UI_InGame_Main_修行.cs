@@ -85,7 +85,7 @@ public class UI_InGame_Main_修行 : MonoBehaviour
 
     public void F_文本提示(int _BtnID)
     {
-        if (MyDataManager.Instance.F_判断该BtnID是否满级(_BtnID))
+        if (MyDataManager.Instance.F_判断该BtnID未满级(_BtnID))
         {
             var buff = MyDataManager.Instance.F_Get_PlayerLevel_Buff_预选(_BtnID);
             F_文字提示(buff._升级描述, false, buff._每一级消耗点数.ToString());
